@@ -2,13 +2,10 @@ using System;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using com.ax.common;
-using com.solvetec.webx.model;
 using System.Data.OleDb;
 using com.ax.utils;
-using com.solvetec.webx;
-using com.ax.ctl;
 using com.solvetec.crm.util;
+using com.solvetec.crm.utils;
 
 /**
  *微信发送存储其他表情资料

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using System.IO;
-using com.ax.common;
 
 
 namespace com.solvetec.crm.util

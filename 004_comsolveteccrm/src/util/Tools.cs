@@ -285,13 +285,13 @@ namespace com.solvetec.crm.util
             StringBuilder sb = new StringBuilder();
             int hours = 0;
             int mins = 0;
-            if (seconds > 3600)
+            if (seconds >= 3600)
             {
                 hours = seconds / 3600;
                 seconds -= hours * 3600;
             }
 
-            if (seconds > 60)
+            if (seconds >= 60)
             {
                 mins = seconds / 60;
                 seconds -= mins * 60;
