@@ -85,8 +85,8 @@ namespace SampleDocking
                 customer.fax = fax;
 
                 // The assigned user is messaged whenever the record's current_user_id differs from
-                // the logged-in user. This includes records whose current_user_id is 0.
-                if (customer.current_user_id != RunContext.getInstance().user.user_id)
+                // the logged-in user. An unassigned record (current_user_id 0) has no one to tell.
+                if (customer.current_user_id != RunContext.getInstance().user.user_id && customer.current_user_id > 0)
                 {
                     string telTemp = "";
                     // Without the view-telephone privilege, the number written into the message is
@@ -157,7 +157,7 @@ namespace SampleDocking
                 WindowState = FormWindowState.Normal;
                 this.Refresh();
                 this.CenterToScreen();
-                FlashWindow(this.Handle, true);
+                try { FlashWindow(this.Handle, true); } catch (Exception) { } // user32.dll is not there under Mono on Linux
                 this.Activate();
             }
             // The sound is played asynchronously on every added call, and only if the file exists.
@@ -220,7 +220,7 @@ namespace SampleDocking
 
                     // Landline and number kinds are looked up by area code. Every other kind is
                     // looked up in the mobile-area table.
-                    if (kind == TelephoneKind.HttpWangTongTongTel || kind == TelephoneKind.TelNumber)
+                    if (kind == TelephoneKind.LOCAL_TELEPHONE || kind == TelephoneKind.OUTSIDE_TELEPHONE)
                     {
                         String area_code = Tools.getTelephoneArea(customer.telephone);
                         CityInfoDB db = new CityInfoDB();
@@ -393,7 +393,7 @@ namespace SampleDocking
             switch (kind)
             {
                 #region[国内固话]
-                case TelephoneKind.HttpWangTongTongTel:
+                case TelephoneKind.LOCAL_TELEPHONE:
                     {
                         // A landline customer in another city gets that city's code taken from the
                         // cache. With city_id 0 the city is unknown, so the number is dialled as
@@ -419,7 +419,7 @@ namespace SampleDocking
                 #endregion
 
                 #region[国际号码]
-                case TelephoneKind.TelNumber:
+                case TelephoneKind.OUTSIDE_TELEPHONE:
                     {
                         tel_new += tel;
                         break;
@@ -427,7 +427,7 @@ namespace SampleDocking
                 #endregion
 
                 #region[0 开头的新手机]
-                case TelephoneKind.Mobile:
+                case TelephoneKind.LOCAL_MOBILE:
                     {                        
                         if (!Config.OUTSIDE_MOBILE_ADD_ZERO)//外地手机号需要加0 关闭，则直接拨打
                         {
@@ -456,7 +456,7 @@ namespace SampleDocking
                 #endregion
 
                 #region[1开头的新手机号码]
-                case TelephoneKind.AddOneMobile:
+                case TelephoneKind.OUTSIDE_MOBILE:
                     {
                         // The first character is dropped before both the area lookup and dialling,
                         // so the remaining digits are treated like a plain mobile.

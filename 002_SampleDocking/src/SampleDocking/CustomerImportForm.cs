@@ -766,6 +766,117 @@ namespace SampleDocking
 		}
 
         /// <summary>
+        /// 导入Excel文件：读第sheet_index个工作薄，第一行是标题，其余每行一个客户，
+        /// 按栏位对照写入。电话重复或保存失败的客户写到报告文件，行号放在customer_id中
+        /// </summary>
+        private int import_excel(string file_name)
+        {
+            int success_count = 0;
+            int total_count = 0;
+
+            if (!File.Exists(file_name))
+            {
+                CrmMessageBox.Show("选择的Excel文件不存在", "提醒窗口", MessageBoxButtons.OK);
+                return -1;
+            }
+
+            if (!datagrid_is_valid())
+            {
+                return -1;
+            }
+            List<CustomerInfo> no_success_list = new List<CustomerInfo>();
+            try
+            {
+                HSSFWorkbook hssfworkbook;
+                using (FileStream file = new FileStream(file_name, FileMode.Open, FileAccess.Read))
+                {
+                    hssfworkbook = new HSSFWorkbook(file);
+                }
+                ISheet sheet = hssfworkbook.GetSheetAt(sheet_index);
+                CustomerDB customer_db = new CustomerDB();
+                for (int r = 1; r <= sheet.LastRowNum; r++)
+                {
+                    IRow row = sheet.GetRow(r);
+                    if (row == null)
+                    {
+                        continue;
+                    }
+                    string[] arr = new string[value_list.Count];
+                    for (int j = 0; j < value_list.Count; j++)
+                    {
+                        ICell cell = row.GetCell(j);
+                        arr[j] = (cell == null) ? "" : cell.ToString().Trim();
+                    }
+                    CustomerInfo customer = new CustomerInfo();
+                    datarow_to_customer(arr, customer);
+                    total_count++;
+                    if (Tools.isNull(customer.customer_name) && Tools.isNull(customer.telephone))
+                    {
+                        continue;
+                    }
+                    if (Config.TELPHONE_MUST_UNIQUE && (customer_db.existAllTelephone(0, customer.telephone) || customer_db.existAllTelephone(0, customer.second_tele) || customer_db.existAllTelephone(0, customer.third_tele)))
+                    {
+                        // Excel中的行号（从1开始）
+                        customer.customer_id = r + 1;
+                        no_success_list.Add(customer);
+                        continue;
+                    }
+
+                    // 归属人与文本导入相同：非管理员按文件中的工号或姓名，找不到时归自己
+                    if (!RunContext.getInstance().is_manager && RunContext.getInstance().role.is_to_no_alloc_when_create == 0)
+                    {
+                        int user_id = DBError.UNKNOW_ERROR;
+                        if (!Tools.isNull(customer.user_name))
+                        {
+                            user_id = cache.getIdByUserName(customer.user_name);
+                        }
+                        else if (!Tools.isNull(customer.real_name))
+                        {
+                            user_id = cache.getIdByUserName(customer.real_name);
+                        }
+                        if (user_id != DBError.UNKNOW_ERROR)
+                        {
+                            customer.current_user_id = user_id;
+                            UserInfoInfo user_info = new UserInfoInfo();
+                            cache.getUserInfo(user_id, user_info);
+                            customer.group_id = user_info.group_id;
+                        }
+                        else
+                        {
+                            customer.current_user_id = RunContext.getInstance().user.user_id;
+                            customer.group_id = RunContext.getInstance().group.group_id;
+                        }
+                    }
+                    int ret = -1;
+                    if (Config.IMPORT_REG_DATE_WHEN_IMPORT_CUSTOMER)
+                    {
+                        ret = customer_db.addAll(customer);
+                    }
+                    else
+                    {
+                        ret = customer_db.add(customer);
+                    }
+                    if (ret == 0)
+                    {
+                        success_count++;
+                    }
+                    else
+                    {
+                        customer.customer_id = r + 1;
+                        no_success_list.Add(customer);
+                    }
+                }
+            }
+            catch (Exception)
+            {}
+            CrmMessageBox.Show("电子表格共有" + total_count + "行,共成功导入" + success_count + "个客户", "导入完成", MessageBoxButtons.OK);
+            LogUtils.addLog(0, RunContext.getInstance().user.real_name + "从电子表格导入了" + success_count + "个客户资料");
+            this.export_no_success(no_success_list, total_count, success_count, 0);
+            this.Close();
+            return 0;
+        }
+
+        /// <summary>
         /// 将没有导入的客户导出到文本文件.
         /// </summary>
         /// <param name="no_success_list"></param>
@@ -796,7 +907,7 @@ namespace SampleDocking
             {
                 // If the file cannot be opened directly, Explorer is opened with the file
                 // selected.
-                System.Diagnostics.Process.Start("explorer", "/select," + file_name);
+                try { System.Diagnostics.Process.Start("explorer", "/select," + file_name); } catch (Exception) { } // no explorer outside Windows; the file stays written
             }
         }
 
@@ -812,7 +923,7 @@ namespace SampleDocking
             {
                 return;
             }
-            string file_name = RunContext.getInstance().CurrentDirectory + DateTime.Now.ToString("yyyy-MM-dd.HHmmss") + ".txt";
+            string file_name = RunContext.getInstance().CurrentDirectory + "\\" + DateTime.Now.ToString("yyyy-MM-dd.HHmmss") + ".txt";
 
             StreamWriter writer = new StreamWriter(file_name);
             writer.WriteLine(header);
@@ -827,7 +938,7 @@ namespace SampleDocking
             }
             catch (Exception)
             {
-                System.Diagnostics.Process.Start("explorer", "/select," + file_name);
+                try { System.Diagnostics.Process.Start("explorer", "/select," + file_name); } catch (Exception) { } // no explorer outside Windows; the file stays written
             }
         }
 
@@ -1106,10 +1217,10 @@ namespace SampleDocking
 				    }
 
 					//是否有'0086'.
-				    if (Tools.getTelephoneKind(tele) == TelephoneKind.HAVE_0086)
+				    if (Tools.getTelephoneKind(tele) == TelephoneKind.OUTSIDE_MOBILE)
 				    {
 				        // Only the first character is dropped when the number is classed as
-				        // HAVE_0086.
+				        // OUTSIDE_MOBILE (a mobile with a leading 0).
 				        tele = tele.Substring(1);
 				    }
                     setTelephone(info, tele);
@@ -1130,7 +1241,7 @@ namespace SampleDocking
                         }
 
                         //是否有'0086'.
-                        if (Tools.getTelephoneKind(tele) == TelephoneKind.HAVE_0086)
+                        if (Tools.getTelephoneKind(tele) == TelephoneKind.OUTSIDE_MOBILE)
                         {
                             tele = tele.Substring(1);
                         }

@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 using com.solvetec.crm.util;
 
@@ -7,7 +8,7 @@ namespace SampleDocking
     static class Program
     {
         /// <summary>
-        /// 程序入口
+        /// 程序入口：登录，连接CRM服务器，启动后台线程，显示主窗口
         /// </summary>
         [STAThread]
         static void Main()
@@ -15,6 +16,39 @@ namespace SampleDocking
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             LoginServlet.getInstance().CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
+            LoginForm login = new LoginForm();
+            if (login.ShowDialog() != DialogResult.OK)
+                return;
+            MainForm main = new MainForm();
+            RunContext.getInstance().application = main;
+            RunContext.getInstance().reconnect();
+            startThreads();
+            Application.Run(main);
+        }
+
+        /// <summary>
+        /// 启动命名管道的监听线程和心跳线程
+        /// </summary>
+        public static void startThreads()
+        {
+            start(new PbxCheckThread().ThreadProc);
+            start(new TelephoneBusyCheckThread().ThreadProc);
+            start(new SmsCheckThread().ThreadProc);
+            start(new SmsSendCheckThread().ThreadProc);
+            start(new SmsRecvCheckThread().ThreadProc);
+            start(new NoticeCheckThread().ThreadProc);
+            start(new StopWordCheckThread().ThreadProc);
+            start(new CustomerImportCheckThread().ThreadProc);
+            start(new TelephoneStatusCheckThread().ThreadProc);
+            start(new SystemSettingCheckThread().ThreadProc);
+            start(new SocketCheckThread().ThreadProc);
+        }
+
+        private static void start(ThreadStart proc)
+        {
+            Thread th = new Thread(proc);
+            th.IsBackground = true;
+            th.Start();
         }
     }
 }

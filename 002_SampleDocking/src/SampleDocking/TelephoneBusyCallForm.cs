@@ -95,7 +95,7 @@ namespace SampleDocking
                 customer.telephone = telephone;
                 customer.fax = tmp_fax;
                 //如果这个客户不属于当前登陆用户以外的坐席，则主动给客户所属人发送短消息
-                if (customer.current_user_id != RunContext.getInstance().user.user_id) { 
+                if (customer.current_user_id != RunContext.getInstance().user.user_id && customer.current_user_id > 0) { 
                     string telphone = "";
                     // The number in the message is masked unless this agent may view full numbers.
                     if (!RunContext.getInstance().has_view_telephone_priv)
@@ -152,7 +152,7 @@ namespace SampleDocking
                 this.WindowState = FormWindowState.Normal;
                 this.Refresh();
                 this.CenterToScreen();
-                FlashWindow(this.Handle, true);  
+                try { FlashWindow(this.Handle, true); } catch (Exception) { } // user32.dll is not there under Mono on Linux
                 this.Activate(); 
             }
         }
@@ -202,9 +202,9 @@ namespace SampleDocking
 
 
                 TelephoneKind kind = Tools.getTelephoneKind(info.telephone);
-                // Landline and Any_TELE numbers are located by area code. Every other kind is
+                // Landline numbers, with or without area code, are located by area code. Every other kind is
                 // looked up in the mobile area table.
-                if (kind == TelephoneKind.LOCAL_TEL || kind == TelephoneKind.Any_TELE)
+                if (kind == TelephoneKind.LOCAL_TELEPHONE || kind == TelephoneKind.OUTSIDE_TELEPHONE)
                 {
                     string area_code = Tools.getTelephoneArea(info.telephone);
                     CityInfoDB db = new CityInfoDB();
@@ -339,7 +339,7 @@ namespace SampleDocking
             TelephoneKind kind = Tools.getTelephoneKind(telephone);
             switch (kind)
             {
-                case TelephoneKind.LOCAL_TEL:
+                case TelephoneKind.LOCAL_TELEPHONE:
                     // A landline from another city gets that city's code in front. City id 0 means
                     // unknown, so the number is dialled as stored.
                     if (Config.CURRENT_CITY_ID != customerInfo.city_id)//不是本地区的区号，要加地区区号
@@ -359,11 +359,11 @@ namespace SampleDocking
                         valid_telan = valid_telan + telephone;
                     }
                     break;
-                case TelephoneKind.Any_TELE:
+                case TelephoneKind.OUTSIDE_TELEPHONE:
 
                     valid_telan = valid_telan + telephone;
                     break;
-                case TelephoneKind.MOBILE_TEL:
+                case TelephoneKind.LOCAL_MOBILE:
 
                     if (!Config.OUTSIDE_MOBILE_ADD_ZERO)
                     {
@@ -386,8 +386,8 @@ namespace SampleDocking
                         }
                     }
                     break;
-                case TelephoneKind.MOBILE_TEL_162_10:
-                    // Drops the first character, then handles the number like MOBILE_TEL.
+                case TelephoneKind.OUTSIDE_MOBILE:
+                    // Drops the leading 0, then handles the number like LOCAL_MOBILE.
                     telephone = telephone.Substring(1);
                     if (!Config.OUTSIDE_MOBILE_ADD_ZERO)
                     {

@@ -5,7 +5,6 @@ using com.solvetec.crm.bean;
 using com.solvetec.crm.util;
 using com.solvetec.crm.dao;
 using Crownwood.DotNetMagic.Docking;
-using com.solvetec.crm.util.search;
 
 namespace SampleDocking
 {
@@ -23,7 +22,7 @@ namespace SampleDocking
 
         public bool change
         {
-            get { return _change; }
+            get { return _change && DialogResult != DialogResult.Cancel; }
         }
 
         public UserSelectMoreForm()
@@ -130,6 +129,7 @@ namespace SampleDocking
         private void UserPrivilegeButton_Enter_Click(object sender, EventArgs e)
         {
             _change = true;
+            DialogResult = DialogResult.OK;
             Close();
         }
 

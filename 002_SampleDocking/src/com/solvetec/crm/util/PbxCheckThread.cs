@@ -108,7 +108,7 @@ namespace com.solvetec.crm.util
                          // Landlines and numbers of unknown kind are located by area code, and
                          // mobiles through the mobile area table. Other kinds get no city or
                          // province.
-                         if (teleKind == TelephoneKind.TELEPHONE || teleKind == TelephoneKind.ERROR)
+                         if (teleKind == TelephoneKind.OUTSIDE_TELEPHONE || teleKind == TelephoneKind.INVALID)
                          {
 
                              String mobile_area = Tools.getTelephoneArea(client_info.telephone);
@@ -120,7 +120,7 @@ namespace com.solvetec.crm.util
                              client_info.province_id = cityInfoInfo.province_id;
 
                          }
-                         else if (teleKind == TelephoneKind.MOBILE )
+                         else if (teleKind == TelephoneKind.LOCAL_MOBILE || teleKind == TelephoneKind.OUTSIDE_MOBILE)
                          {
                              com.solvetec.crm.dao.MobileAreaDB mobileDB = new com.solvetec.crm.dao.MobileAreaDB();
                              com.solvetec.crm.bean.MobileAreaInfo mobileInfo = new com.solvetec.crm.bean.MobileAreaInfo();

@@ -93,7 +93,7 @@ namespace com.solvetec.crm.util
                         TelephoneKind tk = Tools.getTelephoneKind(info.telephone);
                         // Landline and toll-free numbers get their area from the dialing code;
                         // other numbers are treated as mobile and looked up by number.
-                        if (tk == TelephoneKind.LANLINE || tk == TelephoneKind.TOLLFREE)
+                        if (tk == TelephoneKind.OUTSIDE_TELEPHONE || tk == TelephoneKind.TELE_800)
                         {
                             //固话
                             string telephoneArea = Tools.getTelephoneArea(info.telephone);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
-using core.db;
 using com.solvetec.crm.bean;
 using System.IO;
 

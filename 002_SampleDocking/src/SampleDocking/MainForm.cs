@@ -1,0 +1,140 @@
+using System;
+using System.Windows.Forms;
+using com.solvetec.crm.bean;
+using com.solvetec.crm.cache;
+using com.solvetec.crm.dao;
+using com.solvetec.crm.util;
+using Crownwood.DotNetMagic.Forms;
+
+namespace SampleDocking
+{
+    /// <summary>
+    /// 主窗口：菜单打开各功能窗口，窗口以标签页停靠在主区域
+    /// </summary>
+    public partial class MainForm : DotNetMagicForm
+    {
+        public MainForm()
+        {
+            InitializeComponent();
+            initMenu();
+            toolStripStatusUser.Text = "当前用户：" + RunContext.getInstance().user.real_name;
+            setTelephoneStatus();
+        }
+
+        /// <summary>
+        /// 菜单：每一项打开一个功能窗口，没有权限的项不显示
+        /// </summary>
+        private void initMenu()
+        {
+            ToolStripMenuItem system = addMenu("系统");
+            system.DropDownItems.Add("退出", null, delegate { Close(); });
+        }
+
+        private ToolStripMenuItem addMenu(string title)
+        {
+            ToolStripMenuItem menu = new ToolStripMenuItem(title);
+            menuStripMain.Items.Add(menu);
+            return menu;
+        }
+
+        private void addMenuItem(ToolStripMenuItem menu, string title, int privilege_id, Func<Form> create)
+        {
+            if (!CommonDataCache.getInstance().hasPrivi(privilege_id))
+                return;
+            menu.DropDownItems.Add(title, null, delegate
+            {
+                Form form = create();
+                addOtherWindow(title, form);
+            });
+        }
+
+        private void MainForm_Shown(object sender, EventArgs e)
+        {
+            //整个系统没有客户时提醒修复数据库
+            if (new CustomerDB().getCount() == 0)
+                new NoCustomerAlertForm().ShowDialog(this);
+        }
+
+        /// <summary>
+        /// 把窗口作为一个标签页加入主区域，已经打开的同名窗口直接选中
+        /// </summary>
+        public void addOtherWindow(string title, Form form)
+        {
+            foreach (TabPage page in tabControlMain.TabPages)
+            {
+                if (page.Text == title && page.Tag is Form && ((Form)page.Tag).GetType() == form.GetType())
+                {
+                    tabControlMain.SelectedTab = page;
+                    return;
+                }
+            }
+            form.TopLevel = false;
+            form.FormBorderStyle = FormBorderStyle.None;
+            form.Dock = DockStyle.Fill;
+            TabPage tab = new TabPage(title);
+            tab.Tag = form;
+            tab.Controls.Add(form);
+            form.FormClosed += delegate { tabControlMain.TabPages.Remove(tab); };
+            tabControlMain.TabPages.Add(tab);
+            tabControlMain.SelectedTab = tab;
+            form.Show();
+        }
+
+        public void OpenCustomerWindow(CustomerInfo customer)
+        {
+        }
+
+        public void OpenUserBusyWindow(CustomerInfo customer)
+        {
+        }
+
+        public Form getMsgHistoryForm(int customerId, string uin)
+        {
+            return null;
+        }
+
+        public void resetHistoryMsgForm(int customerId, string uin, Form form)
+        {
+        }
+
+        public string gotoWechatPage(int customer_id)
+        {
+            return "";
+        }
+
+        public string gotoWechatPageByRcontactId(int rcontact_id)
+        {
+            return "";
+        }
+
+        public void onModifyWeixinInfo(int user_id, string uin)
+        {
+        }
+
+        public void showMoreHistoryMessage(string uin, int id, int msgId)
+        {
+        }
+
+        /// <summary>
+        /// 任务栏闪烁提醒
+        /// </summary>
+        public void setFlash(bool flash)
+        {
+        }
+
+        /// <summary>
+        /// 显示两条电话线路的状态
+        /// </summary>
+        public void setTelephoneStatus()
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new MethodInvoker(setTelephoneStatus));
+                return;
+            }
+            RunContext context = RunContext.getInstance();
+            toolStripStatusTelephone.Text = "线路一：" + (context.telephone_one_status == 1 ? "摘机" : "挂机")
+                + "  线路二：" + (context.telephone_two_status == 1 ? "摘机" : "挂机");
+        }
+    }
+}

@@ -1,0 +1,119 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using com.solvetec.crm.cache;
+using com.solvetec.crm.form;
+using com.solvetec.crm.util;
+using SampleDocking;
+using Xunit;
+
+namespace Crm.Tests
+{
+    [Collection("program")]
+    public class LoginTests
+    {
+        [Fact]
+        public void ManagerLogsInAndTheSessionIsFilled()
+        {
+            object before = Session.Scalar("select count(*) from user_log");
+            Assert.Null(Session.Login("admin", "admin"));
+            RunContext context = RunContext.getInstance();
+            Assert.Equal("admin", context.user.user_name);
+            Assert.Equal(100, context.user.type_id);
+            Assert.Equal(context.user.group_id, context.group.group_id);
+            Assert.True(context.is_manager);
+            Assert.True(CommonDataCache.getInstance().hasPrivi(12345));
+            Assert.NotEmpty(CommonDataCache.getInstance().my_group_list);
+            Assert.Equal(Convert.ToInt64(before) + 1, Convert.ToInt64(Session.Scalar("select count(*) from user_log")));
+            Assert.NotNull(Session.Scalar("select last_login_date from user_info where user_name='admin'"));
+        }
+
+        [Fact]
+        public void WrongPasswordAndEmptyNameAreRefused()
+        {
+            Assert.Equal("用户名或密码错误！", Session.Login("admin", "nope"));
+            Assert.Equal("请输入用户名！", Session.Login("", "admin"));
+            Assert.Equal("请输入密码！", Session.Login("admin", ""));
+        }
+
+        [Fact]
+        public void SalesUserHoldsOnlyTheGrantsOfRoleGroupAndOwn()
+        {
+            Assert.Null(Session.Login("sales", "sales"));
+            CommonDataCache cache = CommonDataCache.getInstance();
+            Assert.False(RunContext.getInstance().is_manager);
+            Assert.True(cache.hasPrivi(118));
+            Assert.True(cache.hasPrivi(60));
+            Assert.True(cache.hasPrivi(53));
+            Assert.False(cache.hasPrivi(61));
+        }
+    }
+
+    [Collection("program")]
+    public class MessageBoxTests
+    {
+        [Fact]
+        public void YesNoBoxReturnsTheButtonPressed()
+        {
+            DialogResult result = DialogResult.None;
+            string text = Ui.Answer(() => result = CrmMessageBox.Show("确认删除这一条记录吗？这一段超过二十个字", "确认", MessageBoxButtons.YesNo), DialogResult.No);
+            Assert.Equal(DialogResult.No, result);
+            Assert.Equal("确认删除这一条记录吗？这一段超过二十个字", text);
+        }
+    }
+
+    [Collection("program")]
+    public class ListenerTests
+    {
+        [Fact]
+        public void SystemSettingPipeReloadsConfig()
+        {
+            Assert.Null(Session.Login("admin", "admin"));
+            Session.Scalar("delete from system_setting where name='CUSTOMER_NUMBER_PER_PAGE'");
+            Session.Scalar("insert into system_setting(name, value) values('CUSTOMER_NUMBER_PER_PAGE', '33')");
+            Thread th = new Thread(new SystemSettingCheckThread().ThreadProc);
+            th.IsBackground = true;
+            th.Start();
+            Process writer = Session.StartStub("pipe-event", "system_setting");
+            writer.WaitForExit(10000);
+            Assert.Equal(0, writer.ExitCode);
+            for (int i = 0; i < 50 && Config.CUSTOMER_NUMBER_PER_PAGE != 33; i++)
+                Thread.Sleep(100);
+            Assert.Equal(33, Config.CUSTOMER_NUMBER_PER_PAGE);
+        }
+
+        [Fact]
+        public void HeartbeatReachesTheEventServer()
+        {
+            Assert.Null(Session.Login("admin", "admin"));
+            string dir = Path.Combine(Path.GetTempPath(), "crm-heartbeat");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(dir + "\\Config.cfg", "host=127.0.0.1\nport=9871\n");
+            LoginServlet.getInstance().CurrentDirectory = dir;
+            Process server = Session.StartStub("crm-server", "9871 9872");
+            try
+            {
+                Assert.StartsWith("crm-server listening", server.StandardOutput.ReadLine());
+                RunContext.getInstance().reconnect();
+                Assert.NotNull(RunContext.getInstance().client);
+                Thread th = new Thread(new SocketCheckThread().ThreadProc);
+                th.IsBackground = true;
+                th.Start();
+                string line;
+                do
+                {
+                    line = server.StandardOutput.ReadLine();
+                } while (line != null && !line.StartsWith("frame "));
+                Assert.StartsWith("frame 1017", line);
+                Assert.Contains("user_id=" + RunContext.getInstance().user.user_id, line);
+            }
+            finally
+            {
+                server.Kill();
+                LoginServlet.getInstance().CurrentDirectory = null;
+            }
+        }
+    }
+}
