@@ -117,3 +117,48 @@ namespace Crm.Tests
         }
     }
 }
+
+namespace Crm.Tests
+{
+    [Collection("program")]
+    public class MainWindowTests
+    {
+        [Fact]
+        public void MainWindowShowsTheUserAndWarnsWhenThereIsNoCustomer()
+        {
+            Assert.Null(Session.Login("admin", "admin"));
+            Session.Scalar("rename table customer to customer_keep");
+            Session.Scalar("create table customer like customer_keep");
+            bool alerted = false;
+            MainForm main = new MainForm();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open is NoCustomerAlertForm)
+                    {
+                        alerted = true;
+                        open.Close();
+                        main.Close();
+                        return;
+                    }
+                }
+            };
+            try
+            {
+                timer.Start();
+                main.ShowDialog();
+            }
+            finally
+            {
+                timer.Dispose();
+                Session.Scalar("drop table customer");
+                Session.Scalar("rename table customer_keep to customer");
+            }
+            Assert.True(alerted);
+            Assert.Contains(RunContext.getInstance().user.real_name, ((StatusStrip)main.Controls.Find("statusStripMain", true)[0]).Items[0].Text);
+        }
+    }
+}
