@@ -555,3 +555,325 @@ INSERT INTO system_setting (name, value) VALUES
 INSERT INTO customer (customer_id, customer_name, sex, telephone, province_id, city_id, property_id, status, source_id,
   current_user_id, first_user_id, group_id, reg_date, alloc_date) VALUES
   (1, '张先生', 0, '13800138000', 1, 477, 1, 1, 1, 2, 2, 1, NOW(), NOW());
+
+-- Attachments of internal messages (SmsAttachDB).
+CREATE TABLE sms_attach (
+  attach_id INT AUTO_INCREMENT PRIMARY KEY,
+  sms_id INT NOT NULL DEFAULT 0,
+  org_file_name VARCHAR(255) NOT NULL DEFAULT '',
+  attach VARCHAR(255) NOT NULL DEFAULT '',
+  KEY idx_sms_attach_sms (sms_id)
+) DEFAULT CHARSET=utf8mb4;
+
+-- Modification history of a customer (CustomerModifyHistoryDB): who changed what, when.
+CREATE TABLE customer_modify_history (
+  history_id INT AUTO_INCREMENT PRIMARY KEY,
+  customer_id INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  pdate DATETIME NULL,
+  notes VARCHAR(1000) NOT NULL DEFAULT '',
+  KEY idx_customer_modify_history_customer (customer_id)
+) DEFAULT CHARSET=utf8mb4;
+
+-- Products a customer bought / contracts (StockTradeDB); status 0 未审核, 1 已审核.
+CREATE TABLE stock_trade (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  customer_id INT NOT NULL DEFAULT 0,
+  product_name VARCHAR(100) NOT NULL DEFAULT '',
+  contracted_time DATETIME NULL,
+  money DOUBLE NOT NULL DEFAULT 0,
+  expire_time DATETIME NULL,
+  create_time DATETIME NULL,
+  status INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  KEY idx_stock_trade_customer (customer_id)
+) DEFAULT CHARSET=utf8mb4;
+
+-- helper 3: 话术 (TelephoneKnowledgeDB / TelephoneKnowledgeKindDB), 推荐录音 (CallTelephoneRecommendDB), 客户提醒 (AlertDB)
+CREATE TABLE IF NOT EXISTS telephone_knowledge_kind (
+  kind_id INT AUTO_INCREMENT PRIMARY KEY,
+  parent_id INT NOT NULL DEFAULT 0,
+  kind_name VARCHAR(64) NOT NULL DEFAULT ''
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS telephone_knowledge (
+  know_id INT AUTO_INCREMENT PRIMARY KEY,
+  title VARCHAR(255) NOT NULL DEFAULT '',
+  answer TEXT,
+  pdate DATETIME NULL,
+  kind_id INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS call_telephone_recommend (
+  recommend_id INT AUTO_INCREMENT PRIMARY KEY,
+  recommend_user_id INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  customer_id INT NOT NULL DEFAULT 0,
+  tel_id INT NOT NULL DEFAULT 0,
+  kind_id INT NOT NULL DEFAULT 0,
+  call_date DATETIME NULL,
+  notes VARCHAR(255) NOT NULL DEFAULT '',
+  pdate DATETIME NULL,
+  KEY idx_call_telephone_recommend_tel (tel_id)
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS alert (
+  alert_id INT AUTO_INCREMENT PRIMARY KEY,
+  customer_id INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  kind INT NOT NULL DEFAULT 0,
+  alert_date DATETIME NULL,
+  content VARCHAR(255) NOT NULL DEFAULT '',
+  is_alert INT NOT NULL DEFAULT 0,
+  pdate DATETIME NULL,
+  KEY idx_alert_user (user_id)
+) DEFAULT CHARSET=utf8mb4;
+
+-- helper 1: the customer card (CustomerDetailForm2) and its tabs.
+-- Customers thrown into the shared pool / the invalid pool move whole into these copies of customer
+-- (CustomerDB.toShare/toTrash; set_is_share/set_is_trash make a CustomerDB read and write them).
+CREATE TABLE IF NOT EXISTS customer_share_pool LIKE customer;
+CREATE TABLE IF NOT EXISTS customer_trash_pool LIKE customer;
+
+-- Full notes of a customer when longer than the 80 characters kept in customer.content.
+CREATE TABLE IF NOT EXISTS customer_content_detail (
+  customer_id INT NOT NULL PRIMARY KEY,
+  content MEDIUMTEXT
+) DEFAULT CHARSET=utf8mb4;
+
+-- Call records written by the phone exchange (CallTelphoneDB); direction 0 in, 1 out; talk_time in
+-- seconds (0 = not answered); wav_file is the recording under the server's record folder.
+CREATE TABLE IF NOT EXISTS call_telphone (
+  tel_id INT AUTO_INCREMENT PRIMARY KEY,
+  server_id INT NOT NULL DEFAULT 0,
+  from_telephone VARCHAR(64) NOT NULL DEFAULT '',
+  to_telephone VARCHAR(64) NOT NULL DEFAULT '',
+  direction INT NOT NULL DEFAULT 0,
+  call_date DATETIME NULL,
+  end_date DATETIME NULL,
+  talk_time INT NOT NULL DEFAULT 0,
+  wait_seconds INT NOT NULL DEFAULT 0,
+  fee_minutes INT NOT NULL DEFAULT 0,
+  trunk_cannel_id INT NOT NULL DEFAULT 0,
+  user_cannel_id INT NOT NULL DEFAULT 0,
+  wav_file VARCHAR(255) NOT NULL DEFAULT '',
+  store_dir VARCHAR(255) NOT NULL DEFAULT '',
+  user_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  customer_id INT NOT NULL DEFAULT 0,
+  record_type_id INT NOT NULL DEFAULT 0,
+  status_id INT NOT NULL DEFAULT 0,
+  has_stop_word INT NOT NULL DEFAULT 0,
+  has_stop_word_describe VARCHAR(255) NOT NULL DEFAULT '',
+  wav_to_text TEXT,
+  KEY idx_call_telphone_customer (customer_id),
+  KEY idx_call_telphone_date (call_date)
+) DEFAULT CHARSET=utf8mb4;
+
+-- Follow-up (talkback) records (CustomerTalkbackDB).
+CREATE TABLE IF NOT EXISTS customer_talkback (
+  talk_id INT AUTO_INCREMENT PRIMARY KEY,
+  customer_id INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  talk_content TEXT,
+  talkback_date DATETIME NULL,
+  contact_number VARCHAR(64) NOT NULL DEFAULT '',
+  KEY idx_customer_talkback_customer (customer_id),
+  KEY idx_customer_talkback_date (talkback_date)
+) DEFAULT CHARSET=utf8mb4;
+
+-- Service records of a customer (CustomerServiceDB); is_process 0 open, 1 done.
+CREATE TABLE IF NOT EXISTS customer_service (
+  service_id INT AUTO_INCREMENT PRIMARY KEY,
+  customer_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  title VARCHAR(255) NOT NULL DEFAULT '',
+  line_date DATETIME NULL,
+  content TEXT,
+  pdate DATETIME NULL,
+  is_process INT NOT NULL DEFAULT 0,
+  process_result VARCHAR(1000) NOT NULL DEFAULT '',
+  process_date DATETIME NULL,
+  KEY idx_customer_service_customer (customer_id)
+) DEFAULT CHARSET=utf8mb4;
+
+-- Mobile SMS sent to customers (MobileSendSmsDB); send_status 0 ok, 1 failed, 2 not sent yet.
+CREATE TABLE IF NOT EXISTS mobile_send_sms (
+  sms_id INT AUTO_INCREMENT PRIMARY KEY,
+  customer_id INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  content TEXT,
+  telephone VARCHAR(64) NOT NULL DEFAULT '',
+  org_telephone VARCHAR(64) NOT NULL DEFAULT '',
+  send_status INT NOT NULL DEFAULT 2,
+  pdate DATETIME NULL,
+  bill_sn VARCHAR(32) NOT NULL DEFAULT '',
+  is_auth INT NOT NULL DEFAULT 0,
+  has_back_word INT NOT NULL DEFAULT 0,
+  has_back_describe VARCHAR(255) NOT NULL DEFAULT '',
+  KEY idx_mobile_send_sms_customer (customer_id)
+) DEFAULT CHARSET=utf8mb4;
+
+-- Mobile SMS received from customers (MobileRecvSmsDB): the columns the card reads.
+ALTER TABLE mobile_recv_sms
+  ADD COLUMN IF NOT EXISTS telephone VARCHAR(32) NOT NULL DEFAULT '',
+  ADD COLUMN IF NOT EXISTS content TEXT,
+  ADD COLUMN IF NOT EXISTS customer_id INT NOT NULL DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS user_id INT NOT NULL DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS group_id INT NOT NULL DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS is_process INT NOT NULL DEFAULT 0;
+
+-- Stocks a customer holds or was recommended (CustomerOwnStockDB); stock_id is stock.id;
+-- status 0 held, 1 closed; is_recommend 0 customer, 1 teacher, 2 service staff.
+CREATE TABLE IF NOT EXISTS customer_own_stock (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  customer_id INT NOT NULL DEFAULT 0,
+  stock_id INT NOT NULL DEFAULT 0,
+  stock_code VARCHAR(32) NOT NULL DEFAULT '',
+  cost_monet DOUBLE NOT NULL DEFAULT 0,
+  stock_count INT NOT NULL DEFAULT 0,
+  status INT NOT NULL DEFAULT 0,
+  is_recommend INT NOT NULL DEFAULT 0,
+  loss_money_after_sell DOUBLE NOT NULL DEFAULT 0,
+  buy_date DATETIME NULL,
+  sell_date DATETIME NULL,
+  user_id INT NOT NULL DEFAULT 0,
+  create_time DATETIME NULL,
+  notes VARCHAR(255) NOT NULL DEFAULT '',
+  KEY idx_customer_own_stock_customer (customer_id)
+) DEFAULT CHARSET=utf8mb4;
+
+-- Customers put into a staff phone's address book to be added as WeChat friends (RcontactDB).
+CREATE TABLE IF NOT EXISTS rcontact (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  customer_id INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  type INT NOT NULL DEFAULT 0,
+  telephone VARCHAR(64) NOT NULL DEFAULT '',
+  owner_weixin_number VARCHAR(64) NOT NULL DEFAULT '',
+  create_time DATETIME NULL,
+  KEY idx_rcontact_telephone (telephone),
+  KEY idx_rcontact_customer (customer_id)
+) DEFAULT CHARSET=utf8mb4;
+
+-- Staff phones linked to the phone helper (UsbDeviceDB): the helper listens on device_ip:9999;
+-- nvc_link_status 1 = online. user_mobile.device_id points here.
+CREATE TABLE IF NOT EXISTS usb_device (
+  device_id VARCHAR(64) NOT NULL PRIMARY KEY,
+  device_ip VARCHAR(64) NOT NULL DEFAULT '',
+  nvc_link_status INT NOT NULL DEFAULT 0,
+  mobile VARCHAR(32) NOT NULL DEFAULT '',
+  update_time DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+
+-- Customers claimed from the shared pool (CustomerGetHistoryDB), for the daily claim limit.
+CREATE TABLE IF NOT EXISTS customer_get_history (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  customer_id INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  get_date DATETIME NULL,
+  KEY idx_customer_get_history_user (user_id, get_date)
+) DEFAULT CHARSET=utf8mb4;
+
+-- Districts of a city (CityAreaDB).
+CREATE TABLE IF NOT EXISTS city_area (
+  area_id INT AUTO_INCREMENT PRIMARY KEY,
+  city_id INT NOT NULL DEFAULT 0,
+  area_name VARCHAR(64) NOT NULL DEFAULT ''
+) DEFAULT CHARSET=utf8mb4;
+
+INSERT INTO city_area (area_id, city_id, area_name) VALUES
+  (1, 477, '朝阳区'),
+  (2, 477, '海淀区'),
+  (3, 479, '浦东新区'),
+  (4, 500, '天河区');
+
+-- Friends of the staff WeChat accounts (WeixinRcontactDB): owner_uin is the staff account, customer_id the
+-- customer the friend is.
+CREATE TABLE IF NOT EXISTS weixin_rcontact (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  owner_uin VARCHAR(64) NOT NULL DEFAULT '',
+  uin VARCHAR(64) NOT NULL DEFAULT '',
+  user_name VARCHAR(128) NOT NULL DEFAULT '',
+  nick_name VARCHAR(128) NOT NULL DEFAULT '',
+  content VARCHAR(128) NOT NULL DEFAULT '',
+  alias VARCHAR(64) NOT NULL DEFAULT '',
+  customer_id INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  create_time DATETIME NULL,
+  KEY idx_weixin_rcontact_customer (customer_id),
+  KEY idx_weixin_rcontact_owner (owner_uin)
+) DEFAULT CHARSET=utf8mb4;
+
+-- WeChat messages (WeixinMessageSolrDAO reads them; columns as WeixinMessageInfo): rcontact_id is the
+-- friend in weixin_rcontact, uin the staff account; directs 0 staff sent, 1 customer sent.
+CREATE TABLE IF NOT EXISTS weixin_message (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  msg_id VARCHAR(64) NOT NULL DEFAULT '',
+  from_username VARCHAR(128) NOT NULL DEFAULT '',
+  to_username VARCHAR(128) NOT NULL DEFAULT '',
+  msg_type INT NOT NULL DEFAULT 1,
+  app_msg_type INT NOT NULL DEFAULT 0,
+  content TEXT,
+  status INT NOT NULL DEFAULT 0,
+  img_status INT NOT NULL DEFAULT 0,
+  create_time DATETIME NULL,
+  create_time_stamp VARCHAR(32) NOT NULL DEFAULT '',
+  voice_length INT NOT NULL DEFAULT 0,
+  play_length INT NOT NULL DEFAULT 0,
+  file_name VARCHAR(255) NOT NULL DEFAULT '',
+  file_size INT NOT NULL DEFAULT 0,
+  media_id VARCHAR(255) NOT NULL DEFAULT '',
+  url VARCHAR(1000) NOT NULL DEFAULT '',
+  status_notify_code INT NOT NULL DEFAULT 0,
+  status_notify_username VARCHAR(128) NOT NULL DEFAULT '',
+  user_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  uin VARCHAR(64) NOT NULL DEFAULT '',
+  rcontact_id INT NOT NULL DEFAULT 0,
+  from_group_member_show_name VARCHAR(128) NOT NULL DEFAULT '',
+  from_group_member_uin VARCHAR(64) NOT NULL DEFAULT '',
+  directs INT NOT NULL DEFAULT 0,
+  img_height INT NOT NULL DEFAULT 0,
+  img_width INT NOT NULL DEFAULT 0,
+  is_undo INT NOT NULL DEFAULT 0,
+  KEY idx_weixin_message_rcontact (rcontact_id),
+  KEY idx_weixin_message_uin (uin),
+  KEY idx_weixin_message_msg_id (msg_id)
+) DEFAULT CHARSET=utf8mb4;
+
+-- [helper 4] Customers shared with colleagues (CustomerShareDB): user_id shares customer_id with
+-- to_user_id from begin_date to end_date with a note; one share action gives its rows one bill_sn.
+CREATE TABLE IF NOT EXISTS customer_share (
+  share_id INT AUTO_INCREMENT PRIMARY KEY,
+  customer_id INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  to_user_id INT NOT NULL DEFAULT 0,
+  begin_date DATETIME NULL,
+  end_date DATETIME NULL,
+  content VARCHAR(255) NOT NULL DEFAULT '',
+  bill_sn VARCHAR(32) NOT NULL DEFAULT '',
+  pdate DATETIME NULL,
+  KEY idx_customer_share_customer (customer_id),
+  KEY idx_customer_share_user (user_id),
+  KEY idx_customer_share_to_user (to_user_id)
+) DEFAULT CHARSET=utf8mb4;
+
+-- [helper 4] Common SMS phrases picked when writing a mobile SMS (CommonSmsDB); there is no
+-- screen to maintain them, so a few are given. #REAL_NAME#, #MOBILE# etc. are filled in on insert.
+CREATE TABLE IF NOT EXISTS common_sms (
+  sms_id INT AUTO_INCREMENT PRIMARY KEY,
+  content VARCHAR(500) NOT NULL DEFAULT ''
+) DEFAULT CHARSET=utf8mb4;
+INSERT INTO common_sms (sms_id, content) VALUES
+  (1, '您好，我是#REAL_NAME#，有任何问题请随时联系我，手机#MOBILE#。'),
+  (2, '您好，今天的资料已发到您的邮箱，请查收。');

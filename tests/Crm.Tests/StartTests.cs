@@ -162,3 +162,48 @@ namespace Crm.Tests
         }
     }
 }
+
+namespace Crm.Tests
+{
+    [Collection("program")]
+    public class MenuTests
+    {
+        private static ToolStripItem find(MainForm main, string title)
+        {
+            foreach (ToolStripMenuItem menu in ((MenuStrip)main.Controls.Find("menuStripMain", true)[0]).Items)
+                foreach (ToolStripItem item in menu.DropDownItems)
+                    if (item.Text == title)
+                        return item;
+            return null;
+        }
+
+        [Fact]
+        public void MenuItemsFollowThePrivilegesOfTheUser()
+        {
+            Assert.Null(Session.Login("admin", "admin"));
+            Assert.NotNull(find(new MainForm(), "我发送的站内短信"));
+            Assert.Null(Session.Login("sales", "sales"));
+            Assert.Null(find(new MainForm(), "我发送的站内短信"));
+        }
+
+        [Fact]
+        public void MySentMessagesOpenFromTheMenuAndDelete()
+        {
+            Assert.Null(Session.Login("admin", "admin"));
+            Session.Scalar("delete from sms");
+            Session.Scalar("insert into sms(from_user_id, to_user_id, content, pdate) values(1, 2, '第一条', now()), (1, 2, '第二条', now()), (2, 1, '别人发的', now())");
+            MainForm main = new MainForm();
+            main.Show();
+            find(main, "我发送的站内短信").PerformClick();
+            TabControl tabs = (TabControl)main.Controls.Find("tabControlMain", true)[0];
+            Form list = (Form)tabs.SelectedTab.Tag;
+            DataGridView grid = (DataGridView)list.Controls.Find("dataGridView_Sms", true)[0];
+            Assert.Equal(2, grid.Rows.Count);
+            ToolStripMenuItem delete = (ToolStripMenuItem)list.GetType().GetField("ToolStripMenuItemDel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(list);
+            Ui.Answer(() => delete.PerformClick(), DialogResult.Yes);
+            Assert.Equal(1, grid.Rows.Count);
+            Assert.Equal(2L, Convert.ToInt64(Session.Scalar("select count(*) from sms")));
+            main.Close();
+        }
+    }
+}

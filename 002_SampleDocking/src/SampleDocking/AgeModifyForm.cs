@@ -49,6 +49,7 @@ namespace SampleDocking
 			if (Tools.isNull(editText) || !Tools.IsNumber(editText))
 			{
 				CrmMessageBox.Show("请输入正确的数值", "提醒窗口", MessageBoxButtons.OK);
+				this.DialogResult = DialogResult.None;
 				return;
 			}
 			// If conversion throws, age stays -1 and the 0–100 check below rejects it.
@@ -63,6 +64,7 @@ namespace SampleDocking
 			if (age < 0 || age > 100)
 			{
 				CrmMessageBox.Show("请输入正确的数值", "提醒窗口", MessageBoxButtons.OK);
+				this.DialogResult = DialogResult.None;
 				return;
 			}
 			mAge = age;

@@ -8,12 +8,20 @@ using com.solvetec.crm.bean;
 using com.solvetec.crm.cache;
 using com.solvetec.crm.util;
 using com.solvetec.crm.dao;
-using crm_form.main;
-using crm_mobile.service;
-using com.solvetec.crm.service;
 using Crownwood.DotNetMagic.Controls;
 
 namespace SampleDocking {
+
+    /// <summary>
+    /// Privileges that decide whose follow-up records the customer card lists: every
+    /// department's, or only the user's own department's (without either, only the user's own).
+    /// </summary>
+    public enum TALK_VIEW_PRIVI
+    {
+        ALL_GROUP = 2125,
+        ONLY_GROUP = 2126
+    }
+
     public partial class CustomerDetailForm2 : Crownwood.DotNetMagic.Forms.DotNetMagicForm {
 
         /// <summary>
@@ -836,9 +844,8 @@ namespace SampleDocking {
             }
 
 
-            // Set last, so the invitation button is always hidden when this method returns,
-            // whatever privilege 2358 decided above.
-            this.buttonSendInvitation.Visible = false;
+            // The invitation button (add the customer as a WeChat friend through a work phone)
+            // follows privilege 2358 above.
 
         }
 

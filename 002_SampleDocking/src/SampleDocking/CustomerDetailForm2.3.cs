@@ -117,6 +117,7 @@ namespace SampleDocking
             dataGridView_CallTelphone.Columns["customer_id"].Visible = false;
             dataGridView_CallTelphone.Columns["customer_name"].Visible = false;
             dataGridView_CallTelphone.Columns["user_id"].Visible = false;
+            dataGridView_CallTelphone.Columns["group_id"].Visible = false;
             dataGridView_CallTelphone.Columns["user_cannel_id"].Visible = false;
             dataGridView_CallTelphone.Columns["store_dir"].Visible = false;
             dataGridView_CallTelphone.Columns["wait_seconds"].Visible = false;
@@ -694,7 +695,7 @@ namespace SampleDocking
 
             switch (kind)
             {
-                case TelephoneKind.HOME_TELEPHONE:
+                case TelephoneKind.LOCAL_TELEPHONE:
                     if (Config.CURRENT_CITY_ID != customer.city_id)
                     {
                         if (customer.city_id == 0)
@@ -713,10 +714,10 @@ namespace SampleDocking
                     else
                         tel_number += tel;
                     break;
-                case TelephoneKind.ZERO_HOME_TELEPONE:
+                case TelephoneKind.OUTSIDE_TELEPHONE:
                     tel_number += tel;
                     break;
-                case TelephoneKind.MOBILE:
+                case TelephoneKind.LOCAL_MOBILE:
                     if (!Config.OUTSIDE_MOBILE_ADD_ZERO)
                     {
                         tel_number += tel;
@@ -738,7 +739,7 @@ namespace SampleDocking
                     else
                         tel_number += tel;
                     break;
-                case TelephoneKind.ZERO_MOBILE:
+                case TelephoneKind.OUTSIDE_MOBILE:
                     // The leading character is stripped before the lookup and the dial, so the
                     // number may get back a single "0" only when its area city is not the current
                     // city.

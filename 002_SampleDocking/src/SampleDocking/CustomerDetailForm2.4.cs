@@ -2,7 +2,6 @@ using Crownwood.DotNetMagic.Common;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Forms;
-using Crownwood.DotNetMagic.Menus;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -13,10 +12,8 @@ using System.Windows.Forms;
 using com.solvetec.crm.bean;
 using com.solvetec.crm.cache;
 using com.solvetec.crm.dao;
-using com.solvetec.crm.dao.special;
 using com.solvetec.crm.net;
 using com.solvetec.crm.util;
-using com.solvetec.crm_form;
 using SampleDocking;
 
 namespace SampleDocking

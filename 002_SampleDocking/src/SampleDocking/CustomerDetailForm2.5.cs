@@ -12,7 +12,6 @@ using System.Net.Sockets;
 using com.solvetec.crm.net;
 using Crownwood.DotNetMagic.Forms;
 using SampleDocking;
-using com.solvetec.crm.command;
 using com.solvetec.crm.cache;
 
 namespace SampleDocking
@@ -363,7 +362,7 @@ namespace SampleDocking
             TelephoneKind kind = Tools.getTelephoneKind(tel);
             switch (kind)
             {
-                case TelephoneKind.TEL:
+                case TelephoneKind.LOCAL_TELEPHONE:
                     // A landline for a customer in another city gets that city's prefix. A city_id
                     // of 0 means no city is set, so the number is dialled unchanged.
                     if (Config.CURRENT_CITY_ID != this.customer.city_id)
@@ -386,10 +385,11 @@ namespace SampleDocking
                     }
 
                     break;
-                case TelephoneKind.SPECIAL_NUM:
+                case TelephoneKind.TELE_800:
+                case TelephoneKind.TELE_400:
                     dail += tel;
                     break;
-                case TelephoneKind.MOBILE:
+                case TelephoneKind.LOCAL_MOBILE:
                     if (!Config.OUTSIDE_MOBILE_ADD_ZERO)
                     {
                         dail += tel;
@@ -421,8 +421,8 @@ namespace SampleDocking
                         }
                     }
                     break;
-                case TelephoneKind.MOBILE_86:
-                    // MOBILE_86 numbers drop only their first character here, and the rest goes
+                case TelephoneKind.OUTSIDE_MOBILE:
+                    // Mobile numbers with a leading 0 drop only that character here, and the rest goes
                     // through the same local/out-of-area rule as a plain mobile number.
                     tel = tel.Substring(1);
                     if (!Config.OUTSIDE_MOBILE_ADD_ZERO)
@@ -723,9 +723,8 @@ namespace SampleDocking
                 return;
             }
             int customer_uin = customer_id;
-            // Only the first page of 10 messages is loaded. The customer id is passed as the uin
-            // argument.
-            dao.search_history(msg_list, customer_uin, "", page_size, 0);
+            // Only the newest 10 messages are loaded.
+            dao.search_customer_history(msg_list, customer_uin, "", page_size, 0);
 
             foreach (WeixinMessageInfo info in msg_list)
             {
@@ -816,6 +815,8 @@ namespace SampleDocking
 
             this.dataGridViewCustomerMessage.Columns["directs_name"].Visible = false;
             this.dataGridViewCustomerMessage.Columns["msg_status_name"].Visible = false; ;
+            this.dataGridViewCustomerMessage.Columns["create_time_stamp"].Visible = false;
+            this.dataGridViewCustomerMessage.Columns["is_undo"].Visible = false;
             this.dataGridViewCustomerMessage.Columns["content"].HeaderText = "内容简述";
             this.dataGridViewCustomerMessage.Columns["content"].ReadOnly = true;
 

@@ -303,12 +303,14 @@ namespace SampleDocking
             userWeixinInfoList = new List<UserWeixinInfo>();
             for (int i = 0; i < mCustomerTelBindList.Count; i++)
             {
-                UserWeixinInfo info = cache.getUserWeixin(mCustomerTelBindList[i].owner_uin);
-                if (info == null)
+                // A copy of the cached account is filled, because the fields set below are per row
+                // and must not be written into the shared cache. On a cache miss the copy stays
+                // blank apart from the owner uin, so the row still appears.
+                UserWeixinInfo info = new UserWeixinInfo();
+                cache.getUserWeixin(mCustomerTelBindList[i].owner_uin, info);
+                if (info.uin.Equals(""))
                 {
-                    // On a cache miss a blank object is used so the row still appears with the
-                    // fields set below.
-                    info = new UserWeixinInfo();
+                    info.uin = mCustomerTelBindList[i].owner_uin;
                 }
                 userWeixinInfoList.Add(info);
                 info.apply_date = mCustomerTelBindList[i].reg_date;
@@ -554,7 +556,7 @@ namespace SampleDocking
                 WeixinMessageSolrDAO dao = WeixinMessageSolrDAO.getInst();
                 // The limit of 1000000 and offset 0 are meant to fetch the whole history in one
                 // call.
-                dao.search_history(lst, customer_id, "", 1000000, 0);
+                dao.search_customer_history(lst, customer_id, "", 1000000, 0);
 
                 foreach (WeixinMessageInfo info in lst)
                 {

@@ -9,10 +9,6 @@ using com.solvetec.crm.cache;
 using com.solvetec.crm.dao;
 using com.solvetec.crm.form;
 using Crownwood.DotNetMagic.Forms;
-using crmlib.util;
-using crmutil.log;
-using ScalablePictureBoxLib;
-using ScsServer.Lib;
 using com.solvetec.crm.util;
 
 
@@ -72,7 +68,6 @@ namespace SampleDocking
         private Boolean is_read_talkback;
         private bool is_read_service;
         private Boolean modify_status;
-        private Boolean has_view_neay_30_days_tele;
         private List<CustomerInfo> mCustomerTelBindList;
         /// <summary>
         /// th is null until a thread is assigned to it, so code that stops or joins it must handle
@@ -281,14 +276,19 @@ namespace SampleDocking
         }
 
         /// <summary>
-        /// This opens one customer in the default mode, with no browse list, so id_list stays empty
-        /// and type stays 0.
+        /// This opens one customer in the default mode (type 0). id_list holds only this customer,
+        /// so Prev/Next stay inert (count is 0) while auto-save and the close checks cover it.
         /// </summary>
         public CustomerDetailForm2(int customer_id)
         {
             this.customer_id = customer_id;
+            // The one customer is the browse list, so auto-save and the close checks cover it.
+            id_list.Add(customer_id);
             InitializeComponent();
             labelOrderDescribe.Text = "";
+            // One customer: nothing to browse.
+            btnPrev.Visible = false;
+            btnNext.Visible = false;
             // read() loads through db, so db must be created first.
             db = new CustomerDB();
             read(customer_id);
@@ -302,14 +302,19 @@ namespace SampleDocking
         }
 
         /// <summary>
-        /// Unlike the list overloads, this constructor does not store type in the field, so
-        /// this.type stays 0 here whatever mode was requested.
+        /// Opens one customer in the given mode: 0 normal, 1 shared pool, 2 invalid pool.
         /// </summary>
         public CustomerDetailForm2(int customer_id, int type)
         {
             this.customer_id = customer_id;
+            // The mode is kept, so the pool rules (no dialing from the shared pool, the pool
+            // buttons, the title suffix) and the edit dialogs see it.
+            this.type = type;
+            id_list.Add(customer_id);
             InitializeComponent();
             labelOrderDescribe.Text = "";
+            btnPrev.Visible = false;
+            btnNext.Visible = false;
             db = new CustomerDB();
             // The mode must be set on db before read(), which loads through it. Type 1 opens the
             // shared view, type 2 the trash view, and any other value leaves db in its default

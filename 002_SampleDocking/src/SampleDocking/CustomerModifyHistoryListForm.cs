@@ -169,6 +169,8 @@ namespace SampleDocking
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView_CustomerModifyHistory)).EndInit();
             this.panel2.ResumeLayout(false);
             this.ResumeLayout(false);
+            // Mono 重建自动生成的列在表格句柄创建时，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_CustomerModifyHistory.Handle;
         }
 
 

@@ -56,7 +56,10 @@ namespace SampleDocking
         {
             customerDB.get(customer_id, customer);
 
-            dateTimePickerOpenDate.Text = customer.finance_open_date;
+            // 开户时间读出来带时分秒，Mono的Text只认控件的yyyy-MM-dd格式，所以按日期赋值；没有开户时间时保持今天
+            DateTime open_date;
+            if (DateTime.TryParse(customer.finance_open_date, out open_date))
+                dateTimePickerOpenDate.Value = open_date;
 
             this.Refresh();
         }

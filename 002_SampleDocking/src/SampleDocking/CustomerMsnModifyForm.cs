@@ -56,7 +56,7 @@ namespace SampleDocking
 		private void init()
 		{
 			this.customerDB.get(this.customer_id, this.customer);
-			this.textBoxCustomerName.Text = this.customer.alias;
+			this.textBoxCustomerName.Text = this.customer.weixin;
 			this.Refresh();
 		}
 		private void buttonEnter_Click(object sender, EventArgs e)
@@ -68,6 +68,7 @@ namespace SampleDocking
                 if(customerDB.existWeixin(customer_id,textBoxCustomerName.Text))
                 {
                     CrmMessageBox.Show("微信号不能重复！", "提醒窗口", System.Windows.Forms.MessageBoxButtons.OK);
+                    this.DialogResult = DialogResult.None;
                     // Returning here writes neither the record nor the history.
                     return;
                 }

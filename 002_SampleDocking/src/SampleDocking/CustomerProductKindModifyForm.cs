@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using com.solvetec.crm.dao;
-using com.solvetec.crm.biz;
 using com.solvetec.crm.bean;
 using com.solvetec.crm.util;
 using com.solvetec.crm.cache;

@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using com.solvetec.crm.bean;
 using com.solvetec.crm.dao;
 using com.solvetec.crm.util;
-using ResourceLibrary;
 using Crownwood.DotNetMagic.Controls;
 using System.Drawing;
-using com.solvetec.crm.model.phone;
 using com.solvetec.crm.cache;
 
 
@@ -111,6 +109,7 @@ namespace SampleDocking
             // The group and user come from the current session, not from the form.
             info.group_id = RunContext.getInstance().group.group_id;
             info.user_id = RunContext.getInstance().user.user_id;
+            info.talkback_date = now.ToString("yyyy-MM-dd HH:mm:ss");
             int record_id = dao.add2(info);
             //记录日志
             LogUtils.addLog(record_id, "添加回访记录");

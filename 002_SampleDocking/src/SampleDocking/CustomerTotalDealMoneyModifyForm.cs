@@ -67,6 +67,7 @@ namespace SampleDocking
 			if (this.textBoxCustomerName.Text.Equals(""))
 			{
 				CrmMessageBox.Show("资金量不能为空！", "提醒窗口", MessageBoxButtons.OK);
+				this.DialogResult = DialogResult.None;
 				return;
 			}
 
@@ -75,6 +76,7 @@ namespace SampleDocking
             if (!Tools.IsNumber(this.textBoxCustomerName.Text))
 			{
 				CrmMessageBox.Show("资金量必须是数值！", "提醒窗口", MessageBoxButtons.OK);
+				this.DialogResult = DialogResult.None;
 			}
             else
             {

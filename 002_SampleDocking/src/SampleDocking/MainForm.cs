@@ -26,8 +26,13 @@ namespace SampleDocking
         /// </summary>
         private void initMenu()
         {
+            ToolStripMenuItem sms = addMenu("短信");
+            addMenuItem(sms, "我发送的站内短信", 119, () => new SmsMySendListForm());
+
             ToolStripMenuItem system = addMenu("系统");
             system.DropDownItems.Add("退出", null, delegate { Close(); });
+            foreach (ToolStripMenuItem menu in menuStripMain.Items)
+                menu.Visible = menu.DropDownItems.Count > 0;
         }
 
         private ToolStripMenuItem addMenu(string title)
@@ -80,12 +85,23 @@ namespace SampleDocking
             form.Show();
         }
 
+        /// <summary>
+        /// 打开客户资料；还不是客户的号码打开新建客户窗口
+        /// </summary>
         public void OpenCustomerWindow(CustomerInfo customer)
         {
+            if (customer.customer_id > 0)
+                new CustomerDetailForm2(customer.customer_id).Show();
+            else
+                new CustomerModifyForm(customer.telephone).Show();
         }
 
+        /// <summary>
+        /// 占线来电：打开来电客户的资料
+        /// </summary>
         public void OpenUserBusyWindow(CustomerInfo customer)
         {
+            OpenCustomerWindow(customer);
         }
 
         public Form getMsgHistoryForm(int customerId, string uin)
@@ -97,14 +113,17 @@ namespace SampleDocking
         {
         }
 
+        /// <summary>
+        /// 打开客户的微信聊天，成功返回null，否则返回提示
+        /// </summary>
         public string gotoWechatPage(int customer_id)
         {
-            return "";
+            return "您还没有登录微信，请先登录微信！";
         }
 
         public string gotoWechatPageByRcontactId(int rcontact_id)
         {
-            return "";
+            return "您还没有登录微信，请先登录微信！";
         }
 
         public void onModifyWeixinInfo(int user_id, string uin)

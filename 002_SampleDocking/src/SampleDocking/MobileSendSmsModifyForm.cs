@@ -12,9 +12,6 @@ using com.solvetec.crm.util;
 using com.solvetec.crm.dao;
 using com.solvetec.crm.cache;
 using com.solvetec.crm.net;
-using com.solvetec.crm.logic;
-using com.solvetec.crm.alog;
-using com.solvetec.crm.mobile;
 
 namespace SampleDocking
 {
@@ -104,13 +101,13 @@ namespace SampleDocking
 			customer.telephone = customer.telephone.Trim ();
 			customer.second_tele = customer.second_tele.Trim ();
 			customer.third_tele = customer.third_tele.Trim ();
-			if (Tools.getTelephoneKind (customer.telephone) != TelephoneKind.Bad) {
+			if (Tools.getTelephoneKind (customer.telephone) != TelephoneKind.INVALID) {
 				telephone_list.Add (customer.telephone);
 			}
-			if (Tools.getTelephoneKind (customer.second_tele) != TelephoneKind.Bad) {
+			if (Tools.getTelephoneKind (customer.second_tele) != TelephoneKind.INVALID) {
 				telephone_list.Add (customer.second_tele);
 			}
-			if (Tools.getTelephoneKind (customer.third_tele) != TelephoneKind.Bad) {
+			if (Tools.getTelephoneKind (customer.third_tele) != TelephoneKind.INVALID) {
 				telephone_list.Add (customer.third_tele);
 			}
 
@@ -186,7 +183,7 @@ namespace SampleDocking
 
 			TelephoneKind kind = Tools.getTelephoneKind (info.org_telephone);
             
-			if (kind == TelephoneKind.Bad) {
+			if (kind != TelephoneKind.LOCAL_MOBILE && kind != TelephoneKind.OUTSIDE_MOBILE && kind != TelephoneKind.LOCAL_TELEPHONE && kind != TelephoneKind.OUTSIDE_TELEPHONE) {
 				CrmMessageBox.Show ("手机/电话号码格式不正确，只允许数字，不要写分机号", "提醒窗口", MessageBoxButtons.OK);
 				return;
 			}
@@ -195,16 +192,16 @@ namespace SampleDocking
 			// Short drops the first character. Local gets "106" plus the configured area code in
 			// front. Remote gets "106" in front. org_telephone keeps what the user typed.
 			switch (kind) {
-			case TelephoneKind.Long:
+			case TelephoneKind.LOCAL_MOBILE:
 				info.telephone = info.org_telephone;
 				break;
-			case TelephoneKind.Short:
+			case TelephoneKind.OUTSIDE_MOBILE:
 				info.telephone = info.org_telephone.Substring (1);
 				break;
-			case TelephoneKind.Local:
+			case TelephoneKind.LOCAL_TELEPHONE:
 				info.telephone = "106" + Config.LOCAL_TELEPHONE_AREA + info.org_telephone;
 				break;
-			case TelephoneKind.Remote:
+			case TelephoneKind.OUTSIDE_TELEPHONE:
 				info.telephone = "106" + info.org_telephone;
 				break;
 			}

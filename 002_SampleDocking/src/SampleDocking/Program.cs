@@ -23,6 +23,7 @@ namespace SampleDocking
             RunContext.getInstance().application = main;
             RunContext.getInstance().reconnect();
             startThreads();
+            startRemote();
             Application.Run(main);
         }
 
@@ -42,6 +43,28 @@ namespace SampleDocking
             start(new TelephoneStatusCheckThread().ThreadProc);
             start(new SystemSettingCheckThread().ThreadProc);
             start(new SocketCheckThread().ThreadProc);
+        }
+
+        /// <summary>
+        /// 有加密狗时按加密狗里的地址和用户连接软件商服务器
+        /// </summary>
+        private static void startRemote()
+        {
+            FD181Lock dog = new FD181Lock();
+            bool has_dog = false;
+            try
+            {
+                has_dog = dog.existDog();
+            }
+            catch (DllNotFoundException)
+            {
+            }
+            if (!has_dog)
+                return;
+            LoginServlet.getInstance().remote_server_ip = dog.server_ip;
+            LoginServlet.getInstance().remote_login_user = dog.login_user;
+            LoginServlet.getInstance().remote_login_pass = dog.login_pass;
+            start(new RecvRemoteThread().ThreadProc);
         }
 
         private static void start(ThreadStart proc)

@@ -9,9 +9,17 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 客户资料表
     /// </summary>
-    public class CustomerDB
+    public partial class CustomerDB
     {
-        private static String table_ = Tools.getConfusionTableName("customer");
+        private static String normal_table_ = Tools.getConfusionTableName("customer");
+        //共享池、无效池的客户各在一张与customer结构相同的表中，扔入池时整行移过去
+        private static String share_table_ = Tools.getConfusionTableName("customer_share_pool");
+        private static String trash_table_ = Tools.getConfusionTableName("customer_trash_pool");
+        //客户的详细备注（超过80字的全文）
+        private static String detail_table_ = Tools.getConfusionTableName("customer_content_detail");
+
+        //本对象操作的客户表：默认正常客户，set_is_share/set_is_trash后为共享池/无效池
+        private String table_ = normal_table_;
 
         //新增客户时写入的字段（customer_id自增，reg_date/alloc_date另行处理）
         private static string[] int_fields_ = { "sex", "province_id", "city_id", "area_id", "source_id", "child_source_id", "property_id", "ad_tel_id", "status",
@@ -292,6 +300,377 @@ namespace com.solvetec.crm.dao
         public int updatePropertyId(int customer_id, int property_id)
         {
             return execute("UPDATE " + table_ + " SET PROPERTY_ID=@value, LAST_MODIFY_PROPERTY_DATE=NOW() where CUSTOMER_ID=@customer_id", customer_id, property_id);
+        }
+
+        /// <summary>
+        /// 以后的操作针对共享池中的客户
+        /// </summary>
+        public void set_is_share()
+        {
+            table_ = share_table_;
+        }
+
+        /// <summary>
+        /// 以后的操作针对无效池中的客户
+        /// </summary>
+        public void set_is_trash()
+        {
+            table_ = trash_table_;
+        }
+
+        /// <summary>
+        /// 客户是否存在
+        /// </summary>
+        public bool exist(int customer_id)
+        {
+            return Convert.ToInt32(scalar("SELECT COUNT(*) FROM " + table_ + " where CUSTOMER_ID=@customer_id", customer_id, null, 0)) > 0;
+        }
+
+        /// <summary>
+        /// 客户的分类，没有这个客户或没有分类时返回0
+        /// </summary>
+        public int getPropertyId(int customer_id)
+        {
+            return Convert.ToInt32(scalar("SELECT PROPERTY_ID FROM " + table_ + " where CUSTOMER_ID=@customer_id", customer_id, null, 0));
+        }
+
+        /// <summary>
+        /// 某人名下（current_user_id）的客户数
+        /// </summary>
+        public int getCount(int user_id)
+        {
+            return Convert.ToInt32(scalar("SELECT COUNT(*) FROM " + table_ + " where CURRENT_USER_ID=@customer_id", user_id, null, 0));
+        }
+
+        /// <summary>
+        /// 某人名下某个分类的客户数
+        /// </summary>
+        public int getCount(int user_id, int property_id)
+        {
+            return Convert.ToInt32(scalar("SELECT COUNT(*) FROM " + table_ + " where CURRENT_USER_ID=@customer_id AND PROPERTY_ID=@value", user_id, property_id, 0));
+        }
+
+        /// <summary>
+        /// 是否有详细备注
+        /// </summary>
+        public bool existContentDetail(int customer_id)
+        {
+            return scalar("SELECT CUSTOMER_ID FROM " + detail_table_ + " where CUSTOMER_ID=@customer_id", customer_id, null, null) != null;
+        }
+
+        /// <summary>
+        /// 是否有详细备注，有时把全文放入content
+        /// </summary>
+        public bool existContentDetail(int customer_id, System.Text.StringBuilder content)
+        {
+            object o = scalar("SELECT CONTENT FROM " + detail_table_ + " where CUSTOMER_ID=@customer_id", customer_id, null, null);
+            if (o == null)
+                return false;
+            content.Append(o is DBNull ? "" : o.ToString());
+            return true;
+        }
+
+        /// <summary>
+        /// 新增详细备注
+        /// </summary>
+        public void addContentDetail(int customer_id, string content)
+        {
+            execute("INSERT INTO " + detail_table_ + "(CUSTOMER_ID,CONTENT) VALUES (@customer_id,@value)", customer_id, content == null ? "" : content);
+        }
+
+        /// <summary>
+        /// 修改详细备注
+        /// </summary>
+        public void updateContentDetail(int customer_id, string content)
+        {
+            execute("UPDATE " + detail_table_ + " SET CONTENT=@value where CUSTOMER_ID=@customer_id", customer_id, content == null ? "" : content);
+        }
+
+        /// <summary>
+        /// 修改备注（列表显示的摘要，调用者保证不超过80字）
+        /// </summary>
+        public void updateContent(int customer_id, string content)
+        {
+            execute("UPDATE " + table_ + " SET CONTENT=@value where CUSTOMER_ID=@customer_id", customer_id, content == null ? "" : content);
+        }
+
+        /// <summary>
+        /// 记下首次联系时间，已有更早的时间时不变
+        /// </summary>
+        public void updateFirstContactDate(int customer_id, string date)
+        {
+            object d = toDate(date);
+            if (d is DBNull)
+                return;
+            execute("UPDATE " + table_ + " SET FIRST_CONTACT_DATE=@value where CUSTOMER_ID=@customer_id AND (FIRST_CONTACT_DATE IS NULL OR FIRST_CONTACT_DATE>@value)", customer_id, d);
+        }
+
+        /// <summary>
+        /// 记下最后联系时间和内容（内容截到255字），联系次数加1
+        /// </summary>
+        public void updateLastContactDate(int customer_id, string date, string text)
+        {
+            object d = toDate(date);
+            if (d is DBNull)
+                d = DateTime.Now;
+            if (text == null)
+                text = "";
+            if (text.Length > 255)
+                text = text.Substring(0, 255);
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand("UPDATE " + table_ + " SET LAST_CONTACT_DATE=@date, LAST_CONTACT_TEXT=@text, CONTACT_COUNT=CONTACT_COUNT+1 where CUSTOMER_ID=@customer_id", conn);
+                myCommand.Parameters.AddWithValue("@date", d);
+                myCommand.Parameters.AddWithValue("@text", text);
+                myCommand.Parameters.AddWithValue("@customer_id", customer_id);
+                myCommand.ExecuteNonQuery();
+            }
+            catch (System.Exception ex)
+            {
+                logutils.AppLog.loge("CustomerDB.updateLastContactDate: " + ex.Message);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+        }
+
+        /// <summary>
+        /// 修改仓位情况。成功返回0
+        /// </summary>
+        public int updatePostions(int customer_id, string positions)
+        {
+            return execute("UPDATE " + table_ + " SET POSITIONS=@value where CUSTOMER_ID=@customer_id", customer_id, positions == null ? "" : positions);
+        }
+
+        /// <summary>
+        /// 修改合作版本，同时记下修改时间
+        /// </summary>
+        public void updateJoinVersion(int customer_id, int join_version_id)
+        {
+            execute("UPDATE " + table_ + " SET JOIN_VERSION_ID=@value, JOIN_VERSION_TIME=NOW() where CUSTOMER_ID=@customer_id", customer_id, join_version_id);
+        }
+
+        /// <summary>
+        /// 修改是否合作过：1有，0没有，-1默认
+        /// </summary>
+        public void updateHasJoin(int customer_id, int has_join)
+        {
+            execute("UPDATE " + table_ + " SET HAS_JOIN=@value where CUSTOMER_ID=@customer_id", customer_id, has_join);
+        }
+
+        /// <summary>
+        /// 修改服务费
+        /// </summary>
+        public void updateVipMoney(int customer_id, double vip_money)
+        {
+            execute("UPDATE " + table_ + " SET VIP_MONEY=@value where CUSTOMER_ID=@customer_id", customer_id, vip_money);
+        }
+
+        /// <summary>
+        /// 修改一个整数字段（如"AGE"、"STOCK_AGE"），字段名不区分大小写，只接受客户表的整数字段。成功返回0
+        /// </summary>
+        public int updateColumn(int customer_id, string column, int value)
+        {
+            string field = null;
+            foreach (string f in int_fields_)
+            {
+                if (column != null && f.Equals(column, StringComparison.OrdinalIgnoreCase))
+                    field = f;
+            }
+            if (field == null)
+                return DBError.INPUT_PARA_ERROR;
+            return execute("UPDATE " + table_ + " SET " + field.ToUpper() + "=@value where CUSTOMER_ID=@customer_id", customer_id, value);
+        }
+
+        /// <summary>
+        /// 修改盈亏情况。成功返回0
+        /// </summary>
+        public int updateIsLoss(int customer_id, string is_loss)
+        {
+            return execute("UPDATE " + table_ + " SET IS_LOSS=@value where CUSTOMER_ID=@customer_id", customer_id, is_loss == null ? "" : is_loss);
+        }
+
+        /// <summary>
+        /// 扔入共享池
+        /// </summary>
+        public void toShare(int customer_id)
+        {
+            moveTo(share_table_, new List<int>() { customer_id });
+        }
+
+        /// <summary>
+        /// 扔入共享池
+        /// </summary>
+        public void toShare(List<int> customer_ids)
+        {
+            moveTo(share_table_, customer_ids);
+        }
+
+        /// <summary>
+        /// 扔入无效池
+        /// </summary>
+        public void toTrash(List<int> customer_ids)
+        {
+            moveTo(trash_table_, customer_ids);
+        }
+
+        /// <summary>
+        /// 把客户整行从本对象的表移到另一张客户表（同一事务），目标表中已有同号的行先删掉
+        /// </summary>
+        private int moveTo(string to_table, List<int> customer_ids)
+        {
+            int ret = DBError.DB_SQL_EXEC_ERROR;
+            if (customer_ids == null || customer_ids.Count == 0 || to_table.Equals(table_))
+                return 0;
+            MySqlConnection conn = null;
+            MySqlTransaction trans = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                trans = conn.BeginTransaction();
+                List<string> names = new List<string>();
+                MySqlCommand myCommand = new MySqlCommand();
+                myCommand.Connection = conn;
+                myCommand.Transaction = trans;
+                for (int i = 0; i < customer_ids.Count; i++)
+                {
+                    names.Add("@id" + i);
+                    myCommand.Parameters.AddWithValue("@id" + i, customer_ids[i]);
+                }
+                string ids = string.Join(",", names.ToArray());
+                myCommand.CommandText = "DELETE FROM " + to_table + " where CUSTOMER_ID IN (" + ids + ")";
+                myCommand.ExecuteNonQuery();
+                myCommand.CommandText = "INSERT INTO " + to_table + " SELECT * FROM " + table_ + " where CUSTOMER_ID IN (" + ids + ")";
+                myCommand.ExecuteNonQuery();
+                myCommand.CommandText = "DELETE FROM " + table_ + " where CUSTOMER_ID IN (" + ids + ")";
+                myCommand.ExecuteNonQuery();
+                trans.Commit();
+                trans = null;
+                ret = 0;
+            }
+            catch (System.Exception ex)
+            {
+                logutils.AppLog.loge("CustomerDB.moveTo " + to_table + ": " + ex.Message);
+                try
+                {
+                    if (trans != null)
+                        trans.Rollback();
+                }
+                catch (System.Exception) { }
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// 与该客户任一号码相同的其他客户资料（如同一个人在不同工作微信下的好友），填入list
+        /// </summary>
+        public void getCustomerTelBind(int customer_id, string telephone, string second_tele, string third_tele, List<CustomerInfo> list)
+        {
+            List<string> tels = new List<string>();
+            foreach (string t in new string[] { telephone, second_tele, third_tele })
+            {
+                if (!Tools.isNull(t) && !tels.Contains(t.Trim()))
+                    tels.Add(t.Trim());
+            }
+            if (tels.Count == 0)
+                return;
+            MySqlConnection conn = null; MySqlDataReader myDataReader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand();
+                myCommand.Connection = conn;
+                List<string> names = new List<string>();
+                for (int i = 0; i < tels.Count; i++)
+                {
+                    names.Add("@tel" + i);
+                    myCommand.Parameters.AddWithValue("@tel" + i, tels[i]);
+                }
+                string in_list = string.Join(",", names.ToArray());
+                myCommand.CommandText = "SELECT * FROM " + table_ + " where CUSTOMER_ID<>@customer_id AND (TELEPHONE IN (" + in_list + ") OR SECOND_TELE IN (" + in_list
+                    + ") OR THIRD_TELE IN (" + in_list + ")) ORDER BY CUSTOMER_ID LIMIT 200";
+                myCommand.Parameters.AddWithValue("@customer_id", customer_id);
+
+                myDataReader = myCommand.ExecuteReader();
+                while (myDataReader.Read())
+                {
+                    CustomerInfo info = new CustomerInfo();
+                    fill(myDataReader, info);
+                    list.Add(info);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                logutils.AppLog.loge("CustomerDB.getCustomerTelBind: " + ex.Message);
+            }
+            finally
+            {
+                if (myDataReader != null)
+                {
+                    try
+                    {
+                        myDataReader.Close();
+                    }
+                    catch (System.Exception ex)
+                    {
+                    }
+                    myDataReader = null;
+                }
+
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+        }
+
+        /// <summary>
+        /// 执行查询取第一行第一列，没有行时返回def
+        /// </summary>
+        private object scalar(string sql, int customer_id, object value, object def)
+        {
+            object ret = def;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand(sql, conn);
+                myCommand.Parameters.AddWithValue("@customer_id", customer_id);
+                if (value != null)
+                    myCommand.Parameters.AddWithValue("@value", value);
+                object o = myCommand.ExecuteScalar();
+                if (o != null)
+                    ret = o;
+            }
+            catch (System.Exception ex)
+            {
+                logutils.AppLog.loge("CustomerDB: " + ex.Message);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return ret;
         }
 
         private int execute(string sql, int customer_id, object value)

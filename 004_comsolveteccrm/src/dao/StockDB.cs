@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 仓库表stock
     /// </summary>
-    public class StockDB
+    public partial class StockDB
     {
         private static String table_ = Tools.getConfusionTableName("stock");
 

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 过滤词表stop_word
     /// </summary>
-    public class StopWordDB
+    public partial class StopWordDB
     {
         private static String table_ = Tools.getConfusionTableName("stop_word");
 

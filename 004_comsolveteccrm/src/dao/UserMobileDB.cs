@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 员工手机表user_mobile
     /// </summary>
-    public class UserMobileDB
+    public partial class UserMobileDB
     {
         private static String table_ = Tools.getConfusionTableName("user_mobile");
 

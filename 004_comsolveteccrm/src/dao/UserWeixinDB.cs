@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 员工工作微信表user_weixin
     /// </summary>
-    public class UserWeixinDB
+    public partial class UserWeixinDB
     {
         private static String table_ = Tools.getConfusionTableName("user_weixin");
 
