@@ -877,3 +877,6 @@ CREATE TABLE IF NOT EXISTS common_sms (
 INSERT INTO common_sms (sms_id, content) VALUES
   (1, '您好，我是#REAL_NAME#，有任何问题请随时联系我，手机#MOBILE#。'),
   (2, '您好，今天的资料已发到您的邮箱，请查收。');
+
+-- Latest price of a watched stock (StockPrice); there is no quote server here.
+ALTER TABLE stock ADD COLUMN IF NOT EXISTS price DOUBLE NOT NULL DEFAULT 0;

@@ -1,7 +1,8 @@
 // Stand-in for the CRM event server that RunContext.client talks to (ClientConfig host:port), and for the
 // Android/USB phone helper that RunContext.connect_adb writes to (port 9999). It reads the client's frames
 // (20-byte EventHead + MessageBlock body), prints one line per frame with the decoded fields, and relays the
-// internal-message event (SMS_EVENT 1004) into the client's sms_pipe so the addressee's pop-up opens.
+// internal-message event (SMS_EVENT 1004) into the client's sms_pipe when the addressee's client is connected (its
+// heartbeats name the user), so the addressee's pop-up opens.
 // It dials no phone and sends no replies.
 using System;
 using System.Collections.Generic;
@@ -140,6 +141,8 @@ namespace CrmServerStub
 
         private static readonly object out_lock = new object();
         private static readonly Queue<byte[]> relay_queue = new Queue<byte[]>();
+        // user ids of the connected clients, as their heartbeats name them: the addressees a message reaches
+        private static readonly Dictionary<string, int> online_users = new Dictionary<string, int>();
 
         public static int Main(string[] args)
         {
@@ -270,6 +273,9 @@ namespace CrmServerStub
                         break;
                     }
                     say(line + " " + (is_adb ? decodeAdb(body) : decode(head, body)));
+                    if (!is_adb && head.command_id == HEARTBEAT_EVENT && body.Length >= 8)
+                        lock (online_users)
+                            online_users[who] = BitConverter.ToInt32(body, 4);
                     if (!is_adb && head.command_id == SMS_EVENT)
                         queueSmsRelay(body);
                 }
@@ -281,6 +287,8 @@ namespace CrmServerStub
             finally
             {
                 c.Close();
+                lock (online_users)
+                    online_users.Remove(who);
             }
             say("close " + who);
         }
@@ -508,6 +516,14 @@ namespace CrmServerStub
             {
                 say("relay sms skipped: body undecodable");
                 return;
+            }
+            lock (online_users)
+            {
+                if (!online_users.ContainsValue(BitConverter.ToInt32(w.toBytes(), 4)))
+                {
+                    say("relay sms skipped: addressee not connected");
+                    return;
+                }
             }
             lock (relay_queue)
             {

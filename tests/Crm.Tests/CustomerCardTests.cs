@@ -536,3 +536,39 @@ namespace Crm.Tests
         }
     }
 }
+
+namespace Crm.Tests
+{
+    [Collection("program")]
+    public class CustomerCardLinkTests
+    {
+        [Fact]
+        public void EmailLinkOfTheCardOpensTheEmailEditor()
+        {
+            Assert.Null(Session.Login("admin", "admin"));
+            CustomerDetailForm2 card = Card.Open(() => new CustomerDetailForm2(1));
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open is CustomerEmailModifyForm && open.Visible)
+                    {
+                        timer.Stop();
+                        open.Controls.Find("textBoxCustomerName", true)[0].Text = "card@example.com";
+                        ((Button)open.Controls.Find("buttonEnter", true)[0]).PerformClick();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            LinkLabel link = Card.Find<LinkLabel>(card, "linkLabelModifyEmail");
+            typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(null) });
+            timer.Dispose();
+            Assert.Equal("card@example.com", Session.Scalar("select email from customer where customer_id=1"));
+            Card.Close(card);
+        }
+    }
+}

@@ -912,7 +912,6 @@ namespace SampleDocking
             if (form.ShowDialog() == DialogResult.OK)
             {
                 this.db.get(this.customer_id, this.customer);
-                this.labelDirectBroadcast.Text = this.customer.email;
             }
         }
 

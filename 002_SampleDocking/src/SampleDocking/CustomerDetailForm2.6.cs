@@ -27,9 +27,9 @@ namespace SampleDocking
             form.ShowDialog();
 
             string str = form.str;
-            // An unchanged value returns here, so closing the dialog without edits never reaches
-            // the database.
-            if (str.Equals(customer.positions)) return;
+            // An empty value (the dialog was cancelled) or an unchanged one returns here, so
+            // closing the dialog without edits never reaches the database.
+            if (str.Equals("") || str.Equals(customer.positions)) return;
 
             // A return value of 0 is taken as success. The label and the cached customer change
             // only then, so a failed write leaves the old text on screen.
@@ -811,6 +811,19 @@ namespace SampleDocking
             CustomerPlatformIdModifyForm form = new CustomerPlatformIdModifyForm(customer_id, 0);
             form.ShowDialog();
             read(customer_id);
+        }
+
+        private void linkLabelModifyOpenDate_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            CustomerModifyOpenDateForm form = new CustomerModifyOpenDateForm(customer_id, type);
+            form.ShowDialog();
+            read(customer_id);
+        }
+
+        private void linkLabelModifyProductKind_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            CustomerProductKindModifyForm form = new CustomerProductKindModifyForm(customer_id);
+            form.ShowDialog();
         }
 
         private void linkLabelModifyAge_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

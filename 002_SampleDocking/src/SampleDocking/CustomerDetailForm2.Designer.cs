@@ -4,6 +4,11 @@ namespace SampleDocking
 {
     partial class CustomerDetailForm2
     {
+        //CustomerDetailForm2.cs没有声明的链接：修改邮箱、开户日期和服务人员的窗口从这里打开
+        private System.Windows.Forms.LinkLabel linkLabelModifyEmail;
+        private System.Windows.Forms.LinkLabel linkLabelModifyOpenDate;
+        private System.Windows.Forms.LinkLabel linkLabelModifyProductKind;
+
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
@@ -92,6 +97,9 @@ namespace SampleDocking
             this.labelFIRST_PRODUCT = new System.Windows.Forms.Label();
             this.linkLabelModifyMSN = new System.Windows.Forms.LinkLabel();
             this.linkLabelModifyQQ = new System.Windows.Forms.LinkLabel();
+            this.linkLabelModifyEmail = new System.Windows.Forms.LinkLabel();
+            this.linkLabelModifyOpenDate = new System.Windows.Forms.LinkLabel();
+            this.linkLabelModifyProductKind = new System.Windows.Forms.LinkLabel();
             this.linkLabelModifyMoney = new System.Windows.Forms.LinkLabel();
             this.linkLabelModifyProduct = new System.Windows.Forms.LinkLabel();
             this.tabPageCustomerService = new System.Windows.Forms.TabPage();
@@ -784,6 +792,21 @@ namespace SampleDocking
             this.linkLabelModifyQQ.Location = new System.Drawing.Point(570, 89);
             this.linkLabelModifyQQ.Size = new System.Drawing.Size(30, 18);
             this.linkLabelModifyQQ.Text = "修改";
+            // linkLabelModifyEmail
+            this.linkLabelModifyEmail.Name = "linkLabelModifyEmail";
+            this.linkLabelModifyEmail.Location = new System.Drawing.Point(600, 89);
+            this.linkLabelModifyEmail.Size = new System.Drawing.Size(40, 18);
+            this.linkLabelModifyEmail.Text = "邮箱";
+            // linkLabelModifyOpenDate
+            this.linkLabelModifyOpenDate.Name = "linkLabelModifyOpenDate";
+            this.linkLabelModifyOpenDate.Location = new System.Drawing.Point(600, 63);
+            this.linkLabelModifyOpenDate.Size = new System.Drawing.Size(55, 18);
+            this.linkLabelModifyOpenDate.Text = "开户日期";
+            // linkLabelModifyProductKind
+            this.linkLabelModifyProductKind.Name = "linkLabelModifyProductKind";
+            this.linkLabelModifyProductKind.Location = new System.Drawing.Point(655, 63);
+            this.linkLabelModifyProductKind.Size = new System.Drawing.Size(55, 18);
+            this.linkLabelModifyProductKind.Text = "服务人员";
             // linkLabelModifyMoney
             this.linkLabelModifyMoney.Name = "linkLabelModifyMoney";
             this.linkLabelModifyMoney.Location = new System.Drawing.Point(570, 11);
@@ -1172,7 +1195,7 @@ namespace SampleDocking
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(1000, 788);
             this.MinimumSize = new System.Drawing.Size(800, 600);
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.label3, this.label23, this.label26, this.labelSOURCE, this.label28, this.buttonClose, this.label14, this.label16, this.labelProperty, this.label18, this.labelCityName, this.label20, this.labelOrderDescribe, this.label2, this.label1314, this.label5, this.linkLabelAddNewTele, this.TabControl1, this.labelCONTENT, this.labelADDR, this.labelCUSTOMER_NAME, this.linkLabelModifyAddress, this.labelCreateUser, this.linkLabelModifyCustomerName, this.linkLabelModifyCity, this.linkLabelModifySource, this.buttonCallBack, this.label4, this.richTextBoxCallBackContent, this.buttonSave, this.btnPrev, this.btnNext, this.checkBoxAutoSave, this.linkLabelModifyProperty, this.labelTelephone, this.labelSecondTele, this.labelThirdTele, this.linkLabelModifyNotes, this.linkLabelChangeState, this.label6, this.labelStatus, this.buttonToShare, this.labelAllocToUser, this.labelDirectBroadcast, this.label7, this.labelQQ, this.label8, this.labelMsn, this.label10, this.label9, this.labelFIRST_PRODUCT, this.linkLabelModifyMSN, this.linkLabelModifyQQ, this.linkLabelModifyMoney, this.linkLabelModifyProduct, this.label41, this.textBoxPost, this.linkLabelModifyPost, this.linkLabelModifySex, this.buttonToNormal, this.buttonToTrash, this.linkLabelDailNumber, this.linkLabelSetAlert, this.linkLabelSendSms, this.linkLabelSendSmsTo, this.linkLabelModifyCustomer, this.linkLabelModifyHistory, this.linkLabelCopy, this.buttonLocalPhoneDail, this.buttonMobileDail, this.buttonSendSms, this.buttonSendInvitation, this.buttonShare, this.buttonApplyOpen, this.buttonSetNext, this.buttonApplyDirectBroadcast, this.buttonDirectBroadcast, this.linkLabelMODIFY_VIP_MONEY, this.labelVIP_MONEY, this.label25, this.labelVIP_OVER_DATE, this.labelVIP_START_DATE, this.labelVIP_NAME, this.linkLabelMODIFY_VIP, this.label22, this.label21, this.label19, this.linkLabelMODIFY_POSITION, this.label17, this.linkLabelMODIFY_HAS_JOIN, this.labelHAS_JOIN, this.label12, this.labelPOSITION, this.linkLabelMODIFY_JOINVERSION, this.labelJOINVERSION, this.label11, this.pictureBoxOutputWeixinMsg, this.label13, this.textBox_NICK_NAME, this.label27, this.textBox_REMARK_NAME, this.label30, this.label_attach_weixin, this.label29, this.label_signature, this.label15, this.label1PlatformId, this.linkLabel_PlatForm, this.label31, this.labelAge, this.linkLabelModifyAge, this.label32, this.labelStockAge, this.linkLabelModifyStockAge, this.label33, this.labelIsLoss, this.linkLabelModifyIsLoss });
+            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.label3, this.label23, this.label26, this.labelSOURCE, this.label28, this.buttonClose, this.label14, this.label16, this.labelProperty, this.label18, this.labelCityName, this.label20, this.labelOrderDescribe, this.label2, this.label1314, this.label5, this.linkLabelAddNewTele, this.TabControl1, this.labelCONTENT, this.labelADDR, this.labelCUSTOMER_NAME, this.linkLabelModifyAddress, this.labelCreateUser, this.linkLabelModifyCustomerName, this.linkLabelModifyCity, this.linkLabelModifySource, this.buttonCallBack, this.label4, this.richTextBoxCallBackContent, this.buttonSave, this.btnPrev, this.btnNext, this.checkBoxAutoSave, this.linkLabelModifyProperty, this.labelTelephone, this.labelSecondTele, this.labelThirdTele, this.linkLabelModifyNotes, this.linkLabelChangeState, this.label6, this.labelStatus, this.buttonToShare, this.labelAllocToUser, this.labelDirectBroadcast, this.label7, this.labelQQ, this.label8, this.labelMsn, this.label10, this.label9, this.labelFIRST_PRODUCT, this.linkLabelModifyMSN, this.linkLabelModifyQQ, this.linkLabelModifyEmail, this.linkLabelModifyOpenDate, this.linkLabelModifyProductKind, this.linkLabelModifyMoney, this.linkLabelModifyProduct, this.label41, this.textBoxPost, this.linkLabelModifyPost, this.linkLabelModifySex, this.buttonToNormal, this.buttonToTrash, this.linkLabelDailNumber, this.linkLabelSetAlert, this.linkLabelSendSms, this.linkLabelSendSmsTo, this.linkLabelModifyCustomer, this.linkLabelModifyHistory, this.linkLabelCopy, this.buttonLocalPhoneDail, this.buttonMobileDail, this.buttonSendSms, this.buttonSendInvitation, this.buttonShare, this.buttonApplyOpen, this.buttonSetNext, this.buttonApplyDirectBroadcast, this.buttonDirectBroadcast, this.linkLabelMODIFY_VIP_MONEY, this.labelVIP_MONEY, this.label25, this.labelVIP_OVER_DATE, this.labelVIP_START_DATE, this.labelVIP_NAME, this.linkLabelMODIFY_VIP, this.label22, this.label21, this.label19, this.linkLabelMODIFY_POSITION, this.label17, this.linkLabelMODIFY_HAS_JOIN, this.labelHAS_JOIN, this.label12, this.labelPOSITION, this.linkLabelMODIFY_JOINVERSION, this.labelJOINVERSION, this.label11, this.pictureBoxOutputWeixinMsg, this.label13, this.textBox_NICK_NAME, this.label27, this.textBox_REMARK_NAME, this.label30, this.label_attach_weixin, this.label29, this.label_signature, this.label15, this.label1PlatformId, this.linkLabel_PlatForm, this.label31, this.labelAge, this.linkLabelModifyAge, this.label32, this.labelStockAge, this.linkLabelModifyStockAge, this.label33, this.labelIsLoss, this.linkLabelModifyIsLoss });
             this.Name = "CustomerDetailForm2";
             this.Text = "客户详情";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -1223,6 +1246,9 @@ namespace SampleDocking
             this.linkLabelModifyProduct.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelModifyProduct_LinkClicked);
             this.linkLabelModifyMoney.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelModifyMoney_LinkClicked);
             this.linkLabelModifyQQ.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelModifyQQ_LinkClicked);
+            this.linkLabelModifyEmail.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelModifyEmail_LinkClicked);
+            this.linkLabelModifyOpenDate.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelModifyOpenDate_LinkClicked);
+            this.linkLabelModifyProductKind.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelModifyProductKind_LinkClicked);
             this.linkLabelModifyMSN.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelModifyMSN_LinkClicked);
             this.toolStripMenuItemNewService.Click += new System.EventHandler(this.toolStripMenuItemNewService_Click);
             this.linkLabelModifyPost.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelModifyPost_LinkClicked);
