@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 客户提醒表alert
     /// </summary>
-    public partial class AlertDB
+    public class AlertDB
     {
         private static String table_ = Tools.getConfusionTableName("alert");
 

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 推荐录音表call_telephone_recommend
     /// </summary>
-    public partial class CallTelephoneRecommendDB
+    public class CallTelephoneRecommendDB
     {
         private static String table_ = Tools.getConfusionTableName("call_telephone_recommend");
         private static String customer_table_ = Tools.getConfusionTableName("customer");

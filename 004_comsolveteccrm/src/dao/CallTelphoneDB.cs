@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 通话记录表call_telphone（电话交换机写入，客户端查询、删除）
     /// </summary>
-    public partial class CallTelphoneDB
+    public class CallTelphoneDB
     {
         private static String table_ = Tools.getConfusionTableName("call_telphone");
 

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 区县表city_area
     /// </summary>
-    public partial class CityAreaDB
+    public class CityAreaDB
     {
         private static String table_ = Tools.getConfusionTableName("city_area");
 

@@ -9,7 +9,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 城市表（区号）
     /// </summary>
-    public partial class CityInfoDB
+    public class CityInfoDB
     {
         private static String table_ = Tools.getConfusionTableName("city_info");
 

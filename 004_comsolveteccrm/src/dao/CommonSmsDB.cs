@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 常用短信语表common_sms
     /// </summary>
-    public partial class CommonSmsDB
+    public class CommonSmsDB
     {
         private static String table_ = Tools.getConfusionTableName("common_sms");
 

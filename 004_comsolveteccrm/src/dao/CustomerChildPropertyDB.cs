@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 客户子分类表customer_child_property，主分类名取自customer_property
     /// </summary>
-    public partial class CustomerChildPropertyDB
+    public class CustomerChildPropertyDB
     {
         private static String table_ = Tools.getConfusionTableName("customer_child_property");
 

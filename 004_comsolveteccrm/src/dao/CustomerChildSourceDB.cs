@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 客户子来源表customer_child_source，主来源名取自customer_source
     /// </summary>
-    public partial class CustomerChildSourceDB
+    public class CustomerChildSourceDB
     {
         private static String table_ = Tools.getConfusionTableName("customer_child_source");
 

@@ -3,13 +3,14 @@ using System.Collections.Generic;
 using com.solvetec.crm.util;
 using MySql.Data.MySqlClient;
 using com.solvetec.crm.bean;
+using logutils;
 
 namespace com.solvetec.crm.dao
 {
     /// <summary>
     /// 客户资料表
     /// </summary>
-    public partial class CustomerDB
+    public class CustomerDB
     {
         private static String normal_table_ = Tools.getConfusionTableName("customer");
         //共享池、无效池的客户各在一张与customer结构相同的表中，扔入池时整行移过去
@@ -749,6 +750,424 @@ namespace com.solvetec.crm.dao
             info.vip_money = (reader["vip_money"] is DBNull) ? 0 : Convert.ToDouble(reader["vip_money"]);
             info.reg_date = readDate(reader, "reg_date");
             info.alloc_date = readDate(reader, "alloc_date");
+        }
+
+        /// <summary>
+        /// 修改Email。成功返回0
+        /// </summary>
+        public int updateEmail(int customer_id, string email)
+        {
+            return execute("UPDATE " + table_ + " SET EMAIL=@value where CUSTOMER_ID=@customer_id", customer_id, email == null ? "" : email);
+        }
+
+        /// <summary>
+        /// 修改QQ。成功返回0
+        /// </summary>
+        public int updateQQ(int customer_id, string qq)
+        {
+            return execute("UPDATE " + table_ + " SET QQ=@value where CUSTOMER_ID=@customer_id", customer_id, qq == null ? "" : qq);
+        }
+
+        /// <summary>
+        /// 修改MSN/微信号。成功返回0
+        /// </summary>
+        public int updateMsn(int customer_id, string weixin)
+        {
+            return execute("UPDATE " + table_ + " SET WEIXIN=@value where CUSTOMER_ID=@customer_id", customer_id, weixin == null ? "" : weixin);
+        }
+
+        /// <summary>
+        /// 微信号是否已经登记在别的客户名下（customer_id为要排除的客户）。空微信号返回false
+        /// </summary>
+        public bool existWeixin(int customer_id, string weixin)
+        {
+            bool exist = false;
+            if (Tools.isNull(weixin))
+                return exist;
+            MySqlConnection conn = null; MySqlDataReader myDataReader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand("SELECT CUSTOMER_ID FROM " + table_ + " where WEIXIN=@weixin AND CUSTOMER_ID<>@customer_id LIMIT 1", conn);
+                myCommand.Parameters.AddWithValue("@weixin", weixin);
+                myCommand.Parameters.AddWithValue("@customer_id", customer_id);
+
+                myDataReader = myCommand.ExecuteReader();
+                if (myDataReader.Read())
+                {
+                    exist = true;
+                }
+            }
+            catch (System.Exception ex)
+            {
+                logutils.AppLog.loge("CustomerDB.existWeixin: " + ex.Message);
+            }
+            finally
+            {
+                if (myDataReader != null)
+                {
+                    try
+                    {
+                        myDataReader.Close();
+                    }
+                    catch (System.Exception ex)
+                    {
+                    }
+                    myDataReader = null;
+                }
+
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return exist;
+        }
+
+        /// <summary>
+        /// 修改实户帐号。成功返回0
+        /// </summary>
+        public int updateFirstProduct(int customer_id, string real_account)
+        {
+            return execute("UPDATE " + table_ + " SET REAL_ACCOUNT=@value where CUSTOMER_ID=@customer_id", customer_id, real_account == null ? "" : real_account);
+        }
+
+        /// <summary>
+        /// 直接设置资金量。成功返回0
+        /// </summary>
+        public int updateTotalDealMoney2(int customer_id, double total_deal_money)
+        {
+            return execute("UPDATE " + table_ + " SET TOTAL_DEAL_MONEY=@value where CUSTOMER_ID=@customer_id", customer_id, total_deal_money);
+        }
+
+        /// <summary>
+        /// 修改开户时间（yyyy-MM-dd），空串或不是日期时清空。成功返回0
+        /// </summary>
+        public int updateOpenDate(int customer_id, string open_date)
+        {
+            return execute("UPDATE " + table_ + " SET FINANCE_OPEN_DATE=@value where CUSTOMER_ID=@customer_id", customer_id, toDate(open_date));
+        }
+
+        /// <summary>
+        /// 用资料中的值改写整条客户资料（编号、登记时间、分配时间不变）。成功返回0
+        /// </summary>
+        public int update(int customer_id, CustomerInfo info)
+        {
+            int ret = DBError.DB_SQL_EXEC_ERROR;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand();
+                myCommand.Connection = conn;
+
+                List<string> sets = new List<string>();
+                foreach (string f in int_fields_)
+                {
+                    sets.Add(f + "=@" + f);
+                    myCommand.Parameters.AddWithValue("@" + f, typeof(CustomerInfo).GetProperty(f).GetValue(info, null));
+                }
+                foreach (string f in string_fields_)
+                {
+                    sets.Add(f + "=@" + f);
+                    string val = (string)typeof(CustomerInfo).GetProperty(f).GetValue(info, null);
+                    myCommand.Parameters.AddWithValue("@" + f, val == null ? "" : val);
+                }
+                foreach (string f in date_fields_)
+                {
+                    sets.Add(f + "=@" + f);
+                    myCommand.Parameters.AddWithValue("@" + f, toDate((string)typeof(CustomerInfo).GetProperty(f).GetValue(info, null)));
+                }
+                sets.Add("total_deal_money=@total_deal_money");
+                myCommand.Parameters.AddWithValue("@total_deal_money", info.total_deal_money);
+                sets.Add("vip_money=@vip_money");
+                myCommand.Parameters.AddWithValue("@vip_money", info.vip_money);
+                myCommand.Parameters.AddWithValue("@customer_id", customer_id);
+
+                myCommand.CommandText = "UPDATE " + table_ + " SET " + string.Join(",", sets.ToArray()) + " where CUSTOMER_ID=@customer_id";
+                myCommand.ExecuteNonQuery();
+                ret = 0;
+            }
+            catch (System.Exception ex)
+            {
+                logutils.AppLog.loge("CustomerDB.update: " + ex.Message);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// 客户名，没有这个客户时返回""
+        /// </summary>
+        public string getCustomerName(int customer_id)
+        {
+            object o = scalar("SELECT CUSTOMER_NAME FROM " + table_ + " where CUSTOMER_ID=@customer_id", customer_id, null, null);
+            return (o == null || o is DBNull) ? "" : o.ToString();
+        }
+
+        /// <summary>
+        /// 修改客户名。成功返回0
+        /// </summary>
+        public int updateCustomerName(int customer_id, string customer_name)
+        {
+            return execute("UPDATE " + table_ + " SET CUSTOMER_NAME=@value where CUSTOMER_ID=@customer_id", customer_id, customer_name == null ? "" : customer_name);
+        }
+
+        /// <summary>
+        /// 修改性别（0 男，1 女，-1 未知）。成功返回0
+        /// </summary>
+        public int updateSex(int customer_id, int sex)
+        {
+            return execute("UPDATE " + table_ + " SET SEX=@value where CUSTOMER_ID=@customer_id", customer_id, sex);
+        }
+
+        /// <summary>
+        /// 修改省份、城市和区县。成功返回0
+        /// </summary>
+        public int updateCity(int customer_id, int province_id, int city_id, int area_id)
+        {
+            int ret = DBError.DB_SQL_EXEC_ERROR;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand("UPDATE " + table_ + " SET PROVINCE_ID=@province_id, CITY_ID=@city_id, AREA_ID=@area_id where CUSTOMER_ID=@customer_id", conn);
+                myCommand.Parameters.AddWithValue("@province_id", province_id);
+                myCommand.Parameters.AddWithValue("@city_id", city_id);
+                myCommand.Parameters.AddWithValue("@area_id", area_id);
+                myCommand.Parameters.AddWithValue("@customer_id", customer_id);
+                myCommand.ExecuteNonQuery();
+                ret = 0;
+            }
+            catch (System.Exception ex)
+            {
+                logutils.AppLog.loge("CustomerDB.updateCity: " + ex.Message);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// 修改来源和子来源。成功返回0
+        /// </summary>
+        public int updateSource(int customer_id, int source_id, int child_source_id)
+        {
+            List<int> ids = new List<int>();
+            ids.Add(customer_id);
+            return updateSource(ids, source_id, child_source_id);
+        }
+
+        /// <summary>
+        /// 批量修改来源和子来源。成功返回0
+        /// </summary>
+        public int updateSource(List<int> customer_ids, int source_id, int child_source_id)
+        {
+            int ret = DBError.DB_SQL_EXEC_ERROR;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand("UPDATE " + table_ + " SET SOURCE_ID=@source_id, CHILD_SOURCE_ID=@child_source_id where CUSTOMER_ID=@customer_id", conn);
+                myCommand.Parameters.AddWithValue("@source_id", source_id);
+                myCommand.Parameters.AddWithValue("@child_source_id", child_source_id);
+                MySqlParameter id = myCommand.Parameters.Add("@customer_id", MySqlDbType.Int32);
+                foreach (int customer_id in customer_ids)
+                {
+                    id.Value = customer_id;
+                    myCommand.ExecuteNonQuery();
+                }
+                ret = 0;
+            }
+            catch (System.Exception ex)
+            {
+                logutils.AppLog.loge("CustomerDB.updateSource: " + ex.Message);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// 修改地址。成功返回0
+        /// </summary>
+        public int updateAddr(int customer_id, string addr)
+        {
+            return execute("UPDATE " + table_ + " SET ADDR=@value where CUSTOMER_ID=@customer_id", customer_id, addr == null ? "" : addr);
+        }
+
+        /// <summary>
+        /// 修改身份证号。成功返回0
+        /// </summary>
+        public int updateIdCard(int customer_id, string id_card)
+        {
+            return execute("UPDATE " + table_ + " SET ID_CARD=@value where CUSTOMER_ID=@customer_id", customer_id, id_card == null ? "" : id_card);
+        }
+
+        /// <summary>
+        /// 修改客户状态。成功返回0
+        /// </summary>
+        public int updateStatus(int customer_id, int status)
+        {
+            return execute("UPDATE " + table_ + " SET STATUS=@value where CUSTOMER_ID=@customer_id", customer_id, status);
+        }
+
+        /// <summary>
+        /// 设置下次联系时间。成功返回0
+        /// </summary>
+        public int updateNextContactDate(int customer_id, string next_contact_date)
+        {
+            return execute("UPDATE " + table_ + " SET NEXT_CONTACT_DATE=@value where CUSTOMER_ID=@customer_id", customer_id, toDate(next_contact_date));
+        }
+
+        /// <summary>
+        /// 修改主电话。成功返回0
+        /// </summary>
+        public int updateTelephone(int customer_id, string telephone)
+        {
+            return execute("UPDATE " + table_ + " SET TELEPHONE=@value where CUSTOMER_ID=@customer_id", customer_id, telephone == null ? "" : telephone);
+        }
+
+        /// <summary>
+        /// 修改第二个电话。成功返回0
+        /// </summary>
+        public int updateSecondTele(int customer_id, string second_tele)
+        {
+            return execute("UPDATE " + table_ + " SET SECOND_TELE=@value where CUSTOMER_ID=@customer_id", customer_id, second_tele == null ? "" : second_tele);
+        }
+
+        /// <summary>
+        /// 修改第三个电话。成功返回0
+        /// </summary>
+        public int updateThirdTele(int customer_id, string third_tele)
+        {
+            return execute("UPDATE " + table_ + " SET THIRD_TELE=@value where CUSTOMER_ID=@customer_id", customer_id, third_tele == null ? "" : third_tele);
+        }
+
+        /// <summary>
+        /// 修改合作用户类别及服务开始、到期、延期日期（空串存为NULL）。成功返回0
+        /// </summary>
+        public int updateVip(int customer_id, int vip_id, string vip_start_date, string vip_over_date, string vip_exten_date)
+        {
+            Dictionary<string, object> values = new Dictionary<string, object>();
+            values.Add("@vip_id", vip_id);
+            values.Add("@vip_start_date", toDate(vip_start_date));
+            values.Add("@vip_over_date", toDate(vip_over_date));
+            values.Add("@vip_exten_date", toDate(vip_exten_date));
+            return executeWithParams("UPDATE " + table_ + " SET VIP_ID=@vip_id, VIP_START_DATE=@vip_start_date, VIP_OVER_DATE=@vip_over_date, VIP_EXTEN_DATE=@vip_exten_date where CUSTOMER_ID=@customer_id", customer_id, values, "CustomerDB.updateVip");
+        }
+
+        /// <summary>
+        /// 开通或关闭直播室：is_apply_direct_broadcast 1开通（记下开通日期），0未开通（日期清空）。成功返回0
+        /// </summary>
+        public int updateDirectBroadcast(int customer_id, int is_apply_direct_broadcast, string apply_direct_broadcast_date)
+        {
+            Dictionary<string, object> values = new Dictionary<string, object>();
+            values.Add("@is_apply", is_apply_direct_broadcast);
+            values.Add("@apply_date", is_apply_direct_broadcast == 0 ? DBNull.Value : toDate(apply_direct_broadcast_date));
+            return executeWithParams("UPDATE " + table_ + " SET IS_APPLY_DIRECT_BROADCAST=@is_apply, APPLY_DIRECT_BROADCAST_DATE=@apply_date where CUSTOMER_ID=@customer_id", customer_id, values, "CustomerDB.updateDirectBroadcast");
+        }
+
+        /// <summary>
+        /// 把共享池中的客户取回为正常客户，归属user_id和group_id，分配时间为当前时间（同一事务）。成功返回0
+        /// </summary>
+        public int SharetoNormal(int customer_id, int user_id, int group_id)
+        {
+            int ret = DBError.DB_SQL_EXEC_ERROR;
+            MySqlConnection conn = null;
+            MySqlTransaction trans = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                trans = conn.BeginTransaction();
+                MySqlCommand myCommand = new MySqlCommand();
+                myCommand.Connection = conn;
+                myCommand.Transaction = trans;
+                myCommand.Parameters.AddWithValue("@customer_id", customer_id);
+                myCommand.Parameters.AddWithValue("@user_id", user_id);
+                myCommand.Parameters.AddWithValue("@group_id", group_id);
+                myCommand.CommandText = "UPDATE " + share_table_ + " SET CURRENT_USER_ID=@user_id, GROUP_ID=@group_id, ALLOC_DATE=NOW() where CUSTOMER_ID=@customer_id";
+                if (myCommand.ExecuteNonQuery() > 0)
+                {
+                    myCommand.CommandText = "DELETE FROM " + normal_table_ + " where CUSTOMER_ID=@customer_id";
+                    myCommand.ExecuteNonQuery();
+                    myCommand.CommandText = "INSERT INTO " + normal_table_ + " SELECT * FROM " + share_table_ + " where CUSTOMER_ID=@customer_id";
+                    myCommand.ExecuteNonQuery();
+                    myCommand.CommandText = "DELETE FROM " + share_table_ + " where CUSTOMER_ID=@customer_id";
+                    myCommand.ExecuteNonQuery();
+                    ret = 0;
+                }
+                trans.Commit();
+                trans = null;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("CustomerDB.SharetoNormal", ex);
+                try
+                {
+                    if (trans != null)
+                        trans.Rollback();
+                }
+                catch (System.Exception) { }
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return ret;
+        }
+
+        private int executeWithParams(string sql, int customer_id, Dictionary<string, object> values, string where)
+        {
+            int ret = DBError.DB_SQL_EXEC_ERROR;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand(sql, conn);
+                myCommand.Parameters.AddWithValue("@customer_id", customer_id);
+                foreach (KeyValuePair<string, object> kv in values)
+                    myCommand.Parameters.AddWithValue(kv.Key, kv.Value);
+                myCommand.ExecuteNonQuery();
+                ret = 0;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log(where, ex);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return ret;
         }
     }
 }

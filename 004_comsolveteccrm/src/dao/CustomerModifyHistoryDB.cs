@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 客户资料修改历史表customer_modify_history
     /// </summary>
-    public partial class CustomerModifyHistoryDB
+    public class CustomerModifyHistoryDB
     {
         private static String table_ = Tools.getConfusionTableName("customer_modify_history");
 

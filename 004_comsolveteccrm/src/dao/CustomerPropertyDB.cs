@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 客户分类表customer_property
     /// </summary>
-    public partial class CustomerPropertyDB
+    public class CustomerPropertyDB
     {
         private static String table_ = Tools.getConfusionTableName("customer_property");
 

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 客户共享表customer_share
     /// </summary>
-    public partial class CustomerShareDB
+    public class CustomerShareDB
     {
         private static String table_ = Tools.getConfusionTableName("customer_share");
         private static String customer_table_ = Tools.getConfusionTableName("customer");

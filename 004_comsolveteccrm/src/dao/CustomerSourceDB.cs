@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 客户来源表customer_source
     /// </summary>
-    public partial class CustomerSourceDB
+    public class CustomerSourceDB
     {
         private static String table_ = Tools.getConfusionTableName("customer_source");
 

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 客户状态定义表customer_status_define
     /// </summary>
-    public partial class CustomerStatusDefineDB
+    public class CustomerStatusDefineDB
     {
         private static String table_ = Tools.getConfusionTableName("customer_status_define");
 

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 合作用户（VIP）类别表customer_vip
     /// </summary>
-    public partial class CustomerVipDB
+    public class CustomerVipDB
     {
         private static String table_ = Tools.getConfusionTableName("customer_vip");
 

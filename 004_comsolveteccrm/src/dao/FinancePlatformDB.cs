@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 第三方支付平台表finance_platform
     /// </summary>
-    public partial class FinancePlatformDB
+    public class FinancePlatformDB
     {
         private static String table_ = Tools.getConfusionTableName("finance_platform");
 

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 部门权限表group_privilege
     /// </summary>
-    public partial class GroupPrivilegeDB
+    public class GroupPrivilegeDB
     {
         private static String table_ = Tools.getConfusionTableName("group_privilege");
 

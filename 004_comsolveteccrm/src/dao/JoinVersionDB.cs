@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 加盟版本表join_version
     /// </summary>
-    public partial class JoinVersionDB
+    public class JoinVersionDB
     {
         private static String table_ = Tools.getConfusionTableName("join_version");
 

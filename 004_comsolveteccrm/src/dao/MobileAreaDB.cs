@@ -8,7 +8,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 手机号段归属地表，按号码前7位查找
     /// </summary>
-    public partial class MobileAreaDB
+    public class MobileAreaDB
     {
         private static String table_ = Tools.getConfusionTableName("mobile_area");
 

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 收到的手机短信表mobile_recv_sms
     /// </summary>
-    public partial class MobileRecvSmsDB
+    public class MobileRecvSmsDB
     {
         private static String table_ = Tools.getConfusionTableName("mobile_recv_sms");
 

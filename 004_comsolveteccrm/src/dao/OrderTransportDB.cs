@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 发货方式表order_transport
     /// </summary>
-    public partial class OrderTransportDB
+    public class OrderTransportDB
     {
         private static String table_ = Tools.getConfusionTableName("order_transport");
 

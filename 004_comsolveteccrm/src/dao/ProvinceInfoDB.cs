@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 省份表province_info
     /// </summary>
-    public partial class ProvinceInfoDB
+    public class ProvinceInfoDB
     {
         private static String table_ = Tools.getConfusionTableName("province_info");
 

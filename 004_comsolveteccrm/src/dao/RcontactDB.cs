@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 加到员工手机通讯录（用来加微信好友）的客户表rcontact
     /// </summary>
-    public partial class RcontactDB
+    public class RcontactDB
     {
         private static String table_ = Tools.getConfusionTableName("rcontact");
 

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 记录类型表record_type
     /// </summary>
-    public partial class RecordTypeDB
+    public class RecordTypeDB
     {
         private static String table_ = Tools.getConfusionTableName("record_type");
 

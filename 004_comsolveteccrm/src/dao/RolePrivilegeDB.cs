@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 角色权限表role_privilege
     /// </summary>
-    public partial class RolePrivilegeDB
+    public class RolePrivilegeDB
     {
         private static String table_ = Tools.getConfusionTableName("role_privilege");
 

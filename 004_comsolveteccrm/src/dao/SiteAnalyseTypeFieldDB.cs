@@ -9,7 +9,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 导入客户资料时可对应的字段
     /// </summary>
-    public partial class SiteAnalyseTypeFieldDB
+    public class SiteAnalyseTypeFieldDB
     {
         private static String table_ = Tools.getConfusionTableName("site_analyse_type_field");
 

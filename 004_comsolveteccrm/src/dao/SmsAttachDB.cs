@@ -7,7 +7,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 站内短信的附件表
     /// </summary>
-    public partial class SmsAttachDB
+    public class SmsAttachDB
     {
         private static String table_ = Tools.getConfusionTableName("sms_attach");
 

@@ -9,7 +9,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 站内短信表
     /// </summary>
-    public partial class SmsDB
+    public class SmsDB
     {
         private static String table_ = Tools.getConfusionTableName("sms");
 
@@ -273,6 +273,17 @@ namespace com.solvetec.crm.dao
                 catch (System.Exception ex) { }
             }
             return ret;
+        }
+
+        /// <summary>
+        /// 按流水号取短信编号，没有返回0
+        /// </summary>
+        public int getId(string bill_sn)
+        {
+            SmsInfo info = new SmsInfo();
+            if (get(bill_sn, info) != 0)
+                return 0;
+            return info.sms_id;
         }
     }
 }

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 短信过滤词表sms_filter_word
     /// </summary>
-    public partial class SmsFilterWordDB
+    public class SmsFilterWordDB
     {
         private static String table_ = Tools.getConfusionTableName("sms_filter_word");
 

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 仓库表stock
     /// </summary>
-    public partial class StockDB
+    public class StockDB
     {
         private static String table_ = Tools.getConfusionTableName("stock");
 

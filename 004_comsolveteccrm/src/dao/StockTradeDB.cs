@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 客户购买产品（签约）表stock_trade
     /// </summary>
-    public partial class StockTradeDB
+    public class StockTradeDB
     {
         private static String table_ = Tools.getConfusionTableName("stock_trade");
 

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 系统设置表system_setting：每行一个设置，name为Config中的字段名，value为设置值
     /// </summary>
-    public partial class SystemSettingDB
+    public class SystemSettingDB
     {
         private static String table_ = Tools.getConfusionTableName("system_setting");
 

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 话术表telephone_knowledge
     /// </summary>
-    public partial class TelephoneKnowledgeDB
+    public class TelephoneKnowledgeDB
     {
         private static String table_ = Tools.getConfusionTableName("telephone_knowledge");
         private static String kind_table_ = Tools.getConfusionTableName("telephone_knowledge_kind");

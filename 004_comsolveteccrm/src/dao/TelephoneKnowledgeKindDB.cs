@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 话术分类表telephone_knowledge_kind
     /// </summary>
-    public partial class TelephoneKnowledgeKindDB
+    public class TelephoneKnowledgeKindDB
     {
         private static String table_ = Tools.getConfusionTableName("telephone_knowledge_kind");
 

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 连接到手机助手的员工手机表usb_device（手机助手写入）
     /// </summary>
-    public partial class UsbDeviceDB
+    public class UsbDeviceDB
     {
         private static String table_ = Tools.getConfusionTableName("usb_device");
 

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 部门表user_group
     /// </summary>
-    public partial class UserGroupDB
+    public class UserGroupDB
     {
         private static String table_ = Tools.getConfusionTableName("user_group");
 

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 用户（员工）表user_info
     /// </summary>
-    public partial class UserInfoDB
+    public class UserInfoDB
     {
         private static String table_ = Tools.getConfusionTableName("user_info");
 

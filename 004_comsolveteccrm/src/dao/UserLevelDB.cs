@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 员工等级表user_level
     /// </summary>
-    public partial class UserLevelDB
+    public class UserLevelDB
     {
         private static String table_ = Tools.getConfusionTableName("user_level");
 

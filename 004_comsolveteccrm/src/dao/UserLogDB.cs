@@ -9,7 +9,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 操作日志表user_log
     /// </summary>
-    public partial class UserLogDB
+    public class UserLogDB
     {
         private static String table_ = Tools.getConfusionTableName("user_log");
 

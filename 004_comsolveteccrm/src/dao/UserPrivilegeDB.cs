@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 员工个人权限表user_privilege
     /// </summary>
-    public partial class UserPrivilegeDB
+    public class UserPrivilegeDB
     {
         private static String table_ = Tools.getConfusionTableName("user_privilege");
 

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 角色表user_role
     /// </summary>
-    public partial class UserRoleDB
+    public class UserRoleDB
     {
         private static String table_ = Tools.getConfusionTableName("user_role");
 

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 员工工作微信表user_weixin
     /// </summary>
-    public partial class UserWeixinDB
+    public class UserWeixinDB
     {
         private static String table_ = Tools.getConfusionTableName("user_weixin");
 
@@ -87,6 +87,39 @@ namespace com.solvetec.crm.dao
             info.customer_property_id = Convert.ToInt32(myDataReader["customer_property_id"].ToString());
             info.customer_child_property_id = Convert.ToInt32(myDataReader["customer_child_property_id"].ToString());
             info.notes = myDataReader["notes"].ToString();
+        }
+
+        /// <summary>
+        /// 装在这个手机号码（bridge_number）上的工作微信的微信号，没有时返回""
+        /// </summary>
+        public string getWeixinNumber(string bridge_number)
+        {
+            string number = "";
+            if (Tools.isNull(bridge_number))
+                return number;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand("SELECT weixin_number FROM " + table_ + " WHERE bridge_number=@bridge_number ORDER BY weixin_id DESC LIMIT 1", conn);
+                myCommand.Parameters.AddWithValue("@bridge_number", bridge_number.Trim());
+                object o = myCommand.ExecuteScalar();
+                if (o != null && !(o is DBNull))
+                    number = o.ToString();
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserWeixinDB.getWeixinNumber", ex);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return number;
         }
     }
 }

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 员工微信状态表user_weixin_status
     /// </summary>
-    public partial class UserWeixinStatusDB
+    public class UserWeixinStatusDB
     {
         private static String table_ = Tools.getConfusionTableName("user_weixin_status");
 

@@ -12,7 +12,7 @@ namespace com.solvetec.crm.dao
     /// 微信聊天记录的查询。原来查Solr索引，这里没有Solr服务器，直接读MySQL的weixin_message表
     /// （列同WeixinMessageInfo；rcontact_id是weixin_rcontact中的好友，好友的customer_id是对应的客户）
     /// </summary>
-    public partial class WeixinMessageSolrDAO
+    public class WeixinMessageSolrDAO
     {
         private static String table_ = Tools.getConfusionTableName("weixin_message");
         private static String rcontact_table_ = Tools.getConfusionTableName("weixin_rcontact");

@@ -10,7 +10,7 @@ namespace com.solvetec.crm.dao
     /// <summary>
     /// 工作微信的好友表weixin_rcontact（owner_uin是好友所属的工作微信）
     /// </summary>
-    public partial class WeixinRcontactDB
+    public class WeixinRcontactDB
     {
         private static String table_ = Tools.getConfusionTableName("weixin_rcontact");
 

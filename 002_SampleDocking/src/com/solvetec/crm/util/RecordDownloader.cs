@@ -12,7 +12,7 @@ namespace com.solvetec.crm.util
     /// 下载通话录音：和站内短信的附件一样，通过FILE_DOWNLOAD_EVENT请CRM服务器把服务器上
     /// record目录下的录音传到本机的录音目录（程序目录下的record）
     /// </summary>
-    public partial class RecordDownloader
+    public class RecordDownloader
     {
         /// <summary>
         /// 本机存放录音的目录（程序目录下的record），没有时建立

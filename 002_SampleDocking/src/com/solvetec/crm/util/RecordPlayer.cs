@@ -8,7 +8,7 @@ namespace com.solvetec.crm.util
     /// <summary>
     /// 播放通话录音：播放本机录音目录中的wav文件；本机还没有时先请服务器下载
     /// </summary>
-    public partial class RecordPlayer
+    public class RecordPlayer
     {
         private static System.Media.SoundPlayer player;
 
