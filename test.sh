@@ -1,9 +1,12 @@
 #!/usr/bin/env bash
 # Builds the program and runs all tests under Xvfb against a fresh crmdb.
-set -e
+set -e -o pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 ./db/setup.sh
 dotnet build Crm.csproj -nologo -v q
 for s in crm-server pipe-event; do dotnet build stubs/$s/$s.csproj -nologo -v q; done
-xvfb-run -a dotnet test tests/Crm.Tests/Crm.Tests.csproj -nologo
+out=$(mktemp)
+xvfb-run -a dotnet test tests/Crm.Tests/Crm.Tests.csproj -nologo | tee "$out"
+sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\).*/\2 passed, \1 failed/p' "$out" | tail -n 1
+rm -f "$out"
