@@ -38,8 +38,8 @@ namespace com.solvetec.crm.dao
             List<string> ids = new List<string>();
             foreach (int id in group_ids)
                 ids.Add(id.ToString());
-            query("SELECT " + fields_ + " FROM " + table_ + " WHERE customer_id=@customer_id AND group_id IN (" + string.Join(",", ids.ToArray())
-                + ") ORDER BY call_date DESC, tel_id DESC", customer_id, null, list);
+            query("SELECT " + fields_ + " FROM " + table_ + " WHERE customer_id=@customer_id AND FIND_IN_SET(group_id, @value)"
+                + " ORDER BY call_date DESC, tel_id DESC", customer_id, string.Join(",", ids.ToArray()), list);
         }
 
         /// <summary>
