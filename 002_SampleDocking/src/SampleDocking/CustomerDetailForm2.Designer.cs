@@ -800,12 +800,12 @@ namespace SampleDocking
             // linkLabelModifyOpenDate
             this.linkLabelModifyOpenDate.Name = "linkLabelModifyOpenDate";
             this.linkLabelModifyOpenDate.Location = new System.Drawing.Point(600, 63);
-            this.linkLabelModifyOpenDate.Size = new System.Drawing.Size(55, 18);
+            this.linkLabelModifyOpenDate.Size = new System.Drawing.Size(52, 18);
             this.linkLabelModifyOpenDate.Text = "开户日期";
             // linkLabelModifyProductKind
             this.linkLabelModifyProductKind.Name = "linkLabelModifyProductKind";
-            this.linkLabelModifyProductKind.Location = new System.Drawing.Point(655, 63);
-            this.linkLabelModifyProductKind.Size = new System.Drawing.Size(55, 18);
+            this.linkLabelModifyProductKind.Location = new System.Drawing.Point(600, 37);
+            this.linkLabelModifyProductKind.Size = new System.Drawing.Size(52, 18);
             this.linkLabelModifyProductKind.Text = "服务人员";
             // linkLabelModifyMoney
             this.linkLabelModifyMoney.Name = "linkLabelModifyMoney";
