@@ -880,3 +880,84 @@ INSERT INTO common_sms (sms_id, content) VALUES
 
 -- Latest price of a watched stock (StockPrice); there is no quote server here.
 ALTER TABLE stock ADD COLUMN IF NOT EXISTS price DOUBLE NOT NULL DEFAULT 0;
+
+-- Helper 6: mobile SIM cards (MobileCardDB.searchSelect); weixin_id > 0 = bound to a WeChat account.
+CREATE TABLE IF NOT EXISTS mobile_card (
+  card_id INT AUTO_INCREMENT PRIMARY KEY,
+  mobile VARCHAR(32) NOT NULL DEFAULT '',
+  weixin_id INT NOT NULL DEFAULT 0,
+  create_date DATETIME NULL,
+  bridge_id_card VARCHAR(32) NOT NULL DEFAULT '',
+  bridge_name VARCHAR(64) NOT NULL DEFAULT '',
+  company_name VARCHAR(100) NOT NULL DEFAULT '',
+  buy_cost VARCHAR(32) NOT NULL DEFAULT '',
+  buy_package VARCHAR(100) NOT NULL DEFAULT '',
+  mobile_operator VARCHAR(32) NOT NULL DEFAULT '',
+  buy_date DATE NULL,
+  notes VARCHAR(255) NOT NULL DEFAULT ''
+) DEFAULT CHARSET=utf8mb4;
+
+-- helper 7: privilege resources (PrivilegeResourceDB; PrivilegeResourceListForm).
+-- parent_id: 0 = 菜单, -1 = 当前版本不使用, -2 = 其他; *_need flags describe who needs it.
+CREATE TABLE IF NOT EXISTS privilege_resource (
+  resource_id INT NOT NULL PRIMARY KEY,
+  resource_name VARCHAR(128) NOT NULL DEFAULT '',
+  parent_id INT NOT NULL DEFAULT 0,
+  all_need INT NOT NULL DEFAULT 0,
+  user_need INT NOT NULL DEFAULT 0,
+  group_need INT NOT NULL DEFAULT 0,
+  master_need INT NOT NULL DEFAULT 0,
+  special_need INT NOT NULL DEFAULT 0
+) DEFAULT CHARSET=utf8mb4;
+INSERT IGNORE INTO privilege_resource (resource_id, resource_name, parent_id, all_need, master_need) VALUES
+(40, '权限资源管理', 0, 0, 1),
+(61, '员工管理', 0, 0, 1),
+(79, '设置部门权限', 40, 0, 1),
+(80, '设置角色权限', 40, 0, 1),
+(81, '设置个人权限', 40, 0, 1);
+
+-- helper 8 (statistics): contact type of a WeChat friend (1 微信好友, 2 微信群, 3 公众号, 4 系统用户)
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS rcontact_type INT NOT NULL DEFAULT 0;
+
+-- helper 8 (statistics): friend requests received by the staff WeChat accounts (WxAddQuestHistoryDB);
+-- uin the staff account, is_agree 0/1, sex 1/2
+CREATE TABLE IF NOT EXISTS wx_add_quest_history (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  uin VARCHAR(64) NOT NULL DEFAULT '',
+  user_name VARCHAR(128) NOT NULL DEFAULT '',
+  nick_name VARCHAR(128) NOT NULL DEFAULT '',
+  sex INT NOT NULL DEFAULT 0,
+  content VARCHAR(255) NOT NULL DEFAULT '',
+  user_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  is_agree INT NOT NULL DEFAULT 0,
+  create_time DATETIME NULL,
+  agree_time DATETIME NULL,
+  KEY idx_wx_add_quest_history_uin (uin)
+) DEFAULT CHARSET=utf8mb4;
+
+-- helper 7: WeChat group-send history (GroupSendHistoryDB; GroupSendDetailForm). One row per
+-- group send from the account uin: the text, the contact ids sent to and those that failed.
+CREATE TABLE IF NOT EXISTS weixin_group_send_history (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  uin VARCHAR(64) NOT NULL DEFAULT '',
+  msg_type INT NOT NULL DEFAULT 0,
+  content TEXT NULL,
+  send_ids TEXT NULL,
+  failed_ids TEXT NULL,
+  send_count INT NOT NULL DEFAULT 0,
+  failed_count INT NOT NULL DEFAULT 0,
+  create_time DATETIME NULL,
+  KEY idx_weixin_group_send_history_uin (uin)
+) DEFAULT CHARSET=utf8mb4;
+
+-- helper 7: names of the staff/privilege admin functions checked by the admin screens.
+INSERT IGNORE INTO privilege_resource (resource_id, resource_name, parent_id, master_need) VALUES
+(3, '设置部门', 61, 1), (14, '删除员工', 61, 1), (15, '批量删除员工', 61, 1), (16, '修改员工', 61, 1),
+(17, '添加员工', 61, 1), (78, '查看员工权限', 61, 1), (586, '设置员工密码', 61, 1),
+(39, '添加资源权限', 40, 1), (41, '修改资源权限', 40, 1), (42, '删除资源权限', 40, 1),
+(663, '清除所有权限', 40, 1), (664, '权限设置向导', 40, 1),
+(2347, '修改员工微信号', -2, 1), (2348, '删除员工微信号', -2, 1), (2349, '重新分配员工微信号', -2, 1),
+(2355, '修改员工手机', -2, 1), (2356, '员工手机详情', -2, 1), (2357, '控制员工手机', -2, 1),
+(2359, '员工手机重连', -2, 1), (2412, '操作员工手机', -2, 1),
+(2379, '添加员工等级', -2, 1), (2380, '修改员工等级', -2, 1), (2381, '删除员工等级', -2, 1);

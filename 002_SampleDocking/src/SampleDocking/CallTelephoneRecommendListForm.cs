@@ -80,6 +80,8 @@ namespace SampleDocking
 			total_page = 0;
 			
 			InitializeComponent();
+			// Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+			System.IntPtr handle = this.dataGridView_CallTelephoneRecommend.Handle;
 			getGroupList();
 			init();
 			check_privi();

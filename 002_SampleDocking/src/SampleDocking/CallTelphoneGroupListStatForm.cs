@@ -76,6 +76,8 @@ namespace SampleDocking
             db = new CallTelphoneDB();
             cache = CommonDataCache.getInstance();
             InitializeComponent();
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_CallTelphone.Handle;
             getGroupList();
             init();
             check_privi();
@@ -411,6 +413,7 @@ namespace SampleDocking
 
             stat_total.over_30s_out_count = db.searchStatCountByGroup(ulist, 3, begin_date, end_date, 30);
             stat_total.over_180s_out_count = db.searchStatCountByGroup(ulist, 3, begin_date, end_date, 180);
+            stat_total.over_1200s_out_count = db.searchStatCountByGroup(ulist, 3, begin_date, end_date, 1200);
             stat_total.wait_seconds = 0;
 
             stat_total.call_in_time_describe = Tools.getTimeDescribe(call_in_time.value());

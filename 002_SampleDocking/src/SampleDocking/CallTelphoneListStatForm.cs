@@ -53,6 +53,8 @@ namespace SampleDocking
             db = new CallTelphoneDB();
             cache = CommonDataCache.getInstance();
             InitializeComponent();
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_CallTelphone.Handle;
             getGroupList();
             init();
             check_privi();
@@ -254,6 +256,8 @@ namespace SampleDocking
                 if (ht8.ContainsKey(user.user_id)) {
                     info.over_0s_out_count = (int) ht8[user.user_id];
                 }
+                if (ht6.ContainsKey(user.user_id)) info.over_30s_out_count = (int)ht6[user.user_id];
+                if (ht7.ContainsKey(user.user_id)) info.over_180s_out_count = (int)ht7[user.user_id];
                 if (ht2.ContainsKey(user.user_id)) {
                     info.call_in_count = (int)ht2[user.user_id];
                     // The value is boxed as int, so it has to be unboxed as int before it can

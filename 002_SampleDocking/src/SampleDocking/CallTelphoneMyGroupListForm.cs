@@ -198,6 +198,8 @@ namespace SampleDocking
             total_page = 0;
             db = new CallTelphoneDB();
 			InitializeComponent();
+			// Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+			System.IntPtr handle = this.dataGridView_CallTelphone.Handle;
             //确定下拉列表
             getGroupList();
             init();
@@ -341,7 +343,7 @@ namespace SampleDocking
             if (Tools.IsNumber(searchBox.Text)
                 && !cache.hasPrivi(1306)
                 && searchBox.Text.Length < Config.TELEPHONE_SEARCH_LOWER_LEGNTH
-                && Tools.getTelephoneKind(searchBox.Text) == TelephoneKind.unkown)
+                && Tools.getTelephoneKind(searchBox.Text) == TelephoneKind.INVALID)
             {
                 CrmMessageBox.Show("输入的电话号码非法", "提醒窗口", MessageBoxButtons.OK);
                 return;      
@@ -690,7 +692,7 @@ namespace SampleDocking
                 telephone = tel_info.to_telephone;
             }
             TelephoneKind kind = Tools.getTelephoneKind(telephone);
-            if (kind == TelephoneKind.chu_wai_dian_hua)
+            if (kind == TelephoneKind.OUTSIDE_MOBILE)
             {
                 string t = telephone.Substring(1);
                 telephone = t;

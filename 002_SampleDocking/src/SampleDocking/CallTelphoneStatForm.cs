@@ -122,6 +122,8 @@ namespace SampleDocking
             db = new CallTelphoneDB();
 
             InitializeComponent();
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_Customer.Handle;
 
             // The group tree must be built before setSearchBox reads map.
             getGroupList();

@@ -3,11 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using crmlib.dao;
 using com.solvetec.crm.bean;
 using com.solvetec.crm.dao;
 using com.solvetec.crm.util;
-using TabControl;
 using NPOI.HSSF.UserModel;
 using NPOI.HPSF;
 using NPOI.POIFS.FileSystem;
@@ -242,10 +240,10 @@ namespace SampleDocking
             info1.name = "登记时间";
             sort_list.Add(info1);
             
-            AttributeInfo info = new AttributeInfo();
-            info.val = (int)CustomerFollowSort.FOLLOW_CONTACT_COUNT;
-            info.name = "联系次数";
-            sort_list.Add(info);
+            AttributeInfo info_count = new AttributeInfo();
+            info_count.val = (int)CustomerFollowSort.FOLLOW_CONTACT_COUNT;
+            info_count.name = "联系次数";
+            sort_list.Add(info_count);
 
             AttributeInfo info3 = new AttributeInfo();
             info3.val = (int)CustomerFollowSort.FOLLOW_FIRST_CONTACT_DATE;
@@ -665,10 +663,9 @@ namespace SampleDocking
             }
 
             CityCache cc = CityCache.getInstance();
-            // The city list is taken from CityCache and the "-城市-" entry is inserted into it
-            // directly. The check on city_id > 0 stops a second entry from being added when the
-            // same list is returned again.
             List<CityInfoInfo> list = cc.getCityListByProvince(pro_id);
+            //复制一份再加“-城市-”，不改动缓存里的城市列表
+            if (list != null) list = new List<CityInfoInfo>(list);
 
             if (list != null)
             {

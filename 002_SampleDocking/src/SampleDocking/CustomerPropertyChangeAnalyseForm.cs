@@ -8,7 +8,6 @@ using com.solvetec.crm.util;
 using com.solvetec.crm.dao;
 using System.Collections;
 using ZedGraph;
-using DotNetMagic.Common;
 
 namespace SampleDocking
 {

@@ -12,7 +12,6 @@ using NPOI.SS.UserModel;
 using com.solvetec.crm.util;
 using com.solvetec.crm.dao;
 using com.solvetec.crm.bean;
-using System.Data.OleDb;
 #endregion
 
 namespace SampleDocking
@@ -302,18 +301,13 @@ namespace SampleDocking
 
             try
             {
-                string connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file_name + ";Extended Properties='Excel 8.0;HDR=Yes;IMEX=1';";
-                OleDbConnection excelConnection = new OleDbConnection(connectionString);
-                excelConnection.Open();
-
-                DataTable dtSheetName = excelConnection.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
+                DataTable dtSheetName = read_sheet(file_name, null);
                 // The sheet list is cleared for each newly chosen file. The title_list argument is
                 // filled but the only caller throws it away.
                 listViewList.Items.Clear();
                 for (int i = 0; i < dtSheetName.Rows.Count; i++)
                 {
-                    // Jet returns sheet names as table names, for example with a trailing $, and
-                    // these are used as-is when the sheet is queried.
+                    // Sheet names are used as-is when the sheet is read.
                     String sheet_name = dtSheetName.Rows[i]["TABLE_NAME"].ToString();
                     title_list.Add(sheet_name);
                     ListViewItem item = new ListViewItem();
@@ -322,12 +316,60 @@ namespace SampleDocking
                     listViewList.Items.Add(item);
                 }
 
-                excelConnection.Close();
             }
             catch (Exception)
             {
             }
             return 0;
+        }
+
+        /// <summary>
+        /// 用NPOI读取电子表格（Mono没有Jet OLEDB）：sheet_name为null时返回工作薄列表(TABLE_NAME列)，
+        /// 否则返回该工作薄，第一行为列名，单元格都取文本
+        /// </summary>
+        private DataTable read_sheet(string file_name, string sheet_name)
+        {
+            DataTable dt = new DataTable();
+            IWorkbook book;
+            using (FileStream fs = new FileStream(file_name, FileMode.Open, FileAccess.Read))
+            {
+                book = WorkbookFactory.Create(fs);
+            }
+            if (sheet_name == null)
+            {
+                dt.Columns.Add("TABLE_NAME");
+                for (int i = 0; i < book.NumberOfSheets; i++)
+                    dt.Rows.Add(book.GetSheetName(i));
+                return dt;
+            }
+            ISheet sheet = book.GetSheet(sheet_name);
+            IRow head = sheet.GetRow(sheet.FirstRowNum);
+            if (head == null)
+                return dt;
+            for (int c = 0; c < head.LastCellNum; c++)
+            {
+                string title = head.GetCell(c) == null ? "" : head.GetCell(c).ToString().Trim();
+                dt.Columns.Add(Tools.isNull(title) || dt.Columns.Contains(title) ? "F" + (c + 1) : title);
+            }
+            for (int r = sheet.FirstRowNum + 1; r <= sheet.LastRowNum; r++)
+            {
+                IRow row = sheet.GetRow(r);
+                if (row == null)
+                    continue;
+                DataRow dr = dt.NewRow();
+                for (int c = 0; c < dt.Columns.Count; c++)
+                {
+                    ICell cell = row.GetCell(c);
+                    if (cell == null)
+                        dr[c] = "";
+                    else if (cell.CellType == CellType.Numeric && DateUtil.IsCellDateFormatted(cell))
+                        dr[c] = cell.DateCellValue.ToString("yyyy-MM-dd HH:mm:ss");
+                    else
+                        dr[c] = cell.ToString();
+                }
+                dt.Rows.Add(dr);
+            }
+            return dt;
         }
 
         /// <summary>
@@ -342,27 +384,14 @@ namespace SampleDocking
             }
             try
             {
-                String connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file_name + ";Extended Properties='Excel 8.0;HDR=Yes;IMEX=1';";
-                OleDbConnection excelConnection = new OleDbConnection(connectionString);
-                excelConnection.Open();
-
-                // Only the column names are needed here. With HDR=Yes, the first sheet row becomes
-                // the column names. A closing bracket in the sheet name is doubled so that it
-                // stays inside the bracketed identifier.
-                String cmdText = "select top 1 * from [" + table_name.Replace("]", "]]") + "]";
-                OleDbCommand odc = new OleDbCommand(cmdText, excelConnection);
-                OleDbDataAdapter myAdapter = new OleDbDataAdapter(odc);
-                DataSet myDataSetSchema = new DataSet();
-                myAdapter.Fill(myDataSetSchema);
-
-                DataTable dt = myDataSetSchema.Tables[0];
+                // Only the column names are needed here: the first sheet row becomes the column names.
+                DataTable dt = read_sheet(file_name, table_name);
                 for (int i = 0; i < dt.Columns.Count; i++)
                 {
                     string title = dt.Columns[i].ColumnName;
                     title_list.Add(title);
                 }
 
-                excelConnection.Close();
             }
             catch (Exception)
             {
@@ -411,17 +440,7 @@ namespace SampleDocking
             int success_num = 0;
             try
             {
-                String connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file_name + ";Extended Properties='Excel 8.0;HDR=Yes;IMEX=1';";
-                OleDbConnection excelConnection = new OleDbConnection(connectionString);
-                excelConnection.Open();
-
-                String cmdText = "select * from [" + excel_table_name.Replace("]", "]]") + "]";
-                OleDbCommand odc = new OleDbCommand(cmdText, excelConnection);
-                OleDbDataAdapter myAdapter = new OleDbDataAdapter(odc);
-                DataSet myDataSetSchema = new DataSet();
-                myAdapter.Fill(myDataSetSchema);
-
-                DataTable dt = myDataSetSchema.Tables[0];
+                DataTable dt = read_sheet(file_name, excel_table_name);
                 CustomerTalkbackDB ctdb = new CustomerTalkbackDB();
                 CustomerDB cdb = new CustomerDB();
                 List<CustomerTalkbackInfo> no_success_list = new List<CustomerTalkbackInfo>();
@@ -491,7 +510,6 @@ namespace SampleDocking
                     success_num++;
                 }
 
-                excelConnection.Close();
 
                 // The failure report is written only if every row was read without an exception.
                 // After an exception, the summary below still shows the counts reached before the

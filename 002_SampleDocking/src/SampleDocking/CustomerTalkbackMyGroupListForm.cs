@@ -35,6 +35,8 @@ namespace SampleDocking
             db = new CustomerTalkbackDB();
 
             InitializeComponent();
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_CustomerTalkback.Handle;
 
             getGroupList();
             this.init();

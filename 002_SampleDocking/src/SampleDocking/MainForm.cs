@@ -26,8 +26,50 @@ namespace SampleDocking
         /// </summary>
         private void initMenu()
         {
+            ToolStripMenuItem talkback = addMenu("回访");
+            addMenuItem(talkback, "我的回访记录", 113, () => new CustomerTalkbackMeListForm());
+            addMenuItem(talkback, "部门回访记录", 110, () => new CustomerTalkbackMyGroupListForm());
+            addDialogItem(talkback, "导入回访记录", 113, () => new CustomerTalkbackImportForm());
+
+            ToolStripMenuItem telephone = addMenu("电话");
+            addMenuItem(telephone, "部门通话记录", 105, () => new CallTelphoneMyGroupListForm());
+            addMenuItem(telephone, "推荐录音", 993, () => new CallTelephoneRecommendListForm());
+            addDialogItem(telephone, "新建话术", 360, () => new TelephoneKnowledgeModifyForm());
+            addMenuItem(telephone, "内部电话簿", 353, () => new UserTelephoneListForm());
+            addDialogItem(telephone, "选择员工电话", 353, () => new UserTelephoneSelectForm());
+
             ToolStripMenuItem sms = addMenu("短信");
             addMenuItem(sms, "我发送的站内短信", 119, () => new SmsMySendListForm());
+            addMenuItem(sms, "全部发送短信", 301, () => new MobileSendSmsListForm());
+            addMenuItem(sms, "部门发送短信", 1188, () => new MobileSendSmsGroupListForm());
+            addMenuItem(sms, "全部接收短信", 302, () => new MobileRecvSmsListForm());
+            addMenuItem(sms, "我收到的短信", 271, () => new MobileMyRecvSmsListForm());
+            addMenuItem(sms, "部门接收短信", 1187, () => new MobileRecvSmsGroupListForm());
+            addDialogItem(sms, "短信卡", 301, () => new MobileCardSelectForm());
+            addMenuItem(sms, "我的工作手机", 2354, () => new UserMobilePersonListForm());
+
+            ToolStripMenuItem stat = addMenu("统计");
+            addMenuItem(stat, "员工客户数量统计", 104, () => new CustomerAmountStatForm());
+            addMenuItem(stat, "客户联系统计", 370, () => new CustomerContactStatForm());
+            addMenuItem(stat, "客户分类变化趋势", 368, () => new CustomerPropertyChangeAnalyseForm());
+            addMenuItem(stat, "新客户发展趋势", 367, () => new NewCustomerStatForm());
+            addMenuItem(stat, "部门话务统计", 583, () => new CallTelphoneGroupListStatForm());
+            addMenuItem(stat, "公司话务统计", 1133, () => new CallTelphoneListStatForm());
+            addMenuItem(stat, "话务量分析", 370, () => new CallTelphoneStatForm());
+            addMenuItem(stat, "微信进粉请求统计", 370, () => new WeixinCustomerAddStatForm());
+            addMenuItem(stat, "微信进粉统计", 370, () => new WeixinCustomerGroupStatForm());
+            addMenuItem(stat, "微信号客户统计", 370, () => new WeixinRcontactGroupStatListForm());
+
+            ToolStripMenuItem weixin = addMenu("微信");
+            addMenuItem(weixin, "员工微信号", 2346, () => new UserWeixinListForm());
+
+            ToolStripMenuItem admin = addMenu("系统管理");
+            addMenuItem(admin, "员工管理", 13, () => new UserInfoListForm());
+            addMenuItem(admin, "员工等级", 2378, () => new UserLevelListForm());
+            addMenuItem(admin, "权限资源管理", 38, () => new PrivilegeResourceListForm());
+            addDialogItem(admin, "权限复制", 38, () => new PrivilegeCopyForm());
+            addDialogItem(admin, "新建短信过滤词", 256, () => new SmsFilterWordModifyForm());
+            addDialogItem(admin, "录音通话呼出时长转分钟数", 256, () => new TurnCallTelphoneSecondsToMinutesForm());
 
             ToolStripMenuItem system = addMenu("系统");
             system.DropDownItems.Add("退出", null, delegate { Close(); });
@@ -50,6 +92,19 @@ namespace SampleDocking
             {
                 Form form = create();
                 addOtherWindow(title, form);
+            });
+        }
+
+        /// <summary>
+        /// 没有入口的对话框：从菜单以新建方式打开
+        /// </summary>
+        private void addDialogItem(ToolStripMenuItem menu, string title, int privilege_id, Func<Form> create)
+        {
+            if (!CommonDataCache.getInstance().hasPrivi(privilege_id))
+                return;
+            menu.DropDownItems.Add(title, null, delegate
+            {
+                create().ShowDialog(this);
             });
         }
 

@@ -39,6 +39,8 @@ namespace SampleDocking
             ps = 100; p = 0;
             db = new MobileCardDB();
             InitializeComponent();
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_MobileCard.Handle;
             // Called after InitializeComponent because search reads searchBox and fills the grid,
             // neither of which exists before.
             search();

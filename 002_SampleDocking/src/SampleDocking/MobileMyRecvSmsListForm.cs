@@ -32,6 +32,8 @@ namespace SampleDocking
 		public MobileMyRecvSmsListForm()
 		{
             InitializeComponent();
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_MobileRecvSms.Handle;
 
             //判断权限
             check_privi();
@@ -113,7 +115,7 @@ namespace SampleDocking
                 {
                     if (this.searchBox.Text.Length < Config.TELEPHONE_SEARCH_LOWER_LEGNTH)
                     {
-                        if (Tools.getTelephoneKind(this.searchBox.Text) == TelephoneKind.municipal_telephone)
+                        if (Tools.getTelephoneKind(this.searchBox.Text) == TelephoneKind.LOCAL_TELEPHONE)
                         {
                             CrmMessageBox.Show("输入的电话号码非法", "提醒窗口", MessageBoxButtons.OK);
                             return;
@@ -379,8 +381,8 @@ namespace SampleDocking
             int index = row.Index;
             MobileRecvSmsInfo mobileRecvSmsInfo = (MobileRecvSmsInfo)list[index];
 
-            // Replies go to the customer when one is linked, otherwise to the message's telephone.
-            // That telephone may be the masked form.
+            // Replies go to the customer when one is linked, otherwise to the message's telephone
+            // (reloaded, because the list row may hold the masked form).
             if (mobileRecvSmsInfo.customer_id > 0)
             {
                 MobileSendSmsModifyForm form = new MobileSendSmsModifyForm(mobileRecvSmsInfo.customer_id);
@@ -388,6 +390,7 @@ namespace SampleDocking
             }
             else
             {
+                db.get(mobileRecvSmsInfo.sms_id, mobileRecvSmsInfo = new MobileRecvSmsInfo());
                 MobileSendSmsModifyForm form = new MobileSendSmsModifyForm(mobileRecvSmsInfo.telephone);
                 form.ShowDialog();
             }
@@ -528,7 +531,10 @@ namespace SampleDocking
                 return;
             }
 
-            string telephone = item.telephone;
+            // 列表中的号码可能已加密，拨打数据库中的号码
+            MobileRecvSmsInfo org_item = new MobileRecvSmsInfo();
+            db.get(item.sms_id, org_item);
+            string telephone = org_item.telephone;
 
             string destTele = "";
 
@@ -549,13 +555,13 @@ namespace SampleDocking
 
             switch (kind)
             {
-                case TelephoneKind.indoor_telephone:
+                case TelephoneKind.LOCAL_TELEPHONE:
                     destTele += telephone;
                     break;
-                case TelephoneKind.special_telephone:
+                case TelephoneKind.TELE_800:
                     destTele += telephone;
                     break;
-                case TelephoneKind.mobile_telephone:
+                case TelephoneKind.LOCAL_MOBILE:
                     if (!Config.OUTSIDE_MOBILE_ADD_ZERO)
                     {
                         destTele += telephone;
@@ -578,7 +584,7 @@ namespace SampleDocking
                         }
                     }
                     break;
-                case TelephoneKind.zero_mobile_telephone:
+                case TelephoneKind.OUTSIDE_MOBILE:
 
                     // A mobile number stored with a leading zero has it removed first, so the area
                     // lookup and the re-added "0" work on the bare number.

@@ -26,6 +26,8 @@ namespace SampleDocking
         {
             db = new MobileRecvSmsDB();
             InitializeComponent();
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_MobileRecvSms.Handle;
             init();
             check_privi();
             search();
@@ -215,7 +217,7 @@ namespace SampleDocking
                 {
                     if (searchBox.Text.Length < Config.TELEPHONE_SEARCH_LOWER_LEGNTH)
                     {
-                        if (Tools.getTelephoneKind(searchBox.Text) == TelephoneKind.TELE)
+                        if (Tools.getTelephoneKind(searchBox.Text) == TelephoneKind.LOCAL_TELEPHONE)
                         {
                             CrmMessageBox.Show("输入的电话号码非法", "提醒窗口", MessageBoxButtons.OK);
                             return;
@@ -483,6 +485,8 @@ namespace SampleDocking
             }
             else
             {
+                // 列表中的号码可能已加密，回复数据库中的号码
+                db.get(info.sms_id, info = new MobileRecvSmsInfo());
                 MobileSendSmsModifyForm form = new MobileSendSmsModifyForm(info.telephone);
                 form.ShowDialog();
             }

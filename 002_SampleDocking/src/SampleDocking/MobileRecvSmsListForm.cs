@@ -66,6 +66,8 @@ namespace SampleDocking
             db = new MobileRecvSmsDB();
 
             InitializeComponent();
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_MobileRecvSms.Handle;
             check_privi();
             search();
         }

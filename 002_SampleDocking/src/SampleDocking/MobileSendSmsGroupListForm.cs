@@ -40,6 +40,8 @@ namespace SampleDocking
 
             
             InitializeComponent();
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_MobileSendSms.Handle;
             // Privileges are applied before init and before the first search. Buttons hidden here
             // are never shown for this user.
             check_privi();
@@ -154,7 +156,7 @@ namespace SampleDocking
             // Otherwise the search runs with the text as typed.
             if (Tools.IsNumber(textBoxTelephone.Text) && !cache.hasPrivi(1306)
                 && textBoxTelephone.Text.Length < Config.TELEPHONE_SEARCH_LOWER_LEGNTH &&
-                Tools.getTelephoneKind(textBoxTelephone.Text) == TelephoneKind.ERROR)
+                Tools.getTelephoneKind(textBoxTelephone.Text) == TelephoneKind.INVALID)
             {
                 CrmMessageBox.Show("输入的电话号码非法", "提醒窗口", MessageBoxButtons.OK);
                 return;
@@ -485,6 +487,9 @@ namespace SampleDocking
             // The message is marked approved in the database before anything goes over the socket.
             // A failed send therefore still leaves it approved.
             db.auth(info.sms_id);
+            // 列表中的号码可能已加密，发送数据库中的号码
+            MobileSendSmsInfo org_info = new MobileSendSmsInfo();
+            db.get(info.sms_id, org_info);
             info.is_auth = 1;
 
             EventHead eh = new EventHead();
@@ -499,14 +504,14 @@ namespace SampleDocking
             // Worked example: an 11-byte telephone and a 30-byte encoded content give body_size =
             // 16 + 11 + 4 + 30 = 61, and the header carries 65. The extra 4 bytes are the
             // body_size int that is written first into the block.
-            int body_size = 16 + Encoding.UTF8.GetBytes(info.telephone).Length + 4 + Encoding.UTF8.GetBytes(info.content).Length;
+            int body_size = 16 + Encoding.UTF8.GetBytes(org_info.telephone).Length + 4 + Encoding.UTF8.GetBytes(info.content).Length;
             eh.body_size = (uint)(4 + body_size);
 
             MessageBlock mb = new MessageBlock(eh.body_size);
             mb.add(body_size);
             mb.add(info.sms_id);
             mb.add(info.user_id);
-            mb.addUtf8(info.telephone);
+            mb.addUtf8(org_info.telephone);
             mb.addUtf8(info.content);
             System.Net.Sockets.Socket client = RunContext.getInstance().client;
             try

@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using SampleDocking;
-using SampleDocking.Docking;
 using com.solvetec.crm.bean;
 using com.solvetec.crm.net;
 using com.solvetec.crm.dao;
@@ -64,6 +63,8 @@ namespace SampleDocking
         public MobileSendSmsListForm()
 		{
 			InitializeComponent();
+			// Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+			System.IntPtr handle = this.dataGridView_MobileSendSms.Handle;
             
             check_privi();
 
@@ -540,6 +541,9 @@ namespace SampleDocking
             // The approval is stored in the database before anything is sent. If the send throws,
             // the only action is a reconnect, and the message stays approved.
             sms_db.auth(info.sms_id);
+            // 列表中的号码可能已加密，发送数据库中的号码
+            MobileSendSmsInfo org_info = new MobileSendSmsInfo();
+            sms_db.get(info.sms_id, org_info);
 
             info.is_auth = 1;
 
@@ -558,7 +562,7 @@ namespace SampleDocking
             // two string length fields), plus the UTF-8 bytes of the phone number and of the
             // already encoded content. For example, an 11-digit number and 30 bytes of encoded
             // content give 16 + 11 + 4 + 30 = 61.
-            int content_size = 4 * 4 + Encoding.UTF8.GetBytes(info.telephone).Length + 4 + Encoding.UTF8.GetBytes(info.content).Length;
+            int content_size = 4 * 4 + Encoding.UTF8.GetBytes(org_info.telephone).Length + 4 + Encoding.UTF8.GetBytes(info.content).Length;
             // The extra 4 bytes are for the content_size int added first to the block, so
             // body_size is 65 in the example above.
             eh.body_size = (uint)(4 + content_size);
@@ -567,7 +571,7 @@ namespace SampleDocking
             
             block.add(info.sms_id);
             block.add(info.user_id);
-            block.addUtf8(info.telephone);
+            block.addUtf8(org_info.telephone);
             block.addUtf8(info.content);
 
             Socket client = RunContext.getInstance().client;

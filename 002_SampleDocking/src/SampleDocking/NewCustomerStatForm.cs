@@ -10,6 +10,7 @@ using com.solvetec.crm.cache;
 using SampleDocking;
 using com.solvetec.crm.util;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 
 namespace SampleDocking
 {

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using com.solvetec.crm.cache ;
-using com.solvetec.consts ;
-using com.solvetec.consts.privilege ;
 using com.solvetec.crm.utils ;
 using com.solvetec.crm.bean ;
 using com.solvetec.crm.dao ;
-using com.solvetec.crm.report;
 
 namespace SampleDocking
 {

@@ -29,6 +29,8 @@ namespace SampleDocking
         public PrivilegeResourceListForm()
         {
             InitializeComponent();
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_PrivilegeResource.Handle;
             // Setting the text fires the TextChanged handler, which parses the same value back
             // into ps.
             toolStripTextBoxNumberPerPage.Text = ps.ToString();

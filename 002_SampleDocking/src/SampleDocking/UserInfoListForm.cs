@@ -131,6 +131,8 @@ namespace SampleDocking
 			this.check_privi();
 			// Writing the text raises TextChanged, which parses the same value back into ps.
 			this.toolStripTextBoxNumberPerPage.Text = this.ps.ToString();
+			// Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+			System.IntPtr handle = this.dataGridView_UserInfo.Handle;
 			this.search();
 		}
 
@@ -365,7 +367,7 @@ namespace SampleDocking
 			}
 			else
 			{
-				this.list.Clear();
+				this.list = new List<UserInfoInfo>(); // a new list: Mono keeps the old row position when the same list is bound again
 			}
 			string text = this.searchBox.Text;
 			// Empty or whitespace-only text is passed as null, so no text filter is applied.

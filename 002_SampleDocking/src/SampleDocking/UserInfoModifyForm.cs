@@ -314,7 +314,7 @@ namespace SampleDocking
 				return;
 			}
 			
-			if (!UserInfoTextBox_telephone.Text.Equals("") && Tools.getTelephoneKind(UserInfoTextBox_telephone.Text) == TelephoneKind.Invalid)
+			if (!UserInfoTextBox_telephone.Text.Equals("") && Tools.getTelephoneKind(UserInfoTextBox_telephone.Text) == TelephoneKind.INVALID)
 			{
 				CrmMessageBox.Show("电话/手机号码不合法!","提醒窗口",MessageBoxButtons.OK);
 				UserInfoTextBox_telephone.Focus();

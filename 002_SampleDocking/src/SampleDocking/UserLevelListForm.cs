@@ -9,7 +9,6 @@ using NPOI.XSSF.UserModel;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using com.solvetec.crm.util;
-using com.solvetec.crm.widget;
 using com.solvetec.crm.cache;
 
 namespace SampleDocking
@@ -51,6 +50,8 @@ namespace SampleDocking
 			total_page=0;
 			db=new UserLevelDB();
 			InitializeComponent();
+			// Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+			System.IntPtr handle = this.dataGridView_UserLevel.Handle;
 			check_privi();
 			search();
 		}
@@ -91,7 +92,7 @@ namespace SampleDocking
 			}
 			else
 			{
-				list.Clear();
+				list=new List<UserLevelInfo>(); // a new list: Mono keeps the old row position when the same list is bound again
 			}
 			string search=searchBox.Text;
 			// A blank or whitespace-only search box becomes null, which searchCount and search
@@ -177,6 +178,7 @@ namespace SampleDocking
 			UserLevelModifyForm f=new UserLevelModifyForm();
 			f.Text="new UserLevel";
 			f.ShowDialog();
+			toolRefresh_Click(null,null);
 		}
 		
 		void ModifyToolStripMenuItemClick(object sender, EventArgs e)
@@ -457,7 +459,7 @@ namespace SampleDocking
 			// searchBox
 			// 
 			this.searchBox.BackColor=Color.White;
-			this.searchBox.BorderStyle=BorderStyle.FixedSingle;
+			this.searchBox.BorderStyle=System.Windows.Forms.BorderStyle.FixedSingle;
 			this.searchBox.Location=new Point(63,20);
 			this.searchBox.Name="searchBox";
 			this.searchBox.Size=new Size(79,21);

@@ -31,7 +31,9 @@ namespace SampleDocking {
             total_page = 0;
             db = new UserMobileDB();
             cache = CommonDataCache.getInstance();
-            InitializeComponent();            
+            InitializeComponent();
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_UserMobile.Handle;
             check_privi();
             search();
         }
@@ -63,7 +65,7 @@ namespace SampleDocking {
             if (list == null) {
                 list = new List<UserMobileInfo>();
             }else{
-                list.Clear();
+                list = new List<UserMobileInfo>(); // a new list: Mono keeps the old row position when the same list is bound again
             }
             // A blank or whitespace-only search box becomes null, which searches with no
             // phone-number filter.
@@ -253,7 +255,7 @@ namespace SampleDocking {
 
         private void DetailToolStripMenuItem_Click(object sender, EventArgs e) {
             DataGridViewRow row = this.dataGridView_UserMobile.CurrentRow;
-            if (row == null) {
+            if (row == null || !cache.hasPrivi(2356)) { // the grid double-click reaches here too
                 return;
             }
             int index = row.Index;

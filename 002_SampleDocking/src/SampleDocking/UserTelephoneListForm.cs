@@ -51,6 +51,8 @@ namespace SampleDocking
         public UserTelephoneListForm()
         {
             InitializeComponent();
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_UserInfo.Handle;
             getGroupList();
             init();
             search();
@@ -205,7 +207,7 @@ namespace SampleDocking
             }
             else
             {
-                list.Clear();
+                list = new List<UserInfoInfo>(); // a new list: Mono keeps the old row position when the same list is bound again
             }
 
             string condition = searchBox.Text;

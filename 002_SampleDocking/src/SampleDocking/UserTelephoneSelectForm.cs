@@ -40,6 +40,8 @@ namespace SampleDocking
             db = new UserInfoDB();
             // Controls must exist before search() reads searchBox and binds the grid.
             InitializeComponent();
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_UserInfo.Handle;
             search();
         }
 

@@ -26,6 +26,8 @@ namespace SampleDocking
         public UserWeixinListForm()
         {
             InitializeComponent();
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_UserWeixin.Handle;
             cache = CommonDataCache.getInstance();
             getGroupList();
             setSeachbox();
@@ -69,7 +71,7 @@ namespace SampleDocking
             }
             else
             {
-                list.Clear();
+                list = new List<UserWeixinInfo>(); // a new list: Mono keeps the old row position when the same list is bound again
             }
             // Blank or whitespace-only text boxes are passed on as null rather than as empty
             // strings.

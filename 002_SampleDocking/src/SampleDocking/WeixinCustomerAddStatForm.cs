@@ -986,6 +986,7 @@ namespace SampleDocking
 
         void setChatAreas(AnalyseCycle stat_kind)
         {
+            chart1.GetToolTipText -= new EventHandler<System.Windows.Forms.DataVisualization.Charting.ToolTipEventArgs>(chart_GetToolTipText);
             chart1.GetToolTipText += new EventHandler<System.Windows.Forms.DataVisualization.Charting.ToolTipEventArgs>(chart_GetToolTipText);
             // X bounds follow the slot ranges: months 1 to 12, days 1 to 31, hours 0 to 23, and
             // years from the start year.
@@ -1041,7 +1042,7 @@ namespace SampleDocking
                         arr[0] = cache.getGroupName(entry.Key);
                         if (arr[0].Equals(""))
                         {
-                            arr[0].Equals("()");
+                            arr[0] = "()";
                         }
                         int sum = 0;
                         for (int i = small_year; i <= big_year; i++)
@@ -1085,7 +1086,7 @@ namespace SampleDocking
                         arr[0] = cache.getGroupName(entry.Key);
                         if (arr[0].Equals(""))
                         {
-                            arr[0].Equals("()");
+                            arr[0] = "()";
                         }
                         int sum = 0;
                         for (int i = 1; i <= 12; i++)
@@ -1129,7 +1130,7 @@ namespace SampleDocking
                         arr[0] = cache.getGroupName(entry.Key);
                         if (arr[0].Equals(""))
                         {
-                            arr[0].Equals("()");
+                            arr[0] = "()";
                         }
                         int sum = 0;
                         for (int i = 1; i <= 31; i++)
@@ -1172,7 +1173,7 @@ namespace SampleDocking
                         arr[0] = cache.getGroupName(entry.Key);
                         if (arr[0].Equals(""))
                         {
-                            arr[0].Equals("()");
+                            arr[0] = "()";
                         }
                         int sum = 0;
                         // Hour slots start at 0, unlike month and day slots, which is why the

@@ -44,6 +44,8 @@ namespace SampleDocking
 		private System.Windows.Forms.ComboBox comboBoxWeixin;
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.ToolStripLabel toolStripLabelRefresh;
+		//导出Excel（导出的处理方法原来没有按钮调用）
+		private System.Windows.Forms.ToolStripLabel toolStripLabelExport;
 		private System.Windows.Forms.ComboBox comboBoxRcontactType;
 		private System.Windows.Forms.Label label5;
 		
@@ -518,6 +520,7 @@ namespace SampleDocking
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WeixinRcontactGroupStatListForm));
 			this.toolStrip1 = new System.Windows.Forms.ToolStrip();
 			this.toolStripLabelRefresh = new System.Windows.Forms.ToolStripLabel();
+			this.toolStripLabelExport = new System.Windows.Forms.ToolStripLabel();
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.comboBoxRcontactType = new System.Windows.Forms.ComboBox();
 			this.label5 = new System.Windows.Forms.Label();
@@ -545,7 +548,8 @@ namespace SampleDocking
 			this.toolStrip1.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
 			this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-			this.toolStripLabelRefresh});
+			this.toolStripLabelRefresh,
+			this.toolStripLabelExport});
 			this.toolStrip1.Location = new System.Drawing.Point(0, 308);
 			this.toolStrip1.Name = "toolStrip1";
 			this.toolStrip1.Padding = new System.Windows.Forms.Padding(4, 0, 1, 0);
@@ -560,6 +564,13 @@ namespace SampleDocking
 			this.toolStripLabelRefresh.Size = new System.Drawing.Size(32, 22);
 			this.toolStripLabelRefresh.Text = "刷新";
 			this.toolStripLabelRefresh.Click += new System.EventHandler(this.searchButton_Click);
+			// 
+			// toolStripLabelExport
+			// 
+			this.toolStripLabelExport.Name = "toolStripLabelExport";
+			this.toolStripLabelExport.Size = new System.Drawing.Size(32, 22);
+			this.toolStripLabelExport.Text = "导出";
+			this.toolStripLabelExport.Click += new System.EventHandler(this.ToolStripMenuItemExport_Click);
 			// 
 			// panel1
 			// 

@@ -4,6 +4,7 @@ using com.solvetec.crm.util;
 using MySql.Data.MySqlClient;
 using com.solvetec.crm.bean;
 using logutils;
+using System.Collections;
 
 namespace com.solvetec.crm.dao
 {
@@ -1168,6 +1169,405 @@ namespace com.solvetec.crm.dao
                 catch (System.Exception ex) { }
             }
             return ret;
+        }
+
+        /// <summary>
+        /// 客户是否在共享池中
+        /// </summary>
+        public bool existShare(int customer_id)
+        {
+            return Convert.ToInt32(scalar("SELECT COUNT(*) FROM " + share_table_ + " WHERE customer_id=@customer_id", customer_id, null, 0)) > 0;
+        }
+
+        /// <summary>
+        /// 时间条件：b/e为"yyyy-MM-dd"（含当天），null或空串不限
+        /// </summary>
+        private static string statDateWhere(string field, string b, string e, MySqlCommand cmd)
+        {
+            string where = "";
+            if (!Tools.isNull(b))
+            {
+                where += " AND " + field + ">=@stat_b";
+                cmd.Parameters.AddWithValue("@stat_b", Convert.ToDateTime(b).Date);
+            }
+            if (!Tools.isNull(e))
+            {
+                where += " AND " + field + "<@stat_e";
+                cmd.Parameters.AddWithValue("@stat_e", Convert.ToDateTime(e).Date.AddDays(1));
+            }
+            return where;
+        }
+
+        /// <summary>
+        /// 部门条件：groups为空时不限
+        /// </summary>
+        private static string statGroupWhere(List<int> groups, MySqlCommand cmd)
+        {
+            if (groups == null || groups.Count == 0)
+            {
+                return "";
+            }
+            cmd.Parameters.AddWithValue("@stat_groups", string.Join(",", groups));
+            return " AND FIND_IN_SET(group_id, @stat_groups)";
+        }
+
+        /// <summary>
+        /// 按周期分组的表达式：年；年*100+(月+10)；年*10000+(月+10)*100+(日+10)；年*1000000+(月+10)*10000+(日+10)*100+(时+10)
+        /// </summary>
+        private static string statCycleField(string field, AnalyseCycle cycle)
+        {
+            switch (cycle)
+            {
+                case AnalyseCycle.YEAR_STAT_KIND:
+                    return "YEAR(" + field + ")";
+                case AnalyseCycle.DAY_STAT_KIND:
+                    return "(YEAR(" + field + ")*10000+(MONTH(" + field + ")+10)*100+DAY(" + field + ")+10)";
+                case AnalyseCycle.HOUR_STAT_KIND:
+                    return "(YEAR(" + field + ")*1000000+(MONTH(" + field + ")+10)*10000+(DAY(" + field + ")+10)*100+HOUR(" + field + ")+10)";
+                default:
+                    return "(YEAR(" + field + ")*100+MONTH(" + field + ")+10)";
+            }
+        }
+
+        /// <summary>
+        /// 时间段（年份、1-12月、1-31日、0-23时）
+        /// </summary>
+        private static string statSlotField(string field, AnalyseCycle cycle)
+        {
+            switch (cycle)
+            {
+                case AnalyseCycle.YEAR_STAT_KIND:
+                    return "YEAR(" + field + ")";
+                case AnalyseCycle.DAY_STAT_KIND:
+                    return "DAY(" + field + ")";
+                case AnalyseCycle.HOUR_STAT_KIND:
+                    return "HOUR(" + field + ")";
+                default:
+                    return "MONTH(" + field + ")";
+            }
+        }
+
+        /// <summary>
+        /// 客户联系统计的条件（登记时间、部门、员工、省市、状态、分类、消费金额、联系情况）
+        /// </summary>
+        private string followWhere(string begin, string end, List<int> groups, int user_id, int province_id, int city_id, int status, int property_id, int money, int contact_condition, MySqlCommand cmd)
+        {
+            string where = " WHERE 1=1" + statDateWhere("reg_date", begin, end, cmd) + statGroupWhere(groups, cmd);
+            if (user_id > 0)
+            {
+                where += " AND current_user_id=@user_id";
+                cmd.Parameters.AddWithValue("@user_id", user_id);
+            }
+            if (province_id > 0)
+            {
+                where += " AND province_id=@province_id";
+                cmd.Parameters.AddWithValue("@province_id", province_id);
+            }
+            if (city_id > 0)
+            {
+                where += " AND city_id=@city_id";
+                cmd.Parameters.AddWithValue("@city_id", city_id);
+            }
+            if (status > 0)
+            {
+                where += " AND status=@status";
+                cmd.Parameters.AddWithValue("@status", status);
+            }
+            if (property_id > 0)
+            {
+                where += " AND property_id=@property_id";
+                cmd.Parameters.AddWithValue("@property_id", property_id);
+            }
+            if (money > 0)
+            {
+                where += " AND total_deal_money>=@money";
+                cmd.Parameters.AddWithValue("@money", money);
+            }
+            if (contact_condition == 0)
+            {
+                //未联系
+                where += " AND contact_count=0";
+            }
+            else if (contact_condition == 1)
+            {
+                //已联系
+                where += " AND contact_count>0";
+            }
+            return where;
+        }
+
+        /// <summary>
+        /// 客户联系统计的记录数
+        /// </summary>
+        public int searchCount(string begin, string end, List<int> groups, int user_id, int province_id, int city_id, int status, int property_id, int money, int contact_condition)
+        {
+            int ret = 0;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                cmd.CommandText = "SELECT COUNT(*) FROM " + table_ + followWhere(begin, end, groups, user_id, province_id, city_id, status, property_id, money, contact_condition, cmd);
+                ret = Convert.ToInt32(cmd.ExecuteScalar());
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.loge("CustomerDB.searchCount: " + ex.Message);
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// 客户联系统计：第p页（从0起，每页ps条）
+        /// </summary>
+        public void search(string begin, string end, List<int> groups, int user_id, int province_id, int city_id, int status, int property_id, int money, int contact_condition, CustomerFollowSort sort, List<CustomerFollowInfo> list, int ps, int p)
+        {
+            string order;
+            switch (sort)
+            {
+                case CustomerFollowSort.FOLLOW_CONTACT_COUNT:
+                    order = "contact_count DESC";
+                    break;
+                case CustomerFollowSort.FOLLOW_FIRST_CONTACT_DATE:
+                    order = "first_contact_date DESC";
+                    break;
+                case CustomerFollowSort.FOLLOW_LAST_CONTACT_DATE:
+                    order = "last_contact_date DESC";
+                    break;
+                case CustomerFollowSort.FOLLOW_NO_CONTACT_DAYS:
+                    //最久没联系的在前
+                    order = "last_contact_date IS NULL, last_contact_date ASC";
+                    break;
+                default:
+                    order = "reg_date DESC";
+                    break;
+            }
+            MySqlConnection conn = null; MySqlDataReader reader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                cmd.CommandText = "SELECT customer_id,customer_name,reg_date,total_deal_money,first_contact_date,last_contact_date,contact_count FROM " + table_
+                    + followWhere(begin, end, groups, user_id, province_id, city_id, status, property_id, money, contact_condition, cmd)
+                    + " ORDER BY " + order + ", customer_id DESC LIMIT @offset,@ps";
+                cmd.Parameters.AddWithValue("@offset", Math.Max(p, 0) * ps);
+                cmd.Parameters.AddWithValue("@ps", ps);
+                reader = cmd.ExecuteReader();
+                while (reader.Read())
+                {
+                    CustomerFollowInfo info = new CustomerFollowInfo();
+                    info.customer_id = Convert.ToInt32(reader["customer_id"]);
+                    info.customer_name = reader["customer_name"].ToString();
+                    info.reg_date = readDate(reader, "reg_date");
+                    info.total_deal_money = Convert.ToDouble(reader["total_deal_money"]);
+                    info.first_contact_date = readDate(reader, "first_contact_date");
+                    info.last_contact_date = readDate(reader, "last_contact_date");
+                    info.contact_count = Convert.ToInt32(reader["contact_count"]);
+                    list.Add(info);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.loge("CustomerDB.search(follow): " + ex.Message);
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    try { reader.Close(); }
+                    catch (System.Exception) { }
+                }
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        /// <summary>
+        /// 分类变化趋势：分配时间在begin..end内的客户按分类计数，map[property_id] = 数量（0为未分类）
+        /// groups为空不限部门；property、status大于0时作为条件
+        /// </summary>
+        public void searchStat(string begin, string end, List<int> groups, int property, int status, Hashtable map)
+        {
+            MySqlConnection conn = null; MySqlDataReader reader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                string sql = "SELECT property_id, COUNT(*) FROM " + table_ + " WHERE 1=1" + statDateWhere("alloc_date", begin, end, cmd) + statGroupWhere(groups, cmd);
+                if (property > 0)
+                {
+                    sql += " AND property_id=@property_id";
+                    cmd.Parameters.AddWithValue("@property_id", property);
+                }
+                if (status > 0)
+                {
+                    sql += " AND status=@status";
+                    cmd.Parameters.AddWithValue("@status", status);
+                }
+                cmd.CommandText = sql + " GROUP BY property_id";
+                reader = cmd.ExecuteReader();
+                while (reader.Read())
+                {
+                    int id = reader.GetInt32(0);
+                    if (id < 0) id = 0;
+                    int count = Convert.ToInt32(reader.GetInt64(1));
+                    map[id] = (map.ContainsKey(id) ? (int)map[id] : 0) + count;
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.loge("CustomerDB.searchStat: " + ex.Message);
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    try { reader.Close(); }
+                    catch (System.Exception) { }
+                }
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        /// <summary>
+        /// 新客户发展趋势：登记时间在begin..end内的客户按周期统计
+        /// status：0未签收 1已签收 -1不限；应收、回款金额客户表没有对应字段，记为0
+        /// </summary>
+        public void searchStat(string begin, string end, List<int> groups, int user_id, int province_id, int city_id, int status, int property_id, AnalyseCycle cycle, StatSum sum, List<CustomerGraphInfo> list)
+        {
+            string value;
+            switch (sum)
+            {
+                case StatSum.TOTAL_AMOUNT:
+                    value = "SUM(total_deal_money)";
+                    break;
+                case StatSum.RECEIVING_AMOUNT:
+                case StatSum.Q:
+                    value = "0";
+                    break;
+                case StatSum.CONTACT_NUM:
+                    value = "SUM(contact_count)";
+                    break;
+                case StatSum.SALE_NUM:
+                    value = "SUM(deal_times)";
+                    break;
+                default:
+                    value = "COUNT(*)";
+                    break;
+            }
+            MySqlConnection conn = null; MySqlDataReader reader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                string sql = "SELECT " + statCycleField("reg_date", cycle) + " AS stat_field_id, " + value + " AS stat_sum FROM " + table_
+                    + " WHERE reg_date IS NOT NULL" + statDateWhere("reg_date", begin, end, cmd) + statGroupWhere(groups, cmd);
+                if (user_id > 0)
+                {
+                    sql += " AND current_user_id=@user_id";
+                    cmd.Parameters.AddWithValue("@user_id", user_id);
+                }
+                if (province_id > 0)
+                {
+                    sql += " AND province_id=@province_id";
+                    cmd.Parameters.AddWithValue("@province_id", province_id);
+                }
+                if (city_id > 0)
+                {
+                    sql += " AND city_id=@city_id";
+                    cmd.Parameters.AddWithValue("@city_id", city_id);
+                }
+                if (status == 0)
+                {
+                    sql += " AND check_user_id=0";
+                }
+                else if (status == 1)
+                {
+                    sql += " AND check_user_id>0";
+                }
+                if (property_id > 0)
+                {
+                    sql += " AND property_id=@property_id";
+                    cmd.Parameters.AddWithValue("@property_id", property_id);
+                }
+                cmd.CommandText = sql + " GROUP BY stat_field_id ORDER BY stat_field_id";
+                reader = cmd.ExecuteReader();
+                while (reader.Read())
+                {
+                    CustomerGraphInfo info = new CustomerGraphInfo();
+                    info.stat_field_id = Convert.ToInt32(reader["stat_field_id"]);
+                    info.sum = reader.IsDBNull(1) ? 0 : Convert.ToDouble(reader.GetValue(1));
+                    info.sum_field = info.sum.ToString();
+                    list.Add(info);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.loge("CustomerDB.searchStat(graph): " + ex.Message);
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    try { reader.Close(); }
+                    catch (System.Exception) { }
+                }
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        /// <summary>
+        /// 微信客户数：登记时间在b..e内、绑定了员工微信号（owner_uin）的客户，
+        /// 按部门、员工、微信号和时间段分组计数
+        /// </summary>
+        public void weixinSearchStat(string b, string e, List<int> groups, int user_id, string uin, AnalyseCycle cycle, List<WeixinGraphInfo> list)
+        {
+            MySqlConnection conn = null; MySqlDataReader reader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                string sql = "SELECT group_id, current_user_id, owner_uin, " + statSlotField("reg_date", cycle) + " AS time_slot, COUNT(*) FROM " + table_
+                    + " WHERE owner_uin<>'' AND reg_date IS NOT NULL" + statDateWhere("reg_date", b, e, cmd) + statGroupWhere(groups, cmd);
+                if (user_id > 0)
+                {
+                    sql += " AND current_user_id=@user_id";
+                    cmd.Parameters.AddWithValue("@user_id", user_id);
+                }
+                if (!Tools.isNull(uin))
+                {
+                    sql += " AND owner_uin=@uin";
+                    cmd.Parameters.AddWithValue("@uin", uin);
+                }
+                cmd.CommandText = sql + " GROUP BY group_id, current_user_id, owner_uin, time_slot ORDER BY time_slot";
+                reader = cmd.ExecuteReader();
+                while (reader.Read())
+                {
+                    WeixinGraphInfo info = new WeixinGraphInfo();
+                    info.group_id = reader.GetInt32(0);
+                    info.user_id = reader.GetInt32(1);
+                    info.uin = reader.GetString(2);
+                    info.time_slot = Convert.ToInt32(reader.GetValue(3));
+                    info.sum = Convert.ToInt32(reader.GetInt64(4));
+                    list.Add(info);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.loge("CustomerDB.weixinSearchStat: " + ex.Message);
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    try { reader.Close(); }
+                    catch (System.Exception) { }
+                }
+                InitServlet.closeMySqlConnection(conn);
+            }
         }
     }
 }

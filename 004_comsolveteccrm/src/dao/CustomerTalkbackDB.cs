@@ -344,5 +344,148 @@ namespace com.solvetec.crm.dao
             }
             return ret;
         }
+
+        /// <summary>
+        /// 我的沟通记录条数（关键字、日期可为null）
+        /// </summary>
+        public int searchMyTalkCount(int user_id, string keyword, string begin_date, string end_date)
+        {
+            return countTalk(null, user_id, keyword, begin_date, end_date);
+        }
+
+        /// <summary>
+        /// 我的沟通记录，分页，新的在前
+        /// </summary>
+        public void searchMyTalk(int user_id, string keyword, string begin_date, string end_date, List<CustomerTalkbackInfo> list, int ps, int p)
+        {
+            searchTalkPage(null, user_id, keyword, begin_date, end_date, list, ps, p);
+        }
+
+        /// <summary>
+        /// 部门（含下级部门）的沟通记录条数，user_id为-1时不限员工
+        /// </summary>
+        public int searchCount(string keyword, string begin_date, string end_date, List<int> group_ids, int user_id)
+        {
+            return countTalk(group_ids == null ? new List<int>() : group_ids, user_id, keyword, begin_date, end_date);
+        }
+
+        /// <summary>
+        /// 部门（含下级部门）的沟通记录，分页，新的在前
+        /// </summary>
+        public void search(string keyword, string begin_date, string end_date, List<int> group_ids, int user_id, List<CustomerTalkbackInfo> list, int ps, int p)
+        {
+            searchTalkPage(group_ids == null ? new List<int>() : group_ids, user_id, keyword, begin_date, end_date, list, ps, p);
+        }
+
+        //group_ids为null时不限部门；为空列表时没有记录
+        private string talkCondition(MySqlCommand myCommand, List<int> group_ids, int user_id, string keyword, string begin_date, string end_date)
+        {
+            string where = " WHERE 1=1";
+            if (group_ids != null)
+            {
+                where += " AND FIND_IN_SET(group_id, @group_ids)";
+                myCommand.Parameters.AddWithValue("@group_ids", string.Join(",", group_ids.ConvertAll(i => i.ToString()).ToArray()));
+            }
+            if (user_id >= 0)
+            {
+                where += " AND user_id=@user_id";
+                myCommand.Parameters.AddWithValue("@user_id", user_id);
+            }
+            if (!Tools.isNull(keyword))
+            {
+                where += " AND talk_content LIKE @keyword";
+                myCommand.Parameters.AddWithValue("@keyword", "%" + keyword.Trim() + "%");
+            }
+            DateTime d;
+            if (!Tools.isNull(begin_date) && DateTime.TryParse(begin_date, out d))
+            {
+                where += " AND talkback_date>=@begin_date";
+                myCommand.Parameters.AddWithValue("@begin_date", d.Date);
+            }
+            if (!Tools.isNull(end_date) && DateTime.TryParse(end_date, out d))
+            {
+                where += " AND talkback_date<@end_date";
+                myCommand.Parameters.AddWithValue("@end_date", d.Date.AddDays(1));
+            }
+            return where;
+        }
+
+        private int countTalk(List<int> group_ids, int user_id, string keyword, string begin_date, string end_date)
+        {
+            int ret = 0;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand();
+                myCommand.Connection = conn;
+                myCommand.CommandText = "SELECT COUNT(*) FROM " + table_ + talkCondition(myCommand, group_ids, user_id, keyword, begin_date, end_date);
+                ret = Convert.ToInt32(myCommand.ExecuteScalar());
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("CustomerTalkbackDB.countTalk", ex);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return ret;
+        }
+
+        private void searchTalkPage(List<int> group_ids, int user_id, string keyword, string begin_date, string end_date, List<CustomerTalkbackInfo> list, int ps, int p)
+        {
+            if (ps <= 0)
+                return;
+            if (p < 0)
+                p = 0;
+            MySqlConnection conn = null; MySqlDataReader myDataReader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand();
+                myCommand.Connection = conn;
+                myCommand.CommandText = "SELECT " + fields_ + " FROM " + table_ + talkCondition(myCommand, group_ids, user_id, keyword, begin_date, end_date)
+                    + " ORDER BY talkback_date DESC, talk_id DESC LIMIT @offset,@ps";
+                myCommand.Parameters.AddWithValue("@offset", p * ps);
+                myCommand.Parameters.AddWithValue("@ps", ps);
+
+                myDataReader = myCommand.ExecuteReader();
+                while (myDataReader.Read())
+                {
+                    CustomerTalkbackInfo info = new CustomerTalkbackInfo();
+                    supply(myDataReader, info);
+                    list.Add(info);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("CustomerTalkbackDB.searchTalkPage", ex);
+            }
+            finally
+            {
+                if (myDataReader != null)
+                {
+                    try
+                    {
+                        myDataReader.Close();
+                    }
+                    catch (System.Exception ex)
+                    {
+                    }
+                    myDataReader = null;
+                }
+
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+        }
     }
 }

@@ -65,5 +65,95 @@ namespace com.solvetec.crm.dao
         {
             info.word = myDataReader["word"].ToString();
         }
+
+        /// <summary>
+        /// 取一个过滤词，成功返回0
+        /// </summary>
+        public int get(int word_id, SmsFilterWordInfo info)
+        {
+            int ret = DBError.DB_SQL_EXEC_ERROR;
+            MySqlConnection conn = null; MySqlDataReader myDataReader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand("SELECT word FROM " + table_ + " WHERE word_id=@word_id", conn);
+                myCommand.Parameters.AddWithValue("@word_id", word_id);
+                myDataReader = myCommand.ExecuteReader();
+                if (myDataReader.Read())
+                {
+                    supply(myDataReader, info);
+                    ret = 0;
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("SmsFilterWordDB.get", ex);
+            }
+            finally
+            {
+                if (myDataReader != null)
+                {
+                    try
+                    {
+                        myDataReader.Close();
+                    }
+                    catch (System.Exception ex)
+                    {
+                    }
+                    myDataReader = null;
+                }
+
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// 新增过滤词，成功返回0
+        /// </summary>
+        public int add(SmsFilterWordInfo info)
+        {
+            return execute("INSERT INTO " + table_ + " (word) VALUES (@word)", 0, info, "SmsFilterWordDB.add");
+        }
+
+        /// <summary>
+        /// 修改过滤词，成功返回0
+        /// </summary>
+        public int update(int word_id, SmsFilterWordInfo info)
+        {
+            return execute("UPDATE " + table_ + " SET word=@word WHERE word_id=@word_id", word_id, info, "SmsFilterWordDB.update");
+        }
+
+        private int execute(string sql, int word_id, SmsFilterWordInfo info, string name)
+        {
+            int ret = DBError.DB_SQL_EXEC_ERROR;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand(sql, conn);
+                myCommand.Parameters.AddWithValue("@word", info.word == null ? "" : info.word.Trim());
+                myCommand.Parameters.AddWithValue("@word_id", word_id);
+                myCommand.ExecuteNonQuery();
+                ret = 0;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log(name, ex);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return ret;
+        }
     }
 }

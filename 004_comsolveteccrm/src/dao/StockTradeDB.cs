@@ -4,6 +4,7 @@ using com.solvetec.crm.util;
 using MySql.Data.MySqlClient;
 using com.solvetec.crm.bean;
 using logutils;
+using System.Collections;
 
 namespace com.solvetec.crm.dao
 {
@@ -204,6 +205,55 @@ namespace com.solvetec.crm.dao
             info.status = Convert.ToInt32(myDataReader["status"].ToString());
             info.user_id = Convert.ToInt32(myDataReader["user_id"].ToString());
             info.group_id = Convert.ToInt32(myDataReader["group_id"].ToString());
+        }
+
+        /// <summary>
+        /// 员工成交金额合计：out[user_id] = (double)金额；min/max为签约日期"yyyy-MM-dd"（含当天），空串不限
+        /// </summary>
+        public void searchUserStatInWelcome(string min, string max, List<int> users, Hashtable map)
+        {
+            if (users == null || users.Count == 0)
+            {
+                return;
+            }
+            MySqlConnection conn = null; MySqlDataReader reader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                string sql = "SELECT user_id, SUM(money) FROM " + table_ + " WHERE FIND_IN_SET(user_id, @users)";
+                cmd.Parameters.AddWithValue("@users", string.Join(",", users));
+                if (!Tools.isNull(min))
+                {
+                    sql += " AND contracted_time>=@min";
+                    cmd.Parameters.AddWithValue("@min", Convert.ToDateTime(min).Date);
+                }
+                if (!Tools.isNull(max))
+                {
+                    sql += " AND contracted_time<@max";
+                    cmd.Parameters.AddWithValue("@max", Convert.ToDateTime(max).Date.AddDays(1));
+                }
+                sql += " GROUP BY user_id";
+                cmd.CommandText = sql;
+                reader = cmd.ExecuteReader();
+                while (reader.Read())
+                {
+                    map[reader.GetInt32(0)] = reader.IsDBNull(1) ? 0.0 : Convert.ToDouble(reader.GetValue(1));
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.loge("StockTradeDB.searchUserStatInWelcome: " + ex.Message);
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    try { reader.Close(); }
+                    catch (System.Exception) { }
+                }
+                InitServlet.closeMySqlConnection(conn);
+            }
         }
     }
 }

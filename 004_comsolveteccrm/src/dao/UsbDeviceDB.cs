@@ -68,5 +68,30 @@ namespace com.solvetec.crm.dao
             }
             return ret;
         }
+
+        /// <summary>
+        /// 删除设备记录(手机助手重新连接时再写入)，成功返回0
+        /// </summary>
+        public int delete(String device_id)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("DELETE FROM " + table_ + " WHERE device_id=@device_id", conn);
+                cmd.Parameters.AddWithValue("@device_id", device_id);
+                cmd.ExecuteNonQuery();
+                return 0;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UsbDeviceDB.delete", ex);
+                return -1;
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
     }
 }

@@ -83,5 +83,87 @@ namespace com.solvetec.crm.dao
             info.public_user_id = Convert.ToInt32(myDataReader["public_user_id"].ToString());
             info.customer_status_change_to_user_id = Convert.ToInt32(myDataReader["customer_status_change_to_user_id"].ToString());
         }
+
+        /// <summary>
+        /// 读取一个部门，找到返回0
+        /// </summary>
+        public int get(int group_id, UserGroupInfo info)
+        {
+            List<UserGroupInfo> list = new List<UserGroupInfo>();
+            getAllRecord(list);
+            foreach (UserGroupInfo one in list)
+            {
+                if (one.group_id == group_id)
+                {
+                    foreach (System.Reflection.PropertyInfo p in typeof(UserGroupInfo).GetProperties())
+                    {
+                        if (p.CanRead && p.CanWrite)
+                            p.SetValue(info, p.GetValue(one, null), null);
+                    }
+                    return 0;
+                }
+            }
+            return DBError.UNKNOW_ERROR;
+        }
+
+        /// <summary>
+        /// 部门名，没有时返回""
+        /// </summary>
+        public String getGroupName(int group_id)
+        {
+            UserGroupInfo info = new UserGroupInfo();
+            if (get(group_id, info) == 0)
+                return info.group_name;
+            return "";
+        }
+
+        private int executeGroup(String sql, int group_id, int parent_id, String group_name, int is_stop, String where)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand(sql, conn);
+                cmd.Parameters.AddWithValue("@group_id", group_id);
+                cmd.Parameters.AddWithValue("@parent_id", parent_id);
+                cmd.Parameters.AddWithValue("@group_name", group_name ?? "");
+                cmd.Parameters.AddWithValue("@is_stop", is_stop);
+                cmd.ExecuteNonQuery();
+                return 0;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserGroupDB." + where, ex);
+                return -1;
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        /// <summary>
+        /// 添加部门(名称、上级、停用)，成功返回0
+        /// </summary>
+        public int add(UserGroupInfo info)
+        {
+            return executeGroup("INSERT INTO " + table_ + " (parent_id,group_name,is_stop) VALUES (@parent_id,@group_name,@is_stop)", 0, info.parent_id, info.group_name, info.is_stop, "add");
+        }
+
+        /// <summary>
+        /// 修改部门的名称、上级和停用，成功返回0
+        /// </summary>
+        public int update(int group_id, UserGroupInfo info)
+        {
+            return executeGroup("UPDATE " + table_ + " SET parent_id=@parent_id,group_name=@group_name,is_stop=@is_stop WHERE group_id=@group_id", group_id, info.parent_id, info.group_name, info.is_stop, "update");
+        }
+
+        /// <summary>
+        /// 删除部门，成功返回0
+        /// </summary>
+        public int delete(int group_id)
+        {
+            return executeGroup("DELETE FROM " + table_ + " WHERE group_id=@group_id", group_id, 0, "", 0, "delete");
+        }
     }
 }

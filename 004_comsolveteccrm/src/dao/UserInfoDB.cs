@@ -385,5 +385,281 @@ namespace com.solvetec.crm.dao
             info.public_weixin_user = myDataReader["public_weixin_user"].ToString();
             info.public_weixin_password = myDataReader["public_weixin_password"].ToString();
         }
+
+        /// <summary>
+        /// 组合条件：部门列表(空为全部)、工号/姓名/电话、状态(-1全部)、等级(0全部)、在线(-1全部)
+        /// </summary>
+        private String searchWhere(List<int> group_list, String text, int status, int level, int online, MySqlCommand cmd)
+        {
+            String where = " WHERE 1=1";
+            if (group_list != null && group_list.Count > 0)
+            {
+                where += " AND FIND_IN_SET(group_id, @group_list)";
+                cmd.Parameters.AddWithValue("@group_list", String.Join(",", group_list));
+            }
+            if (!Tools.isNull(text) && !text.Trim().Equals(""))
+            {
+                where += " AND (user_name LIKE @text OR real_name LIKE @text OR telephone LIKE @text)";
+                cmd.Parameters.AddWithValue("@text", "%" + text.Trim() + "%");
+            }
+            if (status >= 0)
+            {
+                where += " AND status=@status";
+                cmd.Parameters.AddWithValue("@status", status);
+            }
+            if (level > 0)
+            {
+                where += " AND level=@level";
+                cmd.Parameters.AddWithValue("@level", level);
+            }
+            if (online >= 0)
+            {
+                where += " AND online=@online";
+                cmd.Parameters.AddWithValue("@online", online);
+            }
+            return where;
+        }
+
+        public int searchCount(List<int> group_list, String text, int status, int level, int online)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                cmd.CommandText = "SELECT COUNT(*) FROM " + table_ + searchWhere(group_list, text, status, level, online, cmd);
+                return Convert.ToInt32(cmd.ExecuteScalar());
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserInfoDB.searchCount", ex);
+                return 0;
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        public void search(List<int> group_list, String text, int status, int level, int online, List<UserInfoInfo> list, int ps, int p)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                cmd.CommandText = "SELECT " + fields_ + " FROM " + table_ + searchWhere(group_list, text, status, level, online, cmd) + " ORDER BY user_id LIMIT @start,@ps";
+                cmd.Parameters.AddWithValue("@start", Math.Max(p, 0) * ps);
+                cmd.Parameters.AddWithValue("@ps", ps);
+                using (MySqlDataReader r = cmd.ExecuteReader())
+                {
+                    while (r.Read())
+                    {
+                        UserInfoInfo info = new UserInfoInfo();
+                        supply(r, info);
+                        list.Add(info);
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserInfoDB.search", ex);
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        /// <summary>
+        /// 按部门(0全部)、姓名、状态查询
+        /// </summary>
+        public int searchCount(int group_id, String name, int status)
+        {
+            List<int> group_list = new List<int>();
+            if (group_id > 0)
+                group_list.Add(group_id);
+            return searchCount(group_list, name, status, 0, -1);
+        }
+
+        public void search(int group_id, String name, int status, List<UserInfoInfo> list, int ps, int p)
+        {
+            List<int> group_list = new List<int>();
+            if (group_id > 0)
+                group_list.Add(group_id);
+            search(group_list, name, status, 0, -1, list, ps, p);
+        }
+
+        /// <summary>
+        /// 部门列表中在线的正常员工
+        /// </summary>
+        public void searchOnline(List<int> group_list, List<UserInfoInfo> list)
+        {
+            search(group_list, null, 1, 0, 1, list, 10000, 0);
+        }
+
+        /// <summary>
+        /// 工号是否已被其他员工(user_id以外)使用
+        /// </summary>
+        public bool exist(String user_name, int user_id)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("SELECT COUNT(*) FROM " + table_ + " WHERE user_name=@user_name AND user_id<>@user_id", conn);
+                cmd.Parameters.AddWithValue("@user_name", user_name);
+                cmd.Parameters.AddWithValue("@user_id", user_id);
+                return Convert.ToInt32(cmd.ExecuteScalar()) > 0;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserInfoDB.exist", ex);
+                return false;
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        private const String edit_columns_ = "user_name,real_name,question,answer,email,ip,qq,telephone,role_id,type_id,group_id,status,level,group_public_customer_kind,customer_source_limit,customer_child_source_limit,customer_status_limit,order_status_limit,group_id_limit,relation_user_id,use_private_weixin,alter_user_id,public_weixin_user,public_weixin_password";
+
+        private void addEditParameters(MySqlCommand cmd, UserInfoInfo info)
+        {
+            foreach (String c in edit_columns_.Split(','))
+            {
+                object v = typeof(UserInfoInfo).GetProperty(c).GetValue(info, null);
+                cmd.Parameters.AddWithValue("@" + c, v ?? "");
+            }
+        }
+
+        /// <summary>
+        /// 添加员工，成功返回0，info.user_id为新编号
+        /// </summary>
+        public int add(UserInfoInfo info)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("INSERT INTO " + table_ + " (" + edit_columns_ + ",password,reg_date) VALUES (@" + edit_columns_.Replace(",", ",@") + ",@password,IFNULL(NULLIF(@reg_date,''),NOW()))", conn);
+                addEditParameters(cmd, info);
+                cmd.Parameters.AddWithValue("@reg_date", info.reg_date ?? "");
+                cmd.Parameters.AddWithValue("@password", info.password ?? "");
+                cmd.ExecuteNonQuery();
+                info.user_id = SqlTools.get_last_insert_id(conn);
+                return 0;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserInfoDB.add", ex);
+                return -1;
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        /// <summary>
+        /// 修改员工(不改密码)，成功返回0
+        /// </summary>
+        public int update(int user_id, UserInfoInfo info)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                String set = "";
+                foreach (String c in edit_columns_.Split(','))
+                    set += (set.Length > 0 ? "," : "") + c + "=@" + c;
+                MySqlCommand cmd = new MySqlCommand("UPDATE " + table_ + " SET " + set + ",reg_date=IFNULL(NULLIF(@reg_date,''),reg_date) WHERE user_id=@user_id", conn);
+                addEditParameters(cmd, info);
+                cmd.Parameters.AddWithValue("@reg_date", info.reg_date ?? "");
+                cmd.Parameters.AddWithValue("@user_id", user_id);
+                cmd.ExecuteNonQuery();
+                return 0;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserInfoDB.update", ex);
+                return -1;
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        /// <summary>
+        /// 设置新密码(MD5小写十六进制)，成功返回0
+        /// </summary>
+        public int updatePassword(String user_name, String password_md5)
+        {
+            return executeUser("UPDATE " + table_ + " SET password=@v WHERE user_name=@k", password_md5, user_name, "UserInfoDB.updatePassword");
+        }
+
+        public int delete(int user_id)
+        {
+            return executeUser("DELETE FROM " + table_ + " WHERE user_id=@k", null, user_id, "UserInfoDB.delete");
+        }
+
+        private int executeUser(String sql, object v, object k, String where)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand(sql, conn);
+                if (v != null)
+                    cmd.Parameters.AddWithValue("@v", v);
+                cmd.Parameters.AddWithValue("@k", k);
+                cmd.ExecuteNonQuery();
+                return 0;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log(where, ex);
+                return -1;
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        private object scalarUser(String column, int user_id)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("SELECT " + column + " FROM " + table_ + " WHERE user_id=@user_id", conn);
+                cmd.Parameters.AddWithValue("@user_id", user_id);
+                return cmd.ExecuteScalar();
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserInfoDB." + column, ex);
+                return null;
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        public String getUserName(int user_id)
+        {
+            object o = scalarUser("user_name", user_id);
+            return o == null ? "" : o.ToString();
+        }
+
+        public int getGroupId(int user_id)
+        {
+            object o = scalarUser("group_id", user_id);
+            return o == null ? 0 : Convert.ToInt32(o);
+        }
     }
 }

@@ -129,5 +129,161 @@ namespace com.solvetec.crm.dao
             }
             return ret;
         }
+
+        private const String mobile_columns_ = "mobile_id,user_id,group_id,mobile,imie,device_id,local_ip_addr,brand,model,android_version,label,buy_cost,DATE_FORMAT(buy_date,'%Y-%m-%d %H:%i:%s') AS buy_date,DATE_FORMAT(receive_date,'%Y-%m-%d %H:%i:%s') AS receive_date,notes";
+
+        /// <summary>
+        /// 条件：手机号/标签/型号(null为全部)，user_id(0为全部)
+        /// </summary>
+        private String mobileWhere(String qc, int user_id, MySqlCommand cmd)
+        {
+            String where = " WHERE 1=1";
+            if (qc != null)
+            {
+                where += " AND (mobile LIKE @qc OR label LIKE @qc OR model LIKE @qc OR imie LIKE @qc)";
+                cmd.Parameters.AddWithValue("@qc", "%" + qc.Trim() + "%");
+            }
+            if (user_id > 0)
+            {
+                where += " AND user_id=@user_id";
+                cmd.Parameters.AddWithValue("@user_id", user_id);
+            }
+            return where;
+        }
+
+        public int searchCount(String qc, int user_id)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                cmd.CommandText = "SELECT COUNT(*) FROM " + table_ + mobileWhere(qc, user_id, cmd);
+                return Convert.ToInt32(cmd.ExecuteScalar());
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserMobileDB.searchCount", ex);
+                return 0;
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        public void search(String qc, int user_id, List<UserMobileInfo> list, int ps, int p)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                cmd.CommandText = "SELECT " + mobile_columns_ + " FROM " + table_ + mobileWhere(qc, user_id, cmd) + " ORDER BY mobile_id LIMIT @start,@ps";
+                cmd.Parameters.AddWithValue("@start", Math.Max(p, 0) * ps);
+                cmd.Parameters.AddWithValue("@ps", ps);
+                using (MySqlDataReader r = cmd.ExecuteReader())
+                {
+                    while (r.Read())
+                    {
+                        UserMobileInfo info = new UserMobileInfo();
+                        supply(r, info);
+                        list.Add(info);
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserMobileDB.search", ex);
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        /// <summary>
+        /// 按编号读取，成功返回0
+        /// </summary>
+        public int get(int mobile_id, UserMobileInfo info)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("SELECT " + mobile_columns_ + " FROM " + table_ + " WHERE mobile_id=@mobile_id", conn);
+                cmd.Parameters.AddWithValue("@mobile_id", mobile_id);
+                using (MySqlDataReader r = cmd.ExecuteReader())
+                {
+                    if (!r.Read())
+                        return -1;
+                    supply(r, info);
+                    return 0;
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserMobileDB.get", ex);
+                return -1;
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        /// <summary>
+        /// 修改手机的可编辑项(号码、标签、品牌、型号、系统版本、价格、备注)，成功返回0
+        /// </summary>
+        public int update(int mobile_id, UserMobileInfo info)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("UPDATE " + table_ + " SET mobile=@mobile,label=@label,brand=@brand,model=@model,android_version=@android_version,buy_cost=@buy_cost,notes=@notes WHERE mobile_id=@mobile_id", conn);
+                cmd.Parameters.AddWithValue("@mobile", info.mobile ?? "");
+                cmd.Parameters.AddWithValue("@label", info.label ?? "");
+                cmd.Parameters.AddWithValue("@brand", info.brand ?? "");
+                cmd.Parameters.AddWithValue("@model", info.model ?? "");
+                cmd.Parameters.AddWithValue("@android_version", info.android_version ?? "");
+                cmd.Parameters.AddWithValue("@buy_cost", info.buy_cost ?? "");
+                cmd.Parameters.AddWithValue("@notes", info.notes ?? "");
+                cmd.Parameters.AddWithValue("@mobile_id", mobile_id);
+                cmd.ExecuteNonQuery();
+                return 0;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserMobileDB.update", ex);
+                return -1;
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        public int delete(int mobile_id)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("DELETE FROM " + table_ + " WHERE mobile_id=@mobile_id", conn);
+                cmd.Parameters.AddWithValue("@mobile_id", mobile_id);
+                cmd.ExecuteNonQuery();
+                return 0;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserMobileDB.delete", ex);
+                return -1;
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
     }
 }

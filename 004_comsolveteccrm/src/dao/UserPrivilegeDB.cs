@@ -67,5 +67,91 @@ namespace com.solvetec.crm.dao
             info.user_id = Convert.ToInt32(myDataReader["user_id"].ToString());
             info.resource_id = Convert.ToInt32(myDataReader["resource_id"].ToString());
         }
+
+        /// <summary>
+        /// 拥有某资源权限的全部记录
+        /// </summary>
+        public void getAllRecordBySource(int resource_id, List<UserPrivilegeInfo> list)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("SELECT user_id,resource_id FROM " + table_ + " WHERE resource_id=@resource_id ORDER BY user_id", conn);
+                cmd.Parameters.AddWithValue("@resource_id", resource_id);
+                using (MySqlDataReader r = cmd.ExecuteReader())
+                {
+                    while (r.Read())
+                    {
+                        UserPrivilegeInfo info = new UserPrivilegeInfo();
+                        supply(r, info);
+                        list.Add(info);
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserPrivilegeDB.getAllRecordBySource", ex);
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        private int executePriv(String sql, int a, int b, String where)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand(sql, conn);
+                cmd.Parameters.AddWithValue("@a", a);
+                cmd.Parameters.AddWithValue("@b", b);
+                cmd.ExecuteNonQuery();
+                return 0;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserPrivilegeDB." + where, ex);
+                return -1;
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        /// <summary>
+        /// 删除某user_id的全部权限，成功返回0
+        /// </summary>
+        public int deleteByUserId(int id)
+        {
+            return executePriv("DELETE FROM " + table_ + " WHERE user_id=@a", id, 0, "deleteByUserId");
+        }
+
+        /// <summary>
+        /// 把source的权限复制给dest，成功返回0
+        /// </summary>
+        public int copy(int source, int dest)
+        {
+            return executePriv("INSERT INTO " + table_ + " (user_id,resource_id) SELECT @b,resource_id FROM " + table_ + " s WHERE s.user_id=@a AND NOT EXISTS (SELECT 1 FROM " + table_ + " d WHERE d.user_id=@b AND d.resource_id=s.resource_id)", source, dest, "copy");
+        }
+
+        /// <summary>
+        /// 授予一项权限(已有则不重复)，成功返回0
+        /// </summary>
+        public int addPrivilege(int id, int resource_id)
+        {
+            return executePriv("INSERT INTO " + table_ + " (user_id,resource_id) SELECT @a,@b FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM " + table_ + " WHERE user_id=@a AND resource_id=@b)", id, resource_id, "addPrivilege");
+        }
+
+        /// <summary>
+        /// 收回一项权限，成功返回0
+        /// </summary>
+        public int deletePrivilege(int id, int resource_id)
+        {
+            return executePriv("DELETE FROM " + table_ + " WHERE user_id=@a AND resource_id=@b", id, resource_id, "deletePrivilege");
+        }
     }
 }

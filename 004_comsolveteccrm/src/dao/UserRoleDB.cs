@@ -79,5 +79,38 @@ namespace com.solvetec.crm.dao
             info.must_write_talkback_when_close_customer = Convert.ToInt32(myDataReader["must_write_talkback_when_close_customer"].ToString());
             info.is_merge_when_customer_repeat = Convert.ToInt32(myDataReader["is_merge_when_customer_repeat"].ToString());
         }
+
+        /// <summary>
+        /// 读取一个角色，成功返回0
+        /// </summary>
+        public int get(int role_id, UserRoleInfo info)
+        {
+            List<UserRoleInfo> list = new List<UserRoleInfo>();
+            getAllRecord(list);
+            foreach (UserRoleInfo one in list)
+            {
+                if (one.role_id == role_id)
+                {
+                    foreach (System.Reflection.PropertyInfo p in typeof(UserRoleInfo).GetProperties())
+                    {
+                        if (p.CanRead && p.CanWrite)
+                            p.SetValue(info, p.GetValue(one, null), null);
+                    }
+                    return 0;
+                }
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// 角色名，没有时返回""
+        /// </summary>
+        public String getRoleName(int role_id)
+        {
+            UserRoleInfo info = new UserRoleInfo();
+            if (get(role_id, info) == 0)
+                return info.role_name;
+            return "";
+        }
     }
 }

@@ -121,5 +121,239 @@ namespace com.solvetec.crm.dao
             }
             return number;
         }
+
+        private const String weixin_columns_ = "weixin_id,uin,nick_name,weixin_number,login_user,password,payment_password,user_id,group_id,status,is_online,DATE_FORMAT(last_login_date,'%Y-%m-%d %H:%i:%s') AS last_login_date,bridge_number,own_number,mobile_serial,mobile_model,weixin_feature,bank_card_info,apply_channel,DATE_FORMAT(apply_date,'%Y-%m-%d %H:%i:%s') AS apply_date,apply_user,customer_property_id,customer_child_property_id,notes";
+
+        /// <summary>
+        /// 文本条件为null时不限；status/apply_channel/user_id/is_online为-1时不限(user_id 0也不限)；
+        /// group_list为空时不限；录入时间为空的记录不受时间限制。
+        /// </summary>
+        private String weixinWhere(String weixin_number, String bridge_number, String own_number, String feature, String mobile_serial, String mobile_model,
+            int status, int apply_channel, List<int> group_list, int user_id, int is_online, String start_date, String over_date, MySqlCommand cmd)
+        {
+            String where = " WHERE 1=1";
+            if (weixin_number != null)
+            {
+                where += " AND (weixin_number LIKE @weixin_number OR nick_name LIKE @weixin_number OR login_user LIKE @weixin_number)";
+                cmd.Parameters.AddWithValue("@weixin_number", "%" + weixin_number.Trim() + "%");
+            }
+            if (bridge_number != null)
+            {
+                where += " AND bridge_number LIKE @bridge_number";
+                cmd.Parameters.AddWithValue("@bridge_number", "%" + bridge_number.Trim() + "%");
+            }
+            if (own_number != null)
+            {
+                where += " AND own_number LIKE @own_number";
+                cmd.Parameters.AddWithValue("@own_number", "%" + own_number.Trim() + "%");
+            }
+            if (feature != null)
+            {
+                where += " AND weixin_feature LIKE @feature";
+                cmd.Parameters.AddWithValue("@feature", "%" + feature.Trim() + "%");
+            }
+            if (mobile_serial != null)
+            {
+                where += " AND mobile_serial LIKE @mobile_serial";
+                cmd.Parameters.AddWithValue("@mobile_serial", "%" + mobile_serial.Trim() + "%");
+            }
+            if (mobile_model != null)
+            {
+                where += " AND mobile_model LIKE @mobile_model";
+                cmd.Parameters.AddWithValue("@mobile_model", "%" + mobile_model.Trim() + "%");
+            }
+            if (status >= 0)
+            {
+                where += " AND status=@status";
+                cmd.Parameters.AddWithValue("@status", status);
+            }
+            if (apply_channel >= 0)
+            {
+                where += " AND apply_channel=@apply_channel";
+                cmd.Parameters.AddWithValue("@apply_channel", apply_channel);
+            }
+            if (group_list != null && group_list.Count > 0)
+            {
+                where += " AND FIND_IN_SET(group_id, @group_list)";
+                cmd.Parameters.AddWithValue("@group_list", String.Join(",", group_list));
+            }
+            if (user_id > 0)
+            {
+                where += " AND user_id=@user_id";
+                cmd.Parameters.AddWithValue("@user_id", user_id);
+            }
+            if (is_online >= 0)
+            {
+                where += " AND is_online=@is_online";
+                cmd.Parameters.AddWithValue("@is_online", is_online);
+            }
+            if (!Tools.isNull(start_date))
+            {
+                where += " AND (apply_date IS NULL OR apply_date>=@start_date)";
+                cmd.Parameters.AddWithValue("@start_date", start_date);
+            }
+            if (!Tools.isNull(over_date))
+            {
+                where += " AND (apply_date IS NULL OR apply_date<DATE_ADD(@over_date, INTERVAL 1 DAY))";
+                cmd.Parameters.AddWithValue("@over_date", over_date);
+            }
+            return where;
+        }
+
+        public int searchCount(String weixin_number, String bridge_number, String own_number, String feature, String mobile_serial, String mobile_model,
+            int status, int apply_channel, List<int> group_list, int user_id, int is_online, String start_date, String over_date)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                cmd.CommandText = "SELECT COUNT(*) FROM " + table_ + weixinWhere(weixin_number, bridge_number, own_number, feature, mobile_serial, mobile_model,
+                    status, apply_channel, group_list, user_id, is_online, start_date, over_date, cmd);
+                return Convert.ToInt32(cmd.ExecuteScalar());
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserWeixinDB.searchCount", ex);
+                return 0;
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        public void search(String weixin_number, String bridge_number, String own_number, String feature, String mobile_serial, String mobile_model,
+            int status, int apply_channel, List<int> group_list, int user_id, int is_online, String start_date, String over_date,
+            List<UserWeixinInfo> list, int ps, int p)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                cmd.CommandText = "SELECT " + weixin_columns_ + " FROM " + table_ + weixinWhere(weixin_number, bridge_number, own_number, feature, mobile_serial, mobile_model,
+                    status, apply_channel, group_list, user_id, is_online, start_date, over_date, cmd) + " ORDER BY weixin_id LIMIT @start,@ps";
+                cmd.Parameters.AddWithValue("@start", Math.Max(p, 0) * ps);
+                cmd.Parameters.AddWithValue("@ps", ps);
+                using (MySqlDataReader r = cmd.ExecuteReader())
+                {
+                    while (r.Read())
+                    {
+                        UserWeixinInfo info = new UserWeixinInfo();
+                        supply(r, info);
+                        list.Add(info);
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserWeixinDB.search", ex);
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        /// <summary>
+        /// 按编号读取，成功返回0
+        /// </summary>
+        public int get(int weixin_id, UserWeixinInfo info)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("SELECT " + weixin_columns_ + " FROM " + table_ + " WHERE weixin_id=@weixin_id", conn);
+                cmd.Parameters.AddWithValue("@weixin_id", weixin_id);
+                using (MySqlDataReader r = cmd.ExecuteReader())
+                {
+                    if (!r.Read())
+                        return -1;
+                    supply(r, info);
+                    return 0;
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserWeixinDB.get", ex);
+                return -1;
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        private const String weixin_edit_columns_ = "nick_name,weixin_number,login_user,password,payment_password,user_id,group_id,status,bridge_number,own_number,mobile_serial,mobile_model,weixin_feature,bank_card_info,apply_channel,apply_user,customer_property_id,customer_child_property_id,notes";
+
+        private int executeWeixin(String sql, UserWeixinInfo info, int weixin_id, int a, int b, String where)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand(sql, conn);
+                cmd.Parameters.AddWithValue("@weixin_id", weixin_id);
+                cmd.Parameters.AddWithValue("@a", a);
+                cmd.Parameters.AddWithValue("@b", b);
+                if (info != null)
+                {
+                    foreach (String c in weixin_edit_columns_.Split(','))
+                        cmd.Parameters.AddWithValue("@" + c, typeof(UserWeixinInfo).GetProperty(c).GetValue(info, null) ?? "");
+                }
+                cmd.ExecuteNonQuery();
+                if (weixin_id == 0 && info != null)
+                    info.weixin_id = SqlTools.get_last_insert_id(conn);
+                return 0;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserWeixinDB." + where, ex);
+                return -1;
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        /// <summary>
+        /// 添加，录入时间为当前时间，成功返回0
+        /// </summary>
+        public int add(UserWeixinInfo info)
+        {
+            return executeWeixin("INSERT INTO " + table_ + " (" + weixin_edit_columns_ + ",apply_date) VALUES (@" + weixin_edit_columns_.Replace(",", ",@") + ",NOW())", info, 0, 0, 0, "add");
+        }
+
+        public int update(int weixin_id, UserWeixinInfo info)
+        {
+            String set = "";
+            foreach (String c in weixin_edit_columns_.Split(','))
+                set += (set.Length > 0 ? "," : "") + c + "=@" + c;
+            return executeWeixin("UPDATE " + table_ + " SET " + set + " WHERE weixin_id=@weixin_id", info, weixin_id, 0, 0, "update");
+        }
+
+        public int delete(int weixin_id)
+        {
+            return executeWeixin("DELETE FROM " + table_ + " WHERE weixin_id=@weixin_id", null, weixin_id, 0, 0, "delete");
+        }
+
+        /// <summary>
+        /// 把微信号分配给另一部门(group_id)和员工(user_id)
+        /// </summary>
+        public int reAllocate(int weixin_id, int group_id, int user_id)
+        {
+            return executeWeixin("UPDATE " + table_ + " SET group_id=@a,user_id=@b WHERE weixin_id=@weixin_id", null, weixin_id, group_id, user_id, "reAllocate");
+        }
+
+        /// <summary>
+        /// 员工换部门时，他的微信号随之换部门
+        /// </summary>
+        public int updateGroupByUser(int user_id, int group_id)
+        {
+            return executeWeixin("UPDATE " + table_ + " SET group_id=@b WHERE user_id=@a", null, -1, user_id, group_id, "updateGroupByUser");
+        }
     }
 }

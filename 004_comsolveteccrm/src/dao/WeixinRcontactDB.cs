@@ -4,6 +4,7 @@ using com.solvetec.crm.util;
 using MySql.Data.MySqlClient;
 using com.solvetec.crm.bean;
 using logutils;
+using System.Collections;
 
 namespace com.solvetec.crm.dao
 {
@@ -45,6 +46,155 @@ namespace com.solvetec.crm.dao
                 catch (System.Exception ex) { }
             }
             return uin;
+        }
+
+        /// <summary>
+        /// 微信联系人的公共条件（部门、员工、员工微信号、联系人类型）；r为weixin_rcontact的别名
+        /// </summary>
+        private static string statWhere(List<int> groups, int user_id, string uin, int rcontact_type, MySqlCommand cmd)
+        {
+            string where = " WHERE 1=1";
+            if (groups != null && groups.Count > 0)
+            {
+                where += " AND FIND_IN_SET(r.group_id, @groups)";
+                cmd.Parameters.AddWithValue("@groups", string.Join(",", groups));
+            }
+            if (user_id > 0)
+            {
+                where += " AND r.user_id=@user_id";
+                cmd.Parameters.AddWithValue("@user_id", user_id);
+            }
+            if (!Tools.isNull(uin))
+            {
+                where += " AND r.owner_uin=@uin";
+                cmd.Parameters.AddWithValue("@uin", uin);
+            }
+            if (rcontact_type >= 0)
+            {
+                where += " AND r.rcontact_type=@rcontact_type";
+                cmd.Parameters.AddWithValue("@rcontact_type", rcontact_type);
+            }
+            return where;
+        }
+
+        /// <summary>
+        /// 每个员工微信号的联系人数：map[owner_uin] = (int)数量
+        /// begin/end为"yyyy-MM-dd HH:mm"的添加时间范围，null不限时间
+        /// </summary>
+        public void searchStat(List<int> groups, int user_id, string uin, int rcontact_type, string begin, string end, Hashtable map)
+        {
+            MySqlConnection conn = null; MySqlDataReader reader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                string sql = "SELECT r.owner_uin, COUNT(*) FROM " + table_ + " r" + statWhere(groups, user_id, uin, rcontact_type, cmd) + " AND r.owner_uin<>''";
+                if (!Tools.isNull(begin))
+                {
+                    sql += " AND r.create_time>=@begin";
+                    cmd.Parameters.AddWithValue("@begin", Convert.ToDateTime(begin));
+                }
+                if (!Tools.isNull(end))
+                {
+                    sql += " AND r.create_time<=@end";
+                    cmd.Parameters.AddWithValue("@end", Convert.ToDateTime(end));
+                }
+                cmd.CommandText = sql + " GROUP BY r.owner_uin";
+                reader = cmd.ExecuteReader();
+                while (reader.Read())
+                {
+                    map[reader.GetString(0)] = Convert.ToInt32(reader.GetInt64(1));
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.loge("WeixinRcontactDB.searchStat: " + ex.Message);
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    try { reader.Close(); }
+                    catch (System.Exception) { }
+                }
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        /// <summary>
+        /// 微信进粉统计：添加时间在start..stop（"yyyy-MM-dd"，含当天）内的联系人按周期计数
+        /// stat_field_id为周期编码（年；年*100+(月+10)；年*10000+(月+10)*100+(日+10)；年*1000000+(月+10)*10000+(日+10)*100+(时+10)）
+        /// property_id大于0时只统计该客户分类的联系人（按联系人对应的客户）
+        /// </summary>
+        public void weixinSearchStat(string start, string stop, List<int> groups, int user_id, string uin, int property_id, int rcontact_type, AnalyseCycle cycle, StatSum sum, List<CustomerGraphInfo> list)
+        {
+            string f = "r.create_time";
+            string period;
+            switch (cycle)
+            {
+                case AnalyseCycle.YEAR_STAT_KIND:
+                    period = "YEAR(" + f + ")";
+                    break;
+                case AnalyseCycle.DAY_STAT_KIND:
+                    period = "(YEAR(" + f + ")*10000+(MONTH(" + f + ")+10)*100+DAY(" + f + ")+10)";
+                    break;
+                case AnalyseCycle.HOUR_STAT_KIND:
+                    period = "(YEAR(" + f + ")*1000000+(MONTH(" + f + ")+10)*10000+(DAY(" + f + ")+10)*100+HOUR(" + f + ")+10)";
+                    break;
+                default:
+                    period = "(YEAR(" + f + ")*100+MONTH(" + f + ")+10)";
+                    break;
+            }
+            MySqlConnection conn = null; MySqlDataReader reader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                string sql = "SELECT " + period + " AS stat_field_id, COUNT(*) FROM " + table_ + " r";
+                if (property_id > 0)
+                {
+                    sql += " JOIN " + Tools.getConfusionTableName("customer") + " c ON c.customer_id=r.customer_id";
+                }
+                sql += statWhere(groups, user_id, uin, rcontact_type, cmd) + " AND r.create_time IS NOT NULL";
+                if (property_id > 0)
+                {
+                    sql += " AND c.property_id=@property_id";
+                    cmd.Parameters.AddWithValue("@property_id", property_id);
+                }
+                if (!Tools.isNull(start))
+                {
+                    sql += " AND r.create_time>=@start";
+                    cmd.Parameters.AddWithValue("@start", Convert.ToDateTime(start).Date);
+                }
+                if (!Tools.isNull(stop))
+                {
+                    sql += " AND r.create_time<@stop";
+                    cmd.Parameters.AddWithValue("@stop", Convert.ToDateTime(stop).Date.AddDays(1));
+                }
+                cmd.CommandText = sql + " GROUP BY stat_field_id ORDER BY stat_field_id";
+                reader = cmd.ExecuteReader();
+                while (reader.Read())
+                {
+                    CustomerGraphInfo info = new CustomerGraphInfo();
+                    info.stat_field_id = Convert.ToInt32(reader.GetValue(0));
+                    info.sum = Convert.ToInt64(reader.GetValue(1));
+                    info.sum_field = info.sum.ToString();
+                    list.Add(info);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.loge("WeixinRcontactDB.weixinSearchStat: " + ex.Message);
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    try { reader.Close(); }
+                    catch (System.Exception) { }
+                }
+                InitServlet.closeMySqlConnection(conn);
+            }
         }
     }
 }
