@@ -961,3 +961,157 @@ INSERT IGNORE INTO privilege_resource (resource_id, resource_name, parent_id, ma
 (2355, '修改员工手机', -2, 1), (2356, '员工手机详情', -2, 1), (2357, '控制员工手机', -2, 1),
 (2359, '员工手机重连', -2, 1), (2412, '操作员工手机', -2, 1),
 (2379, '添加员工等级', -2, 1), (2380, '修改员工等级', -2, 1), (2381, '删除员工等级', -2, 1);
+
+-- helper 12: 客户状态变更记录、客户分配记录、每日分配汇总
+CREATE TABLE IF NOT EXISTS history_status (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  customer_id INT NOT NULL DEFAULT 0,
+  org_status INT NOT NULL DEFAULT 0,
+  new_status INT NOT NULL DEFAULT 0,
+  join_version_id INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  first_user_id INT NOT NULL DEFAULT 0,
+  check_user_id INT NOT NULL DEFAULT 0,
+  op_time DATETIME NULL,
+  KEY idx_history_status_customer (customer_id)
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS customer_alloc_history (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  customer_id INT NOT NULL DEFAULT 0,
+  from_user_id INT NOT NULL DEFAULT 0,
+  to_user_id INT NOT NULL DEFAULT 0,
+  operator_user_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  alloc_date DATETIME NULL,
+  KEY idx_customer_alloc_history_customer (customer_id)
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS alloc_customer_everyday (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  user_id INT NOT NULL DEFAULT 0,
+  alloc_date DATE NULL,
+  amount INT NOT NULL DEFAULT 0,
+  KEY idx_alloc_customer_everyday_user (user_id)
+) DEFAULT CHARSET=utf8mb4;
+
+-- helper 12: 共享池界面（CustomerTrashListForm，资源185）的动作权限（PriviType）
+INSERT IGNORE INTO privilege_resource (resource_id, resource_name, parent_id, master_need) VALUES
+(2601, '批量删除共享池客户', 185, 1), (2602, '批量重新分配共享池客户', 185, 1), (2603, '删除共享池客户回访', 185, 1),
+(2604, '查看共享池详情', 185, 1), (2605, '删除共享池客户录音记录', 185, 1), (2606, '查看30天内共享池客户电话', 185, 1);
+
+-- helper 15 (WeChat data editors): greetings (GreetDB; type 0 目录 / 1 文本, parentid -1 = 初始目录, status 1 = 锁定)
+CREATE TABLE IF NOT EXISTS greet (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  name VARCHAR(128) NOT NULL DEFAULT '',
+  content TEXT NOT NULL DEFAULT '',
+  type INT NOT NULL DEFAULT 0,
+  parentid INT NOT NULL DEFAULT -1,
+  status INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0
+) DEFAULT CHARSET=utf8mb4;
+
+-- helper 15: copywriting (CopyWriteDB); content is <xml><text>..</text><jpg>BASE64</jpg>..</xml>, status 0 编辑 / 1 完成
+CREATE TABLE IF NOT EXISTS copy_write (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  title VARCHAR(255) NOT NULL DEFAULT '',
+  status INT NOT NULL DEFAULT 0,
+  content MEDIUMTEXT NOT NULL DEFAULT '',
+  begin_time DATETIME NULL,
+  end_time DATETIME NULL,
+  create_time DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+
+-- helper 15: document categories (DocumentKindDB; parent_id 0 = top level) and documents (DocumentDB)
+CREATE TABLE IF NOT EXISTS document_kind (
+  kind_id INT AUTO_INCREMENT PRIMARY KEY,
+  kind_name VARCHAR(64) NOT NULL DEFAULT '',
+  parent_id INT NOT NULL DEFAULT 0
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS document (
+  doc_id INT AUTO_INCREMENT PRIMARY KEY,
+  subject VARCHAR(255) NOT NULL DEFAULT '',
+  org_file_name VARCHAR(255) NOT NULL DEFAULT '',
+  save_file_name VARCHAR(255) NOT NULL DEFAULT '',
+  file_describe TEXT NOT NULL DEFAULT '',
+  doc_kind_id INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  create_time DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+
+-- helper 15: friend materials (FriendMaterialDB; notes = title, label_list = customer property ids) and their photos (FriendPhotoDB)
+CREATE TABLE IF NOT EXISTS friend_material (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  content TEXT NOT NULL DEFAULT '',
+  label_list VARCHAR(255) NOT NULL DEFAULT '',
+  source VARCHAR(255) NOT NULL DEFAULT '',
+  notes VARCHAR(255) NOT NULL DEFAULT '',
+  user_id INT NOT NULL DEFAULT 0,
+  create_time DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS friend_photo (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  friend_id INT NOT NULL DEFAULT 0,
+  server_ip VARCHAR(64) NOT NULL DEFAULT '',
+  org_name VARCHAR(255) NOT NULL DEFAULT '',
+  restore_path VARCHAR(255) NOT NULL DEFAULT '',
+  create_time DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+
+-- helper 14: WeChat data screens (contacts, messages, money transfers, add requests, documents)
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS rcontact_type INT NOT NULL DEFAULT 1;
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS qq_num VARCHAR(32) NOT NULL DEFAULT '';
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS province VARCHAR(64) NOT NULL DEFAULT '';
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS city VARCHAR(64) NOT NULL DEFAULT '';
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS signature VARCHAR(255) NOT NULL DEFAULT '';
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS sex INT NOT NULL DEFAULT 0;
+ALTER TABLE wx_add_quest_history ADD COLUMN IF NOT EXISTS alias VARCHAR(64) NOT NULL DEFAULT '';
+ALTER TABLE wx_add_quest_history ADD COLUMN IF NOT EXISTS province VARCHAR(64) NOT NULL DEFAULT '';
+ALTER TABLE wx_add_quest_history ADD COLUMN IF NOT EXISTS city VARCHAR(64) NOT NULL DEFAULT '';
+ALTER TABLE wx_add_quest_history ADD COLUMN IF NOT EXISTS signature VARCHAR(255) NOT NULL DEFAULT '';
+
+CREATE TABLE IF NOT EXISTS weixin_money (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  msgid VARCHAR(64) NOT NULL DEFAULT '',
+  owner_uin VARCHAR(64) NOT NULL DEFAULT '',
+  rcontact_id INT NOT NULL DEFAULT 0,
+  directs INT NOT NULL DEFAULT 0,
+  feedesc DECIMAL(12,2) NOT NULL DEFAULT 0,
+  paysubtype VARCHAR(16) NOT NULL DEFAULT '',
+  transactionid VARCHAR(64) NOT NULL DEFAULT '',
+  transferid VARCHAR(64) NOT NULL DEFAULT '',
+  pay_memo VARCHAR(255) NOT NULL DEFAULT '',
+  url VARCHAR(1000) NOT NULL DEFAULT '',
+  action VARCHAR(64) NOT NULL DEFAULT '',
+  is_sign INT NOT NULL DEFAULT 0,
+  sign_date DATETIME NULL,
+  trans_date DATETIME NULL,
+  transfer_time DATETIME NULL,
+  invalidtime DATETIME NULL,
+  begintransfertime DATETIME NULL,
+  create_time DATETIME NULL,
+  user_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  KEY idx_weixin_money_owner (owner_uin),
+  KEY idx_weixin_money_rcontact (rcontact_id)
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS weixin_document (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  uin VARCHAR(64) NOT NULL DEFAULT '',
+  msg_id VARCHAR(64) NOT NULL DEFAULT '',
+  server_ip VARCHAR(64) NOT NULL DEFAULT '',
+  file_name VARCHAR(255) NOT NULL DEFAULT '',
+  file_size INT NOT NULL DEFAULT 0,
+  create_time DATETIME NULL,
+  KEY idx_weixin_document_msg (uin, msg_id)
+) DEFAULT CHARSET=utf8mb4;
+
+-- Allowed status changes of the account-opening workflow (CustomerStatusDefineDB.canChangeStatus):
+-- a customer in status_id may move to next_status_id; a status without rows may move to any defined status.
+CREATE TABLE IF NOT EXISTS customer_status_change (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  status_id INT NOT NULL DEFAULT 0,
+  next_status_id INT NOT NULL DEFAULT 0,
+  KEY idx_customer_status_change_status (status_id)
+) DEFAULT CHARSET=utf8mb4;

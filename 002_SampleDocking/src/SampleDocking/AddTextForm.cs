@@ -1,4 +1,3 @@
-using CrmDataManager;
 using com.solvetec.crm.util;
 using Crownwood.DotNetMagic.Common;
 using Crownwood.DotNetMagic.Forms;

@@ -105,7 +105,7 @@ namespace SampleDocking
             }
             // Sets custDB to share mode before read and the SharetoNormal calls use it.
             this.custDB.set_is_share();
-            if (id_list.Count > 0)
+            if (customer_id_list.Count > 0)
             {
                 customer_id = customer_id_list[0];
             }

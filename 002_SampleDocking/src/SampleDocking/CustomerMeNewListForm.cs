@@ -18,6 +18,7 @@ namespace SampleDocking
     using com.solvetec.crm.dao;
     using com.solvetec.crm.bean;
     using com.solvetec.crm.cache;
+    using BorderStyle = System.Windows.Forms.BorderStyle;
 
     public class CustomerMeNewListForm : Form
     {
@@ -155,6 +156,8 @@ namespace SampleDocking
                 has_priv_view_addr = true;
             }
 
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_Customer.Handle;
             search();
         }
 
@@ -176,6 +179,8 @@ namespace SampleDocking
                 has_priv_view_addr = true;
             }
 
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_Customer.Handle;
             search();
         }
 
@@ -640,7 +645,7 @@ namespace SampleDocking
             }
             else
             {
-                list.Clear();
+                list = new List<CustomerInfo>(); // a new list: Mono keeps the old row position when the same list is bound again
             }
 
             string search = "";
@@ -784,7 +789,7 @@ namespace SampleDocking
                     // If the number is not a unique id, it is treated as a phone number. Without
                     // privilege 1306, a number shorter than the configured minimum that is not a
                     // recognised phone kind is rejected.
-                    if (!cache.hasPrivi(1306) && search.Length < Config.TELEPHONE_SEARCH_LOWER_LEGNTH && Tools.getTelephoneKind(this.searchBox.Text) == TelephoneKind.TYPE_NO)
+                    if (!cache.hasPrivi(1306) && search.Length < Config.TELEPHONE_SEARCH_LOWER_LEGNTH && Tools.getTelephoneKind(this.searchBox.Text) == TelephoneKind.INVALID)
                     {
                         CrmMessageBox.Show("输入的电话号码非法", "提醒窗口", MessageBoxButtons.OK);
                         return;
@@ -793,7 +798,7 @@ namespace SampleDocking
             }
             if (!simple_search)
             {
-                totle = db.searchMyCucsomterCount(RunContext.getInstance().user.user_id, province_id, city_id, -1, search, property_id, begin_date, end_date, source_id, name, platform_id, status_id, noContact, 0, this.is_alloc_date, child_property_id,child_source_id,-1,-1,-1,-1);
+                totle = db.searchMyCucsomterCount(RunContext.getInstance().user.user_id, province_id, city_id, -1, search, property_id, begin_date, end_date, source_id, name, platform_id, status_id, noContact, -1, this.is_alloc_date, child_property_id,child_source_id,-1,-1,-1,-1);
             }
             // Page count is rounded up. For example, 45 customers at 20 per page gives 2 full
             // pages plus one partial page, so 3 pages.
@@ -838,7 +843,7 @@ namespace SampleDocking
             }
             else
             {
-                db.searchMyCustomer(RunContext.getInstance().user.user_id, province_id, city_id, -1, search, property_id, begin_date, end_date, source_id, name, platform_id, status_id, noContact, 0, sortRule, false, this.is_alloc_date, child_property_id, child_source_id,-1,-1,-1,-1, list, ps, p);
+                db.searchMyCustomer(RunContext.getInstance().user.user_id, province_id, city_id, -1, search, property_id, begin_date, end_date, source_id, name, platform_id, status_id, noContact, -1, sortRule, false, this.is_alloc_date, child_property_id, child_source_id,-1,-1,-1,-1, list, ps, p);
             }
             CustomerInfo all_money = new CustomerInfo();
             foreach (CustomerInfo ci in list)
@@ -2067,11 +2072,11 @@ namespace SampleDocking
                         sw.WriteLine("城市：" + CityCache.getInstance().getProvinceName(customer.province_id) + CityCache.getInstance().getCityName(customer.city_id));
                     }
                     string sex = "";
-                    if (customer.sex == 1)
+                    if (customer.sex == 0)
                     {
                         sex = "(先生)";
                     }
-                    else if (customer.sex == 2)
+                    else if (customer.sex == 1)
                     {
                         sex = "(小姐)";
                     }
@@ -2083,11 +2088,11 @@ namespace SampleDocking
                     break;
                 case 1:
                     string sex1 = "";
-                    if (customer.sex == 1)
+                    if (customer.sex == 0)
                     {
                         sex1 = "(先生)";
                     }
-                    else if (customer.sex == 2)
+                    else if (customer.sex == 1)
                     {
                         sex1 = "(小姐)";
                     }
@@ -2107,11 +2112,11 @@ namespace SampleDocking
                     break;
                 case 2:
                     string sex2 = "";
-                    if (customer.sex == 1)
+                    if (customer.sex == 0)
                     {
                         sex2 = "(先生)";
                     }
-                    else if (customer.sex == 2)
+                    else if (customer.sex == 1)
                     {
                         sex2 = "(小姐)";
                     }
@@ -2484,7 +2489,7 @@ namespace SampleDocking
             int r = row.Index;
             int customer_id = list[r].customer_id;
             // The simulated-account steps re-read the customer from the database before checking
-            // completeness. The real-account steps below use the grid copy.
+            // completeness, as the real-account steps below do.
             CustomerInfo info = new CustomerInfo();
             this.db.get(customer_id, info);
 
@@ -2548,7 +2553,8 @@ namespace SampleDocking
                 return;
             }
             int r = row.Index;
-            CustomerInfo info = list[r];
+            CustomerInfo info = new CustomerInfo();
+            this.db.get(list[r].customer_id, info);
 
             CustomerStatusDefineDB csdefineDB = new CustomerStatusDefineDB();
             if (!csdefineDB.canChangeStatus(info.status, Config.CUSTOMER_STATUS_BY_APPLY_REAL))
@@ -2576,7 +2582,8 @@ namespace SampleDocking
                 return;
             }
             int r = row.Index;
-            CustomerInfo info = list[r];
+            CustomerInfo info = new CustomerInfo();
+            this.db.get(list[r].customer_id, info);
             CustomerStatusDefineDB csdefineDB = new CustomerStatusDefineDB();
             if (!csdefineDB.canChangeStatus(info.status, Config.CUSTOMER_STATUS_BY_REAL))
             {
@@ -2711,7 +2718,7 @@ namespace SampleDocking
             SmsDB smsDB = new SmsDB();
             SmsInfo smsInfo = new SmsInfo();
             smsInfo.from_user_id = RunContext.getInstance().user.user_id;
-            smsInfo.content = RunContext.getInstance().user.real_name + "将客户" + info.customer_name + "(ID:" + info.customer_id + ")的状态修改为开模拟户";
+            smsInfo.content = RunContext.getInstance().user.real_name + "将客户" + info.customer_name + "(ID:" + info.customer_id + ")的状态恢复为初始状态";
             // The notice goes to the current owner, or to the creator when there is no current
             // owner (current_user_id 0).
             if (Config.CUSTOMER_STATUS_CHANGE_TO_CURRENT_USER_ID)

@@ -70,6 +70,8 @@ namespace SampleDocking
             toolStripTextBoxNumberPerPage.Text = ps.ToString();
             init();
             check_privi();
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_Customer.Handle;
             search();
         }
         private void init()
@@ -120,7 +122,7 @@ namespace SampleDocking
             }
         }
         /// <summary>
-        /// Rebuilds the current page from the database. list is reused, not replaced, and the grid
+        /// Rebuilds the current page from the database. list is a new list on each search, and the grid
         /// rows map one-to-one onto it by index. Every handler that reads list[row.Index] relies on
         /// that, so the list must not be sorted or filtered apart from the grid.
         /// </summary>
@@ -132,7 +134,7 @@ namespace SampleDocking
             }
             else
             {
-                list.Clear();
+                list = new List<CustomerInfo>(); // a new list: Mono keeps the old row position when the same list is bound again
             }
             String name = searchBox.Text;
             if (name == null)

@@ -58,6 +58,8 @@ namespace SampleDocking
             {
                 has_select_group_customer = true;
             }
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_Customer.Handle;
             search(); 
         }
 
@@ -81,7 +83,7 @@ namespace SampleDocking
                 list = new List<CustomerInfo>();
             }
             else {
-                list.Clear();
+                list = new List<CustomerInfo>(); // a new list: Mono keeps the old row position when the same list is bound again
             }
 
             string search_text = this.searchBox.Text;
@@ -106,8 +108,8 @@ namespace SampleDocking
             // example, p = 4 with 3 pages becomes p = 2.
             if (p > total_page - 1) p = total_page - 1;
 
-            // Unbinding before rebinding makes the grid rebuild its rows and columns even though
-            // the same list instance is assigned again below.
+            // Unbinding before rebinding makes the grid rebuild its rows and columns for the
+            // new list assigned below.
             dataGridView_Customer.DataSource = null;
             // An empty result leaves the grid unbound, so no column setup runs and no row can be
             // confirmed.

@@ -27,6 +27,8 @@ namespace SampleDocking
             InitializeComponent();
             init();
             check_privi();
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_CustomerShare.Handle;
             search();
         }
         /// <summary>
@@ -81,12 +83,12 @@ namespace SampleDocking
             {
                 // Cleared rather than replaced, because the handlers index this same list by grid
                 // row index.
-                list.Clear();
+                list = new List<CustomerShareInfo>(); // a new list: Mono keeps the old row position when the same list is bound again
             }
             string name = searchBox.Text;
             string telephone = textBoxTelephone.Text;
             //检测是否具有查询和list.csv中权限一样的权限
-            if (Tools.IsNumber(textBoxTelephone.Text) && !cache.hasPrivi(1306) && textBoxTelephone.Text.Length < Config.TELEPHONE_SEARCH_LOWER_LEGNTH && (Tools.getTelephoneKind(textBoxTelephone.Text) == TelephoneKind.KeHu))
+            if (Tools.IsNumber(textBoxTelephone.Text) && !cache.hasPrivi(1306) && textBoxTelephone.Text.Length < Config.TELEPHONE_SEARCH_LOWER_LEGNTH && (Tools.getTelephoneKind(textBoxTelephone.Text) == TelephoneKind.INVALID))
             {
                 CrmMessageBox.Show("输入的电话号码非法", "提醒窗口", MessageBoxButtons.OK);
                 return;
@@ -128,7 +130,7 @@ namespace SampleDocking
             {
                 return;
             }
-            // Fills the shared list in place. The list instance is reused across searches, and row
+            // Fills the new list of this search, and row
             // indexes in the grid map straight to positions in it.
             db.searchToMeShare(RunContext.getInstance().user.user_id, name, telephone, status_id, list, ps, p);
             //补充共享人姓名

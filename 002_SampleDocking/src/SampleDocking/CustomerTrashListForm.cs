@@ -4,10 +4,10 @@ using System.Windows.Forms;
 using SampleDocking;
 using com.solvetec.crm.bean;
 using System.Collections.Generic;
-using DotNetMagic.Controls;
+
 using com.solvetec.crm.dao;
 using com.solvetec.crm.util;
-using com.solvetec.crm.model;
+
 using com.solvetec.crm.cache;
 using System.Drawing;
 
@@ -100,6 +100,8 @@ namespace SampleDocking
 			getGroupList();
 			setSearchBox();
 			check_privi();
+			// Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+			System.IntPtr handle = this.dataGridView_Customer.Handle;
 			search();
 		}
 		/// <summary>
@@ -404,7 +406,7 @@ namespace SampleDocking
 			}
 			else
 			{
-				this.list.Clear();
+				this.list = new List<CustomerInfo>(); // a new list: Mono keeps the old row position when the same list is bound again
 			}
 			string key = searchBox.Text;
 			if (key == null)
@@ -415,7 +417,7 @@ namespace SampleDocking
 			string telephone = textBoxTelephone.Text;
 			// 如果搜索的电话号码非常短
 			if (Tools.IsNumber(textBoxTelephone.Text) && textBoxTelephone.Text.Length < Config.TELEPHONE_SEARCH_LOWER_LEGNTH
-			    && !this.cache.hasPrivi((int)PriviType.允许搜索过短电话) && Tools.getTelephoneKind(textBoxTelephone.Text) == TelephoneKind.非法号码)
+			    && !this.cache.hasPrivi((int)PriviType.允许搜索过短电话) && Tools.getTelephoneKind(textBoxTelephone.Text) == TelephoneKind.INVALID)
 			{
 				CrmMessageBox.Show("输入的电话号码非法", "提醒窗口", MessageBoxButtons.OK);
 				return;

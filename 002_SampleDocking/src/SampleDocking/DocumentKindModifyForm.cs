@@ -111,8 +111,7 @@ namespace SampleDocking
         /// <summary>
         /// The parent list offers "no parent" (id 0) plus only the top-level categories. A category
         /// can therefore only be placed at the first or second level, which keeps the tree at two
-        /// levels. The list is loaded once, so categories added later do not appear in it until the
-        /// dialog reopens.
+        /// levels. It is reloaded with the tree after each add, rename or delete.
         /// </summary>
         private void InitCombox()
         {
@@ -218,14 +217,14 @@ namespace SampleDocking
             kdb.add(info);
 
             ReloadTree();
+            InitCombox();
 
 
         }
 
         /// <summary>
-        /// Deletes the category whose id is in the hidden label, but checks children on the
-        /// currently selected node. These match only while the selection is unchanged since the
-        /// last click.
+        /// Deletes the category whose id is in the hidden label; it does nothing unless that is
+        /// also the selected node, whose children are checked.
         /// </summary>
         private void buttonDelete_Click(object sender, EventArgs e)
         {
@@ -246,7 +245,7 @@ namespace SampleDocking
 
             Node tnSelectedNode = treeControl1.SelectedNode;
 
-            if (tnSelectedNode == null)
+            if (tnSelectedNode == null || Convert.ToInt32(tnSelectedNode.Tag) != kind_id)
             {
                 return;
             }
@@ -266,6 +265,7 @@ namespace SampleDocking
             }
             kdb.delete(kind_id);
             ReloadTree();
+            InitCombox();
         }
 
         /// <summary>
@@ -311,6 +311,7 @@ namespace SampleDocking
             kdb.update(kind_id, info);
 
             ReloadTree();
+            InitCombox();
 
 
 

@@ -65,9 +65,9 @@ namespace SampleDocking
             info.restore_path = "upload_file\\" + Tools.getStoreFileName(info.org_name);
 
             FileUploadingForm upload = new FileUploadingForm(path, info.restore_path);
-            // The record is added after the upload dialog closes; the dialog's result is not
-            // checked, so the record is added whatever the upload's outcome.
+            // The record is added after the upload dialog closes, only when the upload succeeded.
             upload.ShowDialog();
+            if (upload.upload_size == 0) return;
             fpDB.add(info);
             this.Close();
         }

@@ -55,7 +55,8 @@ namespace SampleDocking {
 			if (list == null) {
 				list = new List<GreetInfo> ();
 			} else {
-				list.Clear ();
+				// a new list, not the cleared one the grid showed (Mono keeps the old row position)
+				list = new List<GreetInfo> ();
 			}
                         string searName = searchBox.Text;
 			if (searName == null || searName.Trim().Equals("")) { searName = null;}
@@ -210,7 +211,7 @@ namespace SampleDocking {
                               int childCount = db.getChildCount(info.id);
                               if(childCount > 0){
 			          CrmMessageBox.Show("该目录下有子文件，不能删除", "提醒窗口");
-                                  return ;
+                                  break;
                               }
 				// The delete happens inside the loop, so a later row's child count already
 				// reflects earlier deletes in the same batch.

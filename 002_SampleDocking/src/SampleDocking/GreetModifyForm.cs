@@ -79,7 +79,8 @@ namespace SampleDocking
             }
 
 
-            textBoxContent.Text = obj.content.ToString();
+            // A folder shows its name (set above); only a text shows its content.
+            if (obj.type != 0) textBoxContent.Text = obj.content.ToString();
             this.Refresh();
         }
 

@@ -40,6 +40,8 @@ namespace SampleDocking
                     break;
             }
             Init();
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridView_HistoryStatus.Handle;
             search();
         }
 
@@ -87,7 +89,7 @@ namespace SampleDocking
             }
             else
             {
-                list.Clear();
+                list = new List<HistoryStatusInfo>(); // a new list: Mono keeps the old row position when the same list is bound again
             }
 
             string keyword = searchBox.Text;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using com.solvetec.crm.bean;
 using com.solvetec.crm.cache;
@@ -26,6 +27,24 @@ namespace SampleDocking
         /// </summary>
         private void initMenu()
         {
+            ToolStripMenuItem customer = addMenu("客户");
+            addMenuItem(customer, "我的客户", 92, () => new CustomerMeNewListForm());
+            addMenuItem(customer, "未分配客户", 102, () => new CustomerNoAllocListForm());
+            addMenuItem(customer, "共享给我的客户", 513, () => new CustomerToMeShareListForm());
+            addMenuItem(customer, "共享池", 185, () => new CustomerTrashListForm());
+            addMenuItem(customer, "部门状态变更记录", 1151, () => new HistoryStatusListForm(2));
+            addMenuItem(customer, "我的状态变更记录", 1151, () => new HistoryStatusListForm(3));
+            addDialogItem(customer, "共享池平均分配", 103, () =>
+            {
+                List<int> ids = new List<int>();
+                CustomerDB db = new CustomerDB();
+                db.set_is_share();
+                db.getAllCustomerId(ids);
+                return new AvgAllocShareCustomerForm(ids);
+            });
+            addDialogItem(customer, "超期未联系转共享池", 185, () => new OverDaysNoContactToTrashCustomerForm());
+            addDialogItem(customer, "选择客户", 77, () => new CustomerSelectForm());
+
             ToolStripMenuItem talkback = addMenu("回访");
             addMenuItem(talkback, "我的回访记录", 113, () => new CustomerTalkbackMeListForm());
             addMenuItem(talkback, "部门回访记录", 110, () => new CustomerTalkbackMyGroupListForm());
@@ -62,6 +81,18 @@ namespace SampleDocking
 
             ToolStripMenuItem weixin = addMenu("微信");
             addMenuItem(weixin, "员工微信号", 2346, () => new UserWeixinListForm());
+            addMenuItem(weixin, "微信联系人", 2371, () => new RcontactListForm());
+            addMenuItem(weixin, "本部门微信联系人", 2371, () => new RcontactMyGroupListForm());
+            addMenuItem(weixin, "微信聊天记录", 2364, () => new MessageListForm());
+            addMenuItem(weixin, "我的微信聊天记录", 2368, () => new MessageMePersonListForm());
+            addMenuItem(weixin, "微信聊天客户", 2364, () => new MessageCustomerListForm());
+            addMenuItem(weixin, "本部门微信聊天客户", 2364, () => new MessageGroupCustomerListForm());
+            addMenuItem(weixin, "微信转账", 977, () => new WeixinMoneyListForm());
+            addMenuItem(weixin, "加好友请求记录", 255, () => new WxAddQuestHistoryGroupListForm());
+            addMenuItem(weixin, "过滤词设置", 1136, () => new StopWordListForm());
+            addMenuItem(weixin, "常用语", 2396, () => new GreetListForm());
+            addDialogItem(weixin, "新建策划文案", 239, () => new CopyWriteModifyForm());
+            addDialogItem(weixin, "新建朋友圈素材", 634, () => new FriendMaterialModifyForm());
 
             ToolStripMenuItem admin = addMenu("系统管理");
             addMenuItem(admin, "员工管理", 13, () => new UserInfoListForm());
@@ -69,6 +100,11 @@ namespace SampleDocking
             addMenuItem(admin, "权限资源管理", 38, () => new PrivilegeResourceListForm());
             addDialogItem(admin, "权限复制", 38, () => new PrivilegeCopyForm());
             addDialogItem(admin, "新建短信过滤词", 256, () => new SmsFilterWordModifyForm());
+            addDialogItem(admin, "文档分类设置", 359, () => new DocumentKindModifyForm());
+            addDialogItem(admin, "新建文档", 359, () => new DocumentModifyForm());
+            addDialogItem(admin, "新建股票", 256, () => new StockModifyForm());
+            addDialogItem(admin, "新建交易平台", 256, () => new FinancePlatformModifyForm());
+            addDialogItem(admin, "新建合作版本", 256, () => new JoinVersionModifyForm());
             addDialogItem(admin, "录音通话呼出时长转分钟数", 256, () => new TurnCallTelphoneSecondsToMinutesForm());
 
             ToolStripMenuItem system = addMenu("系统");

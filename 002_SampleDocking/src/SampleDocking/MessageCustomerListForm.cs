@@ -36,6 +36,8 @@ namespace SampleDocking
 			// department dropdown from map.
 			getGroupList();
 			setSeachBox();
+			// Mono: the grid needs its handle before the first binding
+			System.IntPtr grid_handle = this.dataGridView_Message.Handle;
 			search();
 		}
 		
@@ -50,6 +52,8 @@ namespace SampleDocking
 			List<string> ownerUinList = new List<string>();
 			if (!ownerWx.Trim().Equals("")) {
 				mCache.getUinListByStr(ownerWx, ownerUinList);
+				// 没有该员工微信时不再列出所有客户
+				if (ownerUinList.Count == 0) { dataGridView_Message.DataSource = null; toolTotalCount.Text = "共:0条"; return; }
 			}
 			string customer = textBoxCustomerWx.Text;
 			string begin = this.dateTimeBegin.Value.ToString("yyyy-MM-dd HH:mm");
@@ -85,7 +89,7 @@ namespace SampleDocking
 			// the ID is matched.
 			if (Tools.IsNumber(customer))
 			{
-				customerId = System.Convert.ToInt32(customer);
+				try { customerId = System.Convert.ToInt32(customer); } catch (Exception) { }
 				CustomerNewDB db = new CustomerNewDB();
 				if (!db.exist(customerId))
 					customerId = -1;

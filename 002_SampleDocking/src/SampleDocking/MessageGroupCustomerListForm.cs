@@ -79,6 +79,8 @@ namespace SampleDocking
             getGroupList();
             setSeachBox();
 
+            // Mono: the grid needs its handle before the first binding
+            System.IntPtr grid_handle = this.dataGridView_Message.Handle;
             search();
       
         }
@@ -98,6 +100,8 @@ namespace SampleDocking
             List<String> ownerUinList = new List<string>();
             if (!customerWx.Trim().Equals("")) {
                  mCache.getUinListByStr(customerWx, ownerUinList);
+                 // 没有该员工微信时不再列出所有客户
+                 if (ownerUinList.Count == 0) { dataGridView_Message.DataSource = null; toolTotalCount.Text = "共:0条"; return; }
            }
             
             String customerWx1 = this.textBoxCustomerWx.Text;//customer wx
@@ -134,7 +138,7 @@ namespace SampleDocking
             // it exists, the text is blanked so the search matches by number alone.
             if (Tools.IsNumber(customerWx1))
             {
-                customer_id = System.Convert.ToInt32(customerWx1);
+                try { customer_id = System.Convert.ToInt32(customerWx1); } catch (Exception) { }
                 CustomerNewDB cusDb = new CustomerNewDB();
                 if (!cusDb.exist(customer_id))
                 {

@@ -54,6 +54,8 @@ namespace SampleDocking
             setSeachBox();
             check_privi();
             //显示数据
+            // Mono: the grid needs its handle before the first binding
+            System.IntPtr grid_handle = this.dataGridView_Message.Handle;
             search();
         }
 

@@ -8,8 +8,6 @@ using com.solvetec.crm.cache;
 using com.solvetec.crm.dao;
 using com.solvetec.crm.bean;
 using com.solvetec.crm.form;
-using com.solvetec.core;
-using com.solvetec.crm.ws;
 
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
@@ -47,6 +45,8 @@ namespace SampleDocking
             InitializeComponent();
             setSeachBox();
             check_privi();
+            // Mono: the grid needs its handle before the first binding
+            System.IntPtr grid_handle = this.dataGridView_Message.Handle;
             search();
         }
 

@@ -56,6 +56,8 @@ namespace SampleDocking
             // this covers the whole day.
             dateTimeEnd.Value       = DateTime.Today.AddHours(23).AddMinutes(59);
 
+            // Mono: the grid needs its handle before the first binding
+            System.IntPtr grid_handle = this.dataGridView_Rcontact.Handle;
             this.search();
 		}
         #endregion

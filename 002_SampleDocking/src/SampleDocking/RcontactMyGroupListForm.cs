@@ -7,7 +7,6 @@ using com.solvetec.crm.dao;
 using com.solvetec.crm.cache;
 using com.solvetec.crm.bean;
 using com.solvetec.crm.util;
-using com.solvetec.crm.mgr;
 using System.Drawing;
 
 
@@ -81,6 +80,8 @@ namespace SampleDocking
             // first search so the form opens on today's contacts.
             dateTimeBegin.Value = System.DateTime.Today;
             dateTimeEnd.Value = System.DateTime.Today.AddHours(23).AddMinutes(59);
+            // Mono: the grid needs its handle before the first binding
+            System.IntPtr grid_handle = this.dataGridView_Rcontact.Handle;
             search();
         }
 
@@ -500,7 +501,7 @@ namespace SampleDocking
                 info.alloc_nick_name = userDB.getNickName_ByUin(info.owner_uin);
             }
 
-            info.alloc_weixin_number = cache.getWeixinNumber(info.alloc_weixin_number);
+            info.alloc_weixin_number = cache.getWeixinNumber(info.owner_uin);
 
             // Only a positive customer id is looked up. Zero or below is shown as unknown.
             if (info.customer_id > 0)
@@ -1045,6 +1046,7 @@ namespace SampleDocking
             this.searchButton.TabIndex = 23;
             this.searchButton.Text = "搜索";
             this.searchButton.UseVisualStyleBackColor = false;
+            this.searchButton.Click += new System.EventHandler(this.searchButton_Click);
             // 
             // textBox_WX_Number
             // 

@@ -12,8 +12,6 @@ using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Collections;
 using Crownwood.DotNetMagic.Forms;
-using SampleDocking.Appearances;
-using Crownwood.DotNetMagic.Menus;
 using System.Net.Sockets;
 using com.solvetec.crm.net;
 using com.solvetec.crm.cache;
@@ -120,14 +118,16 @@ namespace SampleDocking
             // that are never read back. Only the filtered customer_id_list is used later.
             custDB.getCurrentUserId(id_list, old_map);
 
-            // This tests id_list and not the filtered list. If every id is 0 or less, customer_id
+            // Tests the filtered list, so if every id is 0 or less, customer_id
             // stays 0.
-            if (id_list.Count>0)
+            if (customer_id_list.Count>0)
             {
                 customer_id = customer_id_list[0];
             }
             // This must run before read(), because read() fills the department combo from map.
             getGroupList();
+            // Mono 在表格句柄创建时重建自动生成的列，先建句柄，search()设置的列标题和隐藏列才保留
+            System.IntPtr handle = this.dataGridViewField.Handle;
             read();
         }
 
@@ -292,7 +292,7 @@ namespace SampleDocking
         {
             // The previous rows are dropped even if the query returns nothing. The grid is then
             // left empty, and the plan maps keep their last contents.
-            value_list.Clear();
+            value_list = new List<CustomerAllocAmountByLevel>(); // a new list: Mono keeps the old row position when the same list is bound again
             string name = searchBox.Text;
 
             if (name == null || name.Trim().Equals(""))

@@ -97,7 +97,7 @@ namespace SampleDocking
 
             
 
-            if (id_list.Count > 0)
+            if (customer_id_list.Count > 0)
             {
                 customer_id = customer_id_list[0];
             }
@@ -506,7 +506,7 @@ namespace SampleDocking
                                 {
                                     int property_number = (int)property_number_list[property_id];
 
-                                    if (property.customer_limit > 0)
+                                    if (property.customer_limit < 0)
                                     {
                                         cdb.allocCustomer(this.customer_id_list, to_user_id, to_user.group_id, property_id);
                                     }
@@ -551,7 +551,7 @@ namespace SampleDocking
                             }
 
                             CustomerAllocHistoryInfo hi = new CustomerAllocHistoryInfo();
-                            hi.from_user_id = customer.current_user_id;
+                            hi.from_user_id = this.old_map.ContainsKey(cid) ? (int)this.old_map[cid] : 0;
                             hi.to_user_id = to_user_id;
                             hi.customer_id = cid;
                             hi.operator_user_id = RunContext.getInstance().user.user_id;

@@ -52,6 +52,8 @@ namespace SampleDocking
         {
             InitializeComponent();
             check_privi();
+            // Mono: the grid needs its handle before the first binding
+            System.IntPtr grid_handle = this.dataGridView_StopWord.Handle;
             this.search();
         }
 

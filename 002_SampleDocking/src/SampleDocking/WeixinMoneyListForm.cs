@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using com.solvetec.crm.dao;
 using com.solvetec.crm.bean;
-using crmlib;
 using com.solvetec.crm.cache;
 
 namespace SampleDocking
@@ -37,6 +36,8 @@ namespace SampleDocking
             InitializeComponent();
             getGroupList();
             setSearchBox();
+            // Mono: the grid needs its handle before the first binding
+            System.IntPtr grid_handle = this.dataGridView_WeixinMoney.Handle;
             search();
         }
         public void search()

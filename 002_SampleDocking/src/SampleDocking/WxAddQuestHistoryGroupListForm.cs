@@ -35,6 +35,8 @@ namespace SampleDocking
             InitializeComponent();
             getGroupList();
             setSearchBox();
+            // Mono: the grid needs its handle before the first binding
+            System.IntPtr grid_handle = this.dataGridView_WxAddQuestHistory.Handle;
             search();
         }
 
@@ -460,9 +462,9 @@ namespace SampleDocking
                     {
                         int level_id = 1;
 
-                        foreach (UserGroupInfo info in list)
+                        foreach (UserGroupInfo group_info in list)
                         {
-                            add_combobox_item(info, level_id);
+                            add_combobox_item(group_info, level_id);
                         }
                     }
                 }

@@ -554,5 +554,37 @@ namespace com.solvetec.crm.dao
                 catch (System.Exception ex) { }
             }
         }
+
+        /// <summary>
+        /// 删除这些客户的全部通话记录。成功返回0
+        /// </summary>
+        public int deleteByCustomer(List<int> customer_ids)
+        {
+            if (customer_ids == null || customer_ids.Count == 0)
+                return 0;
+            int ret = DBError.DB_SQL_EXEC_ERROR;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand("DELETE FROM " + table_ + " where FIND_IN_SET(customer_id, @ids)", conn);
+                myCommand.Parameters.AddWithValue("@ids", string.Join(",", customer_ids.ConvertAll(x => x.ToString()).ToArray()));
+                myCommand.ExecuteNonQuery();
+                ret = 0;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("CallTelphoneDB.deleteByCustomer", ex);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return ret;
+        }
     }
 }

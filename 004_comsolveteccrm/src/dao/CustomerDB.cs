@@ -1569,5 +1569,968 @@ namespace com.solvetec.crm.dao
                 InitServlet.closeMySqlConnection(conn);
             }
         }
+
+        /// <summary>
+        /// 客户是否存在且未分配（current_user_id为0）
+        /// </summary>
+        public bool existNoAlloc(int customer_id)
+        {
+            return Convert.ToInt32(scalar("SELECT COUNT(*) FROM " + table_ + " where CUSTOMER_ID=@customer_id AND CURRENT_USER_ID=0", customer_id, null, 0)) > 0;
+        }
+
+        /// <summary>
+        /// 未分配客户的条件：name为姓名/电话关键字，begin/end为登记日期(yyyy-MM-dd，含end当天)，property_id为0不限
+        /// </summary>
+        private string noAllocWhere(string name, string begin, string end, int property_id, string telOrName, MySqlCommand cmd)
+        {
+            string where = " where CURRENT_USER_ID=0";
+            if (!Tools.isNull(name) && !name.Trim().Equals(""))
+            {
+                where += " AND (CUSTOMER_NAME LIKE @name OR TELEPHONE LIKE @name OR SECOND_TELE LIKE @name OR THIRD_TELE LIKE @name)";
+                cmd.Parameters.AddWithValue("@name", "%" + name.Trim() + "%");
+            }
+            if (!Tools.isNull(telOrName) && !telOrName.Trim().Equals(""))
+            {
+                where += " AND (CUSTOMER_NAME LIKE @tel_or_name OR TELEPHONE LIKE @tel_or_name)";
+                cmd.Parameters.AddWithValue("@tel_or_name", "%" + telOrName.Trim() + "%");
+            }
+            DateTime d;
+            if (!Tools.isNull(begin) && DateTime.TryParse(begin, out d))
+            {
+                where += " AND REG_DATE>=@begin";
+                cmd.Parameters.AddWithValue("@begin", d.Date);
+            }
+            if (!Tools.isNull(end) && DateTime.TryParse(end, out d))
+            {
+                where += " AND REG_DATE<@end";
+                cmd.Parameters.AddWithValue("@end", d.Date.AddDays(1));
+            }
+            if (property_id > 0)
+            {
+                where += " AND PROPERTY_ID=@property_id";
+                cmd.Parameters.AddWithValue("@property_id", property_id);
+            }
+            return where;
+        }
+
+        public int searchNoAllocCount(string name, string begin, string end, int property_id, string telOrName)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+            cmd.CommandText = "SELECT COUNT(*) FROM " + table_ + noAllocWhere(name, begin, end, property_id, telOrName, cmd);
+            return count12(cmd, "CustomerDB.searchNoAllocCount");
+        }
+
+        /// <summary>
+        /// 未分配客户，最近登记的在前，ps每页条数，p从0开始
+        /// </summary>
+        public void searchNoAlloc(string name, string begin, string end, int property_id, string telOrName, List<CustomerInfo> list, int ps, int p)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+            cmd.CommandText = "SELECT * FROM " + table_ + noAllocWhere(name, begin, end, property_id, telOrName, cmd) + " ORDER BY REG_DATE DESC, CUSTOMER_ID DESC LIMIT @start,@ps";
+            cmd.Parameters.AddWithValue("@start", Math.Max(p, 0) * ps);
+            cmd.Parameters.AddWithValue("@ps", ps);
+            list12(cmd, list, "CustomerDB.searchNoAlloc");
+        }
+
+        /// <summary>
+        /// 删除客户。成功返回0
+        /// </summary>
+        public int delete(int customer_id)
+        {
+            return execute("DELETE FROM " + table_ + " where CUSTOMER_ID=@customer_id", customer_id, null);
+        }
+
+        /// <summary>
+        /// 批量删除客户。成功返回0
+        /// </summary>
+        public int delete(List<int> customer_ids)
+        {
+            return executeIds12("DELETE FROM " + table_ + " where FIND_IN_SET(CUSTOMER_ID, @ids)", customer_ids, null, "CustomerDB.delete");
+        }
+
+        /// <summary>
+        /// 清除客户上记的回访摘要（最后联系时间、内容、联系次数）
+        /// </summary>
+        public int clearCustomerTalkback(List<int> customer_ids)
+        {
+            return executeIds12("UPDATE " + table_ + " SET LAST_CONTACT_DATE=NULL, LAST_CONTACT_TEXT='', CONTACT_COUNT=0 where FIND_IN_SET(CUSTOMER_ID, @ids)", customer_ids, null, "CustomerDB.clearCustomerTalkback");
+        }
+
+        /// <summary>
+        /// 把客户分配给user_id（所在部门group_id），分配时间为当前时间。成功返回0
+        /// </summary>
+        public int allocCustomer(List<int> customer_ids, int user_id, int group_id)
+        {
+            Dictionary<string, object> values = new Dictionary<string, object>();
+            values.Add("@user_id", user_id);
+            values.Add("@group_id", group_id);
+            return executeIds12("UPDATE " + table_ + " SET CURRENT_USER_ID=@user_id, GROUP_ID=@group_id, ALLOC_DATE=NOW() where FIND_IN_SET(CUSTOMER_ID, @ids)", customer_ids, values, "CustomerDB.allocCustomer");
+        }
+
+        /// <summary>
+        /// 分配客户并改为property_id分类。成功返回0
+        /// </summary>
+        public int allocCustomer(List<int> customer_ids, int user_id, int group_id, int property_id)
+        {
+            Dictionary<string, object> values = new Dictionary<string, object>();
+            values.Add("@user_id", user_id);
+            values.Add("@group_id", group_id);
+            values.Add("@property_id", property_id);
+            return executeIds12("UPDATE " + table_ + " SET CURRENT_USER_ID=@user_id, GROUP_ID=@group_id, ALLOC_DATE=NOW(), PROPERTY_ID=@property_id, LAST_MODIFY_PROPERTY_DATE=NOW() where FIND_IN_SET(CUSTOMER_ID, @ids)", customer_ids, values, "CustomerDB.allocCustomer");
+        }
+
+        /// <summary>
+        /// 客户编号→当前归属人
+        /// </summary>
+        public void getCurrentUserId(List<int> customer_ids, Hashtable map)
+        {
+            map12("SELECT CUSTOMER_ID, CURRENT_USER_ID FROM " + table_ + " where FIND_IN_SET(CUSTOMER_ID, @ids)", customer_ids, map, "CustomerDB.getCurrentUserId");
+        }
+
+        /// <summary>
+        /// 客户编号→分类
+        /// </summary>
+        public void getSimpleCustomer(List<int> customer_ids, Hashtable map)
+        {
+            map12("SELECT CUSTOMER_ID, PROPERTY_ID FROM " + table_ + " where FIND_IN_SET(CUSTOMER_ID, @ids)", customer_ids, map, "CustomerDB.getSimpleCustomer");
+        }
+
+        /// <summary>
+        /// 用户编号→名下客户数
+        /// </summary>
+        public void getCount(List<int> user_ids, Hashtable map)
+        {
+            map12("SELECT CURRENT_USER_ID, COUNT(*) FROM " + table_ + " where FIND_IN_SET(CURRENT_USER_ID, @ids) GROUP BY CURRENT_USER_ID", user_ids, map, "CustomerDB.getCount");
+        }
+
+        /// <summary>
+        /// 某人名下各分类的客户数：分类→数量
+        /// </summary>
+        public void getCountByPropertyGroup(int user_id, Hashtable map)
+        {
+            map12("SELECT PROPERTY_ID, COUNT(*) FROM " + table_ + " where FIND_IN_SET(CURRENT_USER_ID, @ids) GROUP BY PROPERTY_ID", new List<int>() { user_id }, map, "CustomerDB.getCountByPropertyGroup");
+        }
+
+        /// <summary>
+        /// 共享池中的客户分配给user_id后取回为正常客户
+        /// </summary>
+        public void SharetoNormal(List<int> customer_ids, int user_id, int group_id)
+        {
+            foreach (int cid in customer_ids)
+            {
+                SharetoNormal(cid, user_id, group_id);
+            }
+        }
+
+        /// <summary>
+        /// 共享池中的客户分配给user_id并改为property_id分类后取回为正常客户
+        /// </summary>
+        public void SharetoNormal(List<int> customer_ids, int user_id, int group_id, int property_id)
+        {
+            Dictionary<string, object> values = new Dictionary<string, object>();
+            values.Add("@property_id", property_id);
+            executeIds12("UPDATE " + share_table_ + " SET PROPERTY_ID=@property_id, LAST_MODIFY_PROPERTY_DATE=NOW() where FIND_IN_SET(CUSTOMER_ID, @ids)", customer_ids, values, "CustomerDB.SharetoNormal");
+            SharetoNormal(customer_ids, user_id, group_id);
+        }
+
+        /// <summary>
+        /// 本对象的表（共享池/无效池）中的客户原样取回为正常客户
+        /// </summary>
+        public int SharetoNormal(List<int> customer_ids)
+        {
+            return moveTo(normal_table_, customer_ids);
+        }
+
+        /// <summary>
+        /// 选择客户：全部客户中按编号、姓名或电话查找
+        /// </summary>
+        public int searchCount(string text)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+            cmd.CommandText = "SELECT COUNT(*) FROM " + table_ + selectWhere12(null, 0, text, cmd);
+            return count12(cmd, "CustomerDB.searchCount");
+        }
+
+        public void search(string text, List<CustomerInfo> list, int ps, int p)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+            cmd.CommandText = "SELECT * FROM " + table_ + selectWhere12(null, 0, text, cmd) + " ORDER BY CUSTOMER_ID DESC LIMIT @start,@ps";
+            cmd.Parameters.AddWithValue("@start", Math.Max(p, 0) * ps);
+            cmd.Parameters.AddWithValue("@ps", ps);
+            list12(cmd, list, "CustomerDB.search");
+        }
+
+        /// <summary>
+        /// 选择客户：本部门（group_id，或groups列出的部门）的客户，property_id/status为0不限，begin/end为登记日期（null不限）
+        /// </summary>
+        public int searchMyGroupCount(int group_id, int property_id, int status, string text, string begin, string end)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+            cmd.CommandText = "SELECT COUNT(*) FROM " + table_ + selectWhere12(new List<int>() { group_id }, 0, text, cmd) + otherWhere12(property_id, status, begin, end, cmd);
+            return count12(cmd, "CustomerDB.searchMyGroupCount");
+        }
+
+        public void searchMyGroup(List<int> groups, int property_id, int status, string text, string begin, string end, List<CustomerInfo> list, int ps, int p)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+            cmd.CommandText = "SELECT * FROM " + table_ + selectWhere12(groups, 0, text, cmd) + otherWhere12(property_id, status, begin, end, cmd) + " ORDER BY CUSTOMER_ID DESC LIMIT @start,@ps";
+            cmd.Parameters.AddWithValue("@start", Math.Max(p, 0) * ps);
+            cmd.Parameters.AddWithValue("@ps", ps);
+            list12(cmd, list, "CustomerDB.searchMyGroup");
+        }
+
+        /// <summary>
+        /// 我的客户（current_user_id为user_id）：text编号/姓名/电话，property_id为0不限，begin/end为登记日期（null不限）
+        /// </summary>
+        public int searchMyCucsomterCount(int user_id, string text, int property_id, string begin, string end)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+            cmd.CommandText = "SELECT COUNT(*) FROM " + table_ + selectWhere12(null, user_id, text, cmd) + otherWhere12(property_id, 0, begin, end, cmd);
+            return count12(cmd, "CustomerDB.searchMyCucsomterCount");
+        }
+
+        public void searchMyCustomer(int user_id, string text, int property_id, string begin, string end, List<CustomerInfo> list, int ps, int p)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+            cmd.CommandText = "SELECT * FROM " + table_ + selectWhere12(null, user_id, text, cmd) + otherWhere12(property_id, 0, begin, end, cmd) + " ORDER BY CUSTOMER_ID DESC LIMIT @start,@ps";
+            cmd.Parameters.AddWithValue("@start", Math.Max(p, 0) * ps);
+            cmd.Parameters.AddWithValue("@ps", ps);
+            list12(cmd, list, "CustomerDB.searchMyCustomer");
+        }
+
+        /// <summary>
+        /// 客户列表的组合查询（全部客户、共享池）：-1或0为不限。key大于0时按客户编号，s_keyword姓名/电话，telephone电话，
+        /// begin_money/end_money资金量，groups部门，alloc_user_id归属人，begin_date/end_date登记日期(含end当天)，no_contact_days超过几天未联系，
+        /// user_level_id归属人等级。is_weixin_agree、act_type_id、type、stock_list、select_customer_type、s_weixin_ids各调用者含义不一，不作条件
+        /// </summary>
+        private string listWhere12(int key, string s_keyword, string telephone, int property_id, int begin_money, int end_money, List<int> groups, int alloc_user_id,
+            string begin_date, string end_date, int status_id, int customer_source_id, string product, int platform_id, int no_contact_days,
+            int province_id, int city_id, int child_property_id, int child_source_id, int user_level_id, int vip_id, int join_version_s, MySqlCommand cmd)
+        {
+            string where = selectWhere12(groups, alloc_user_id, s_keyword, cmd);
+            if (key > 0)
+            {
+                where += " AND CUSTOMER_ID=@key";
+                cmd.Parameters.AddWithValue("@key", key);
+            }
+            if (!Tools.isNull(telephone) && !telephone.Trim().Equals(""))
+            {
+                where += " AND (TELEPHONE LIKE @telephone OR SECOND_TELE LIKE @telephone OR THIRD_TELE LIKE @telephone)";
+                cmd.Parameters.AddWithValue("@telephone", "%" + telephone.Trim() + "%");
+            }
+            if (begin_money >= 0)
+            {
+                where += " AND TOTAL_DEAL_MONEY>=@begin_money";
+                cmd.Parameters.AddWithValue("@begin_money", begin_money);
+            }
+            if (end_money >= 0)
+            {
+                where += " AND TOTAL_DEAL_MONEY<=@end_money";
+                cmd.Parameters.AddWithValue("@end_money", end_money);
+            }
+            DateTime d;
+            if (!Tools.isNull(end_date) && DateTime.TryParse(end_date, out d))
+                end_date = d.Date.AddDays(1).ToString("yyyy-MM-dd");
+            where += otherWhere12(property_id, status_id, begin_date, end_date, cmd);
+            string[] names = { "SOURCE_ID", "PLATFORM_ID", "PROVINCE_ID", "CITY_ID", "CHILD_PROPERTY_ID", "CHILD_SOURCE_ID", "VIP_ID", "JOIN_VERSION_ID" };
+            int[] values = { customer_source_id, platform_id, province_id, city_id, child_property_id, child_source_id, vip_id, join_version_s };
+            for (int i = 0; i < names.Length; i++)
+            {
+                if (values[i] > 0)
+                {
+                    where += " AND " + names[i] + "=@f" + i;
+                    cmd.Parameters.AddWithValue("@f" + i, values[i]);
+                }
+            }
+            if (!Tools.isNull(product) && !product.Trim().Equals(""))
+            {
+                where += " AND REAL_ACCOUNT LIKE @product";
+                cmd.Parameters.AddWithValue("@product", "%" + product.Trim() + "%");
+            }
+            if (no_contact_days > 0)
+            {
+                where += " AND IFNULL(LAST_CONTACT_DATE, IFNULL(ALLOC_DATE, REG_DATE))<@no_contact";
+                cmd.Parameters.AddWithValue("@no_contact", DateTime.Now.AddDays(-no_contact_days));
+            }
+            if (user_level_id > 0)
+            {
+                where += " AND CURRENT_USER_ID IN (SELECT user_id FROM " + Tools.getConfusionTableName("user_info") + " where level=@user_level_id)";
+                cmd.Parameters.AddWithValue("@user_level_id", user_level_id);
+            }
+            return where;
+        }
+
+        public int searchCount(int key, string s_keyword, string telephone, int property_id, int begin_money, int end_money, List<int> groups, int alloc_user_id,
+            string begin_date, string end_date, int status_id, int customer_source_id, int is_weixin_agree, string product, int platform_id, int no_contact_days,
+            int act_type_id, int province_id, int city_id, int type, int child_property_id, int child_source_id, int user_level_id, int vip_id,
+            List<int> stock_list, int select_customer_type, string s_weixin_ids, int join_version_s)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+            cmd.CommandText = "SELECT COUNT(*) FROM " + table_ + listWhere12(key, s_keyword, telephone, property_id, begin_money, end_money, groups, alloc_user_id, begin_date, end_date,
+                status_id, customer_source_id, product, platform_id, no_contact_days, province_id, city_id, child_property_id, child_source_id, user_level_id, vip_id, join_version_s, cmd);
+            return count12(cmd, "CustomerDB.searchCount");
+        }
+
+        /// <summary>
+        /// 同searchCount的条件，最近登记的在前，ps每页条数，p从0开始；o为排序方式（按登记倒序）
+        /// </summary>
+        public void search(int key, string s_keyword, string telephone, int property_id, int begin_money, int end_money, List<int> groups, int alloc_user_id,
+            string begin_date, string end_date, int status_id, int customer_source_id, int is_weixin_agree, string product, int platform_id, int no_contact_days,
+            int act_type_id, int o, int province_id, int city_id, int type, int child_property_id, int child_source_id, int user_level_id, int vip_id,
+            List<int> stock_list, int select_customer_type, string s_weixin_ids, int join_version_s, List<CustomerInfo> list, int ps, int p)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+            cmd.CommandText = "SELECT * FROM " + table_ + listWhere12(key, s_keyword, telephone, property_id, begin_money, end_money, groups, alloc_user_id, begin_date, end_date,
+                status_id, customer_source_id, product, platform_id, no_contact_days, province_id, city_id, child_property_id, child_source_id, user_level_id, vip_id, join_version_s, cmd)
+                + " ORDER BY REG_DATE DESC, CUSTOMER_ID DESC LIMIT @start,@ps";
+            cmd.Parameters.AddWithValue("@start", Math.Max(p, 0) * ps);
+            cmd.Parameters.AddWithValue("@ps", ps);
+            list12(cmd, list, "CustomerDB.search");
+        }
+
+        private static string selectWhere12(List<int> groups, int user_id, string text, MySqlCommand cmd)
+        {
+            string where = " where 1=1";
+            if (groups != null && groups.Count > 0)
+            {
+                List<string> ids = new List<string>();
+                foreach (int g in groups)
+                    ids.Add(g.ToString());
+                where += " AND FIND_IN_SET(GROUP_ID, @groups)";
+                cmd.Parameters.AddWithValue("@groups", string.Join(",", ids.ToArray()));
+            }
+            if (user_id > 0)
+            {
+                where += " AND CURRENT_USER_ID=@user_id";
+                cmd.Parameters.AddWithValue("@user_id", user_id);
+            }
+            if (!Tools.isNull(text) && !text.Trim().Equals(""))
+            {
+                where += " AND (CUSTOMER_NAME LIKE @text OR TELEPHONE LIKE @text OR SECOND_TELE LIKE @text OR THIRD_TELE LIKE @text OR CUSTOMER_ID=@text_id)";
+                cmd.Parameters.AddWithValue("@text", "%" + text.Trim() + "%");
+                int id;
+                cmd.Parameters.AddWithValue("@text_id", int.TryParse(text.Trim(), out id) ? id : -1);
+            }
+            return where;
+        }
+
+        private static string otherWhere12(int property_id, int status, string begin, string end, MySqlCommand cmd)
+        {
+            string where = "";
+            if (property_id > 0)
+            {
+                where += " AND PROPERTY_ID=@property_id";
+                cmd.Parameters.AddWithValue("@property_id", property_id);
+            }
+            if (status > 0)
+            {
+                where += " AND STATUS=@status";
+                cmd.Parameters.AddWithValue("@status", status);
+            }
+            DateTime d;
+            if (!Tools.isNull(begin) && DateTime.TryParse(begin, out d))
+            {
+                where += " AND REG_DATE>=@begin";
+                cmd.Parameters.AddWithValue("@begin", d);
+            }
+            if (!Tools.isNull(end) && DateTime.TryParse(end, out d))
+            {
+                where += " AND REG_DATE<@end";
+                cmd.Parameters.AddWithValue("@end", d);
+            }
+            return where;
+        }
+
+        /// <summary>
+        /// property_id分类中超过days天没有联系的客户编号（从未联系的按分配时间算）
+        /// </summary>
+        public void getOverDaysNoContact(int property_id, int days, List<int> ids)
+        {
+            MySqlConnection conn = null; MySqlDataReader myDataReader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("SELECT CUSTOMER_ID FROM " + table_ + " where PROPERTY_ID=@property_id AND IFNULL(LAST_CONTACT_DATE, IFNULL(ALLOC_DATE, REG_DATE))<@date", conn);
+                cmd.Parameters.AddWithValue("@property_id", property_id);
+                cmd.Parameters.AddWithValue("@date", DateTime.Now.AddDays(-days));
+                myDataReader = cmd.ExecuteReader();
+                while (myDataReader.Read())
+                {
+                    ids.Add(Convert.ToInt32(myDataReader[0]));
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("CustomerDB.getOverDaysNoContact", ex);
+            }
+            finally
+            {
+                if (myDataReader != null)
+                {
+                    try
+                    {
+                        myDataReader.Close();
+                    }
+                    catch (System.Exception ex)
+                    {
+                    }
+                    myDataReader = null;
+                }
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+        }
+
+        /// <summary>
+        /// 本对象的表（正常客户、共享池或无效池）中全部客户的编号
+        /// </summary>
+        public void getAllCustomerId(List<int> ids)
+        {
+            MySqlConnection conn = null; MySqlDataReader myDataReader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("SELECT CUSTOMER_ID FROM " + table_ + " ORDER BY CUSTOMER_ID", conn);
+                myDataReader = cmd.ExecuteReader();
+                while (myDataReader.Read())
+                {
+                    ids.Add(Convert.ToInt32(myDataReader[0]));
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("CustomerDB.getAllCustomerId", ex);
+            }
+            finally
+            {
+                if (myDataReader != null)
+                {
+                    try
+                    {
+                        myDataReader.Close();
+                    }
+                    catch (System.Exception ex)
+                    {
+                    }
+                    myDataReader = null;
+                }
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+        }
+
+        private int count12(MySqlCommand cmd, string where)
+        {
+            int count = 0;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                cmd.Connection = conn;
+                count = Convert.ToInt32(cmd.ExecuteScalar());
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log(where, ex);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return count;
+        }
+
+        private void list12(MySqlCommand cmd, List<CustomerInfo> list, string where)
+        {
+            MySqlConnection conn = null; MySqlDataReader myDataReader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                cmd.Connection = conn;
+                myDataReader = cmd.ExecuteReader();
+                while (myDataReader.Read())
+                {
+                    CustomerInfo info = new CustomerInfo();
+                    fill(myDataReader, info);
+                    list.Add(info);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log(where, ex);
+            }
+            finally
+            {
+                if (myDataReader != null)
+                {
+                    try
+                    {
+                        myDataReader.Close();
+                    }
+                    catch (System.Exception ex)
+                    {
+                    }
+                    myDataReader = null;
+                }
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+        }
+
+        private void map12(string sql, List<int> ids, Hashtable map, string where)
+        {
+            if (ids == null || ids.Count == 0)
+                return;
+            MySqlConnection conn = null; MySqlDataReader myDataReader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand(sql, conn);
+                cmd.Parameters.AddWithValue("@ids", string.Join(",", ids.ConvertAll(x => x.ToString()).ToArray()));
+                myDataReader = cmd.ExecuteReader();
+                while (myDataReader.Read())
+                {
+                    int key = Convert.ToInt32(myDataReader[0]);
+                    map[key] = (myDataReader[1] is DBNull) ? 0 : Convert.ToInt32(myDataReader[1]);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log(where, ex);
+            }
+            finally
+            {
+                if (myDataReader != null)
+                {
+                    try
+                    {
+                        myDataReader.Close();
+                    }
+                    catch (System.Exception ex)
+                    {
+                    }
+                    myDataReader = null;
+                }
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+        }
+
+        private int executeIds12(string sql, List<int> ids, Dictionary<string, object> values, string where)
+        {
+            if (ids == null || ids.Count == 0)
+                return 0;
+            int ret = DBError.DB_SQL_EXEC_ERROR;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand(sql, conn);
+                cmd.Parameters.AddWithValue("@ids", string.Join(",", ids.ConvertAll(x => x.ToString()).ToArray()));
+                if (values != null)
+                {
+                    foreach (KeyValuePair<string, object> kv in values)
+                        cmd.Parameters.AddWithValue(kv.Key, kv.Value);
+                }
+                cmd.ExecuteNonQuery();
+                ret = 0;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log(where, ex);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// 编号为customer_id的客户是否是user_id名下的（groups不为空时还须在这些部门中）。是返回1，否则0
+        /// </summary>
+        public int searchMyGroupCountById(List<int> groups, int user_id, int customer_id)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+            string where = " where CUSTOMER_ID=@customer_id";
+            cmd.Parameters.AddWithValue("@customer_id", customer_id);
+            if (groups != null && groups.Count > 0)
+            {
+                where += " AND FIND_IN_SET(GROUP_ID, @groups)";
+                cmd.Parameters.AddWithValue("@groups", string.Join(",", groups));
+            }
+            if (user_id > 0)
+            {
+                where += " AND CURRENT_USER_ID=@user_id";
+                cmd.Parameters.AddWithValue("@user_id", user_id);
+            }
+            cmd.CommandText = "SELECT COUNT(*) FROM " + table_ + where;
+            return count13(cmd, "CustomerDB.searchMyGroupCountById");
+        }
+
+        /// <summary>
+        /// 我的客户的条件：province/city/source为0或-1不限；key -1全部字段，1姓名，2昵称，3备注名，4微信号，5编号，6电话；
+        /// property/platform/子分类/子来源为0不限；status为-1不限；product为实户帐号；no_contact_days大于0时为超过这么多天没有跟进；
+        /// talkback -1不限，0无回访，1有回访，2有归属人，3无归属人，4有通话，5无通话，6有微信，7无微信，10开通直播室，11有电话，12无电话；
+        /// date_type 1分配时间（没有时按登记时间），2登记时间，3服务未到期，4服务已到期；begin/end为"yyyy-MM-dd"（含当天），null不限；
+        /// vip_id、rcontact_type、股龄为-1不限
+        /// </summary>
+        private string myWhere13(int user_id, int province_id, int city_id, int key, string text, int property_id, string begin, string end, int source_id, string product,
+            int platform_id, int status, int no_contact_days, int talkback, int date_type, int child_property_id, int child_source_id, int vip_id, int rcontact_type,
+            int stock_age_from, int stock_age_to, MySqlCommand cmd)
+        {
+            string where = " where CURRENT_USER_ID=@user_id";
+            cmd.Parameters.AddWithValue("@user_id", user_id);
+            if (province_id > 0)
+            {
+                where += " AND PROVINCE_ID=@province_id";
+                cmd.Parameters.AddWithValue("@province_id", province_id);
+            }
+            if (city_id > 0)
+            {
+                where += " AND CITY_ID=@city_id";
+                cmd.Parameters.AddWithValue("@city_id", city_id);
+            }
+            if (!Tools.isNull(text) && !text.Trim().Equals(""))
+            {
+                string t = text.Trim();
+                cmd.Parameters.AddWithValue("@text", "%" + t + "%");
+                int id;
+                cmd.Parameters.AddWithValue("@text_id", int.TryParse(t, out id) ? id : -1);
+                switch (key)
+                {
+                    case 1:
+                        where += " AND CUSTOMER_NAME LIKE @text";
+                        break;
+                    case 2:
+                        where += " AND NICK_NAME LIKE @text";
+                        break;
+                    case 3:
+                        where += " AND REMARK_NAME LIKE @text";
+                        break;
+                    case 4:
+                        where += " AND WEIXIN LIKE @text";
+                        break;
+                    case 5:
+                        where += " AND CUSTOMER_ID=@text_id";
+                        break;
+                    case 6:
+                        where += " AND (TELEPHONE LIKE @text OR SECOND_TELE LIKE @text OR THIRD_TELE LIKE @text)";
+                        break;
+                    default:
+                        where += " AND (CUSTOMER_NAME LIKE @text OR TELEPHONE LIKE @text OR SECOND_TELE LIKE @text OR THIRD_TELE LIKE @text OR QQ LIKE @text"
+                            + " OR WEIXIN LIKE @text OR NICK_NAME LIKE @text OR REMARK_NAME LIKE @text OR CUSTOMER_ID=@text_id)";
+                        break;
+                }
+            }
+            if (property_id > 0)
+            {
+                where += " AND PROPERTY_ID=@property_id";
+                cmd.Parameters.AddWithValue("@property_id", property_id);
+            }
+            string date_field = "IFNULL(ALLOC_DATE, REG_DATE)";
+            if (date_type == 2)
+            {
+                date_field = "REG_DATE";
+            }
+            else if (date_type == 3)
+            {
+                where += " AND VIP_OVER_DATE>=NOW()";
+            }
+            else if (date_type == 4)
+            {
+                where += " AND VIP_OVER_DATE<NOW()";
+            }
+            DateTime d;
+            if (date_type == 1 || date_type == 2)
+            {
+                if (!Tools.isNull(begin) && DateTime.TryParse(begin, out d))
+                {
+                    where += " AND " + date_field + ">=@begin";
+                    cmd.Parameters.AddWithValue("@begin", d.Date);
+                }
+                if (!Tools.isNull(end) && DateTime.TryParse(end, out d))
+                {
+                    where += " AND " + date_field + "<@end";
+                    cmd.Parameters.AddWithValue("@end", d.Date.AddDays(1));
+                }
+            }
+            if (source_id > 0)
+            {
+                where += " AND SOURCE_ID=@source_id";
+                cmd.Parameters.AddWithValue("@source_id", source_id);
+            }
+            if (!Tools.isNull(product) && !product.Trim().Equals(""))
+            {
+                where += " AND REAL_ACCOUNT LIKE @product";
+                cmd.Parameters.AddWithValue("@product", "%" + product.Trim() + "%");
+            }
+            if (platform_id > 0)
+            {
+                where += " AND PLATFORM_ID=@platform_id";
+                cmd.Parameters.AddWithValue("@platform_id", platform_id);
+            }
+            if (status >= 0)
+            {
+                where += " AND STATUS=@status";
+                cmd.Parameters.AddWithValue("@status", status);
+            }
+            if (no_contact_days > 0)
+            {
+                where += " AND IFNULL(LAST_CONTACT_DATE, IFNULL(ALLOC_DATE, REG_DATE))<@no_contact";
+                cmd.Parameters.AddWithValue("@no_contact", DateTime.Now.AddDays(-no_contact_days));
+            }
+            switch (talkback)
+            {
+                case 0:
+                    where += " AND CONTACT_COUNT=0";
+                    break;
+                case 1:
+                    where += " AND CONTACT_COUNT>0";
+                    break;
+                case 2:
+                    where += " AND CURRENT_USER_ID>0";
+                    break;
+                case 3:
+                    where += " AND CURRENT_USER_ID=0";
+                    break;
+                case 4:
+                    where += " AND CALL_OUT_TIMES>0";
+                    break;
+                case 5:
+                    where += " AND CALL_OUT_TIMES=0";
+                    break;
+                case 6:
+                    where += " AND IS_WEIXIN=1";
+                    break;
+                case 7:
+                    where += " AND IS_WEIXIN<>1";
+                    break;
+                case 10:
+                    where += " AND IS_APPLY_DIRECT_BROADCAST<>0";
+                    break;
+                case 11:
+                    where += " AND TELEPHONE<>''";
+                    break;
+                case 12:
+                    where += " AND TELEPHONE=''";
+                    break;
+            }
+            if (child_property_id > 0)
+            {
+                where += " AND AD_TEL_ID=@child_property_id";
+                cmd.Parameters.AddWithValue("@child_property_id", child_property_id);
+            }
+            if (child_source_id > 0)
+            {
+                where += " AND CHILD_SOURCE_ID=@child_source_id";
+                cmd.Parameters.AddWithValue("@child_source_id", child_source_id);
+            }
+            if (vip_id >= 0)
+            {
+                where += " AND VIP_ID=@vip_id";
+                cmd.Parameters.AddWithValue("@vip_id", vip_id);
+            }
+            if (rcontact_type >= 0)
+            {
+                where += " AND RCONTACT_TYPE=@rcontact_type";
+                cmd.Parameters.AddWithValue("@rcontact_type", rcontact_type);
+            }
+            if (stock_age_from >= 0 && stock_age_to >= 0)
+            {
+                where += " AND STOCK_AGE>=@stock_age_from AND STOCK_AGE<=@stock_age_to";
+                cmd.Parameters.AddWithValue("@stock_age_from", stock_age_from);
+                cmd.Parameters.AddWithValue("@stock_age_to", stock_age_to);
+            }
+            return where;
+        }
+
+        /// <summary>
+        /// 我的客户按条件计数，条件见myWhere13
+        /// </summary>
+        public int searchMyCucsomterCount(int user_id, int province_id, int city_id, int key, string text, int property_id, string begin, string end, int source_id, string product,
+            int platform_id, int status, int no_contact_days, int talkback, int date_type, int child_property_id, int child_source_id, int vip_id, int rcontact_type,
+            int stock_age_from, int stock_age_to)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+            cmd.CommandText = "SELECT COUNT(*) FROM " + table_ + myWhere13(user_id, province_id, city_id, key, text, property_id, begin, end, source_id, product, platform_id, status,
+                no_contact_days, talkback, date_type, child_property_id, child_source_id, vip_id, rcontact_type, stock_age_from, stock_age_to, cmd);
+            return count13(cmd, "CustomerDB.searchMyCucsomterCount");
+        }
+
+        /// <summary>
+        /// 我的客户按条件搜索第p页（从0起，每页ps条）。sort_rule 0登记时间，1分配时间，2跟进时间，3分类修改时间（都是新的在前）；
+        /// show_share为true时调用方显示share_to_user列（本表没有分享记录，保持空）
+        /// </summary>
+        public void searchMyCustomer(int user_id, int province_id, int city_id, int key, string text, int property_id, string begin, string end, int source_id, string product,
+            int platform_id, int status, int no_contact_days, int talkback, int sort_rule, bool show_share, int date_type, int child_property_id, int child_source_id, int vip_id,
+            int rcontact_type, int stock_age_from, int stock_age_to, List<CustomerInfo> list, int ps, int p)
+        {
+            string order;
+            switch (sort_rule)
+            {
+                case 0:
+                    order = "REG_DATE";
+                    break;
+                case 2:
+                    order = "LAST_CONTACT_DATE";
+                    break;
+                case 3:
+                    order = "LAST_MODIFY_PROPERTY_DATE";
+                    break;
+                default:
+                    order = "ALLOC_DATE";
+                    break;
+            }
+            MySqlCommand cmd = new MySqlCommand();
+            cmd.CommandText = "SELECT * FROM " + table_ + myWhere13(user_id, province_id, city_id, key, text, property_id, begin, end, source_id, product, platform_id, status,
+                no_contact_days, talkback, date_type, child_property_id, child_source_id, vip_id, rcontact_type, stock_age_from, stock_age_to, cmd)
+                + " ORDER BY " + order + " DESC, CUSTOMER_ID DESC LIMIT @start,@ps";
+            cmd.Parameters.AddWithValue("@start", Math.Max(p, 0) * ps);
+            cmd.Parameters.AddWithValue("@ps", ps);
+            list13(cmd, list, "CustomerDB.searchMyCustomer");
+        }
+
+        /// <summary>
+        /// 全部客户第p页（从0起，每页ps条），按编号
+        /// </summary>
+        public void getListAll(List<CustomerInfo> list, int ps, int p)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+            cmd.CommandText = "SELECT * FROM " + table_ + " ORDER BY CUSTOMER_ID LIMIT @start,@ps";
+            cmd.Parameters.AddWithValue("@start", Math.Max(p, 0) * ps);
+            cmd.Parameters.AddWithValue("@ps", ps);
+            list13(cmd, list, "CustomerDB.getListAll");
+        }
+
+        /// <summary>
+        /// 客户恢复为初始状态（状态0，即新建客户的状态）。成功返回0
+        /// </summary>
+        public int restoreStatus(int customer_id)
+        {
+            return execute("UPDATE " + table_ + " SET STATUS=0 where CUSTOMER_ID=@customer_id", customer_id, null);
+        }
+
+        /// <summary>
+        /// 开模拟户需要的资料是否完整：姓名、地址、18位身份证号
+        /// </summary>
+        public bool customer_is_noraml(CustomerInfo info)
+        {
+            if (info == null || Tools.isNull(info.customer_name) || info.customer_name.Trim().Equals(""))
+                return false;
+            if (Tools.isNull(info.addr) || info.addr.Trim().Equals(""))
+                return false;
+            if (Tools.isNull(info.id_card) || info.id_card.Trim().Length != 18)
+                return false;
+            return true;
+        }
+
+        /// <summary>
+        /// 开实户需要的资料是否完整：模拟户的资料加开户行、银行帐号
+        /// </summary>
+        public bool customer_is_adv_noraml(CustomerInfo info)
+        {
+            if (!customer_is_noraml(info))
+                return false;
+            if (Tools.isNull(info.bank_name) || info.bank_name.Trim().Equals(""))
+                return false;
+            if (Tools.isNull(info.bank_account) || info.bank_account.Trim().Equals(""))
+                return false;
+            return true;
+        }
+
+        private int count13(MySqlCommand cmd, string where)
+        {
+            int count = 0;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                cmd.Connection = conn;
+                count = Convert.ToInt32(cmd.ExecuteScalar());
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log(where, ex);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return count;
+        }
+
+        /// <summary>
+        /// 执行查询填入list，未跟进天数按最后跟进时间（没有时按分配/登记时间）算
+        /// </summary>
+        private void list13(MySqlCommand cmd, List<CustomerInfo> list, string where)
+        {
+            MySqlConnection conn = null; MySqlDataReader myDataReader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                cmd.Connection = conn;
+                myDataReader = cmd.ExecuteReader();
+                while (myDataReader.Read())
+                {
+                    CustomerInfo info = new CustomerInfo();
+                    fill(myDataReader, info);
+                    string last = !Tools.isNull(info.last_contact_date) ? info.last_contact_date : (!Tools.isNull(info.alloc_date) ? info.alloc_date : info.reg_date);
+                    DateTime d;
+                    if (!Tools.isNull(last) && DateTime.TryParse(last, out d))
+                    {
+                        info.no_contact_days = (int)(DateTime.Today - d.Date).TotalDays;
+                    }
+                    list.Add(info);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log(where, ex);
+            }
+            finally
+            {
+                if (myDataReader != null)
+                {
+                    try
+                    {
+                        myDataReader.Close();
+                    }
+                    catch (System.Exception ex)
+                    {
+                    }
+                    myDataReader = null;
+                }
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+        }
     }
 }

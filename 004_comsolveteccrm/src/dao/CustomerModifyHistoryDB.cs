@@ -121,5 +121,20 @@ namespace com.solvetec.crm.dao
             info.pdate = (myDataReader["pdate"] is DBNull) ? "" : Convert.ToDateTime(myDataReader["pdate"]).ToString("yyyy-MM-dd HH:mm:ss");
             info.notes = myDataReader["notes"].ToString();
         }
+
+        /// <summary>
+        /// 批量记录修改历史，每条各有客户和备注。全部成功返回0
+        /// </summary>
+        public int add(List<CustomerModifyHistoryInfo> list)
+        {
+            int ret = 0;
+            foreach (CustomerModifyHistoryInfo info in list)
+            {
+                int r = add(info);
+                if (r != 0)
+                    ret = r;
+            }
+            return ret;
+        }
     }
 }

@@ -252,5 +252,174 @@ namespace com.solvetec.crm.dao
             info.last_contact_date = readDate(myDataReader, "last_contact_date");
             info.last_contact_text = myDataReader["last_contact_text"].ToString();
         }
+
+        /// <summary>
+        /// 共享给我的条件：name客户名关键字、telephone电话关键字（空为不限），status_id客户状态（-1不限）
+        /// </summary>
+        private static string toMeWhere(int user_id, string name, string telephone, int status_id, MySqlCommand cmd)
+        {
+            string where = " where s.to_user_id=@user_id";
+            cmd.Parameters.AddWithValue("@user_id", user_id);
+            if (!Tools.isNull(name) && !name.Trim().Equals(""))
+            {
+                where += " AND c.customer_name LIKE @name";
+                cmd.Parameters.AddWithValue("@name", "%" + name.Trim() + "%");
+            }
+            if (!Tools.isNull(telephone) && !telephone.Trim().Equals(""))
+            {
+                where += " AND (c.telephone LIKE @telephone OR c.second_tele LIKE @telephone OR c.third_tele LIKE @telephone)";
+                cmd.Parameters.AddWithValue("@telephone", "%" + telephone.Trim() + "%");
+            }
+            if (status_id != -1)
+            {
+                where += " AND c.status=@status_id";
+                cmd.Parameters.AddWithValue("@status_id", status_id);
+            }
+            return where;
+        }
+
+        /// <summary>
+        /// 共享给我的客户数
+        /// </summary>
+        public int searchCountToMeShare(int user_id, string name, string telephone, int status_id)
+        {
+            int count = 0;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand();
+                myCommand.Connection = conn;
+                myCommand.CommandText = "SELECT COUNT(*) FROM " + table_ + " s LEFT JOIN " + customer_table_ + " c ON c.customer_id=s.customer_id" + toMeWhere(user_id, name, telephone, status_id, myCommand);
+                count = Convert.ToInt32(myCommand.ExecuteScalar());
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("CustomerShareDB.searchCountToMeShare", ex);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return count;
+        }
+
+        /// <summary>
+        /// 共享给我的客户，最近共享的在前，ps每页条数，page从0开始
+        /// </summary>
+        public void searchToMeShare(int user_id, string name, string telephone, int status_id, List<CustomerShareInfo> list, int ps, int page)
+        {
+            if (page < 0) page = 0;
+            MySqlConnection conn = null; MySqlDataReader myDataReader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand();
+                myCommand.Connection = conn;
+                myCommand.CommandText = "SELECT s.share_id,s.customer_id,s.user_id,s.to_user_id,s.begin_date,s.end_date,s.content,s.bill_sn,c.customer_name,c.last_contact_date,c.last_contact_text FROM " + table_
+                    + " s LEFT JOIN " + customer_table_ + " c ON c.customer_id=s.customer_id" + toMeWhere(user_id, name, telephone, status_id, myCommand) + " ORDER BY s.share_id DESC LIMIT @offset,@ps";
+                myCommand.Parameters.AddWithValue("@offset", ps * page);
+                myCommand.Parameters.AddWithValue("@ps", ps);
+
+                myDataReader = myCommand.ExecuteReader();
+                while (myDataReader.Read())
+                {
+                    CustomerShareInfo info = new CustomerShareInfo();
+                    supply(myDataReader, info);
+                    list.Add(info);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("CustomerShareDB.searchToMeShare", ex);
+            }
+            finally
+            {
+                if (myDataReader != null)
+                {
+                    try
+                    {
+                        myDataReader.Close();
+                    }
+                    catch (System.Exception ex)
+                    {
+                    }
+                    myDataReader = null;
+                }
+
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+        }
+
+        /// <summary>
+        /// 同一次共享（bill_sn）的留言，没有时返回""
+        /// </summary>
+        public string getContent(string bill_sn)
+        {
+            string content = "";
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand("SELECT content FROM " + table_ + " where bill_sn=@bill_sn ORDER BY share_id LIMIT 1", conn);
+                myCommand.Parameters.AddWithValue("@bill_sn", bill_sn == null ? "" : bill_sn);
+                object o = myCommand.ExecuteScalar();
+                if (o != null && !(o is DBNull))
+                    content = o.ToString();
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("CustomerShareDB.getContent", ex);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return content;
+        }
+
+        /// <summary>
+        /// 收回这些客户的全部共享。成功返回0
+        /// </summary>
+        public int deleteByCustomer(List<int> customer_ids)
+        {
+            if (customer_ids == null || customer_ids.Count == 0)
+                return 0;
+            int ret = DBError.DB_SQL_EXEC_ERROR;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand("DELETE FROM " + table_ + " where FIND_IN_SET(customer_id, @ids)", conn);
+                myCommand.Parameters.AddWithValue("@ids", string.Join(",", customer_ids.ConvertAll(x => x.ToString()).ToArray()));
+                myCommand.ExecuteNonQuery();
+                ret = 0;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("CustomerShareDB.deleteByCustomer", ex);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return ret;
+        }
     }
 }

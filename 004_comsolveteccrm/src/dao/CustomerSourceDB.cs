@@ -66,5 +66,38 @@ namespace com.solvetec.crm.dao
             info.source_id = Convert.ToInt32(myDataReader["source_id"].ToString());
             info.source = myDataReader["source"].ToString();
         }
+
+        /// <summary>
+        /// 来源名称，没有这个来源时返回空串
+        /// </summary>
+        public string getName(int source_id)
+        {
+            string name = "";
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand("SELECT source FROM " + table_ + " where source_id=@source_id", conn);
+                myCommand.Parameters.AddWithValue("@source_id", source_id);
+                object o = myCommand.ExecuteScalar();
+                if (o != null && !(o is DBNull))
+                {
+                    name = o.ToString();
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("CustomerSourceDB.getName", ex);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return name;
+        }
     }
 }

@@ -70,5 +70,54 @@ namespace com.solvetec.crm.dao
             info.disable_modify = Convert.ToInt32(myDataReader["disable_modify"].ToString());
             info.background_color = myDataReader["background_color"].ToString();
         }
+
+        //状态流转规则：status_id状态的客户可以改为next_status_id；某状态没有规则时可以改为任何已定义的状态
+        private static String change_table_ = Tools.getConfusionTableName("customer_status_change");
+
+        /// <summary>
+        /// 客户能否从from_status改为to_status：to_status须是已定义的状态（0为该业务没有设置状态）且与from_status不同，
+        /// from_status有流转规则时须在规则中
+        /// </summary>
+        public bool canChangeStatus(int from_status, int to_status)
+        {
+            if (to_status <= 0 || from_status == to_status)
+            {
+                return false;
+            }
+            bool can = false;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand("SELECT COUNT(*) FROM " + table_ + " where status_id=@to_status", conn);
+                myCommand.Parameters.AddWithValue("@to_status", to_status);
+                if (Convert.ToInt32(myCommand.ExecuteScalar()) > 0)
+                {
+                    myCommand = new MySqlCommand("SELECT COUNT(*), IFNULL(SUM(next_status_id=@to_status),0) FROM " + change_table_ + " where status_id=@from_status", conn);
+                    myCommand.Parameters.AddWithValue("@from_status", from_status);
+                    myCommand.Parameters.AddWithValue("@to_status", to_status);
+                    using (MySqlDataReader reader = myCommand.ExecuteReader())
+                    {
+                        if (reader.Read())
+                        {
+                            can = Convert.ToInt32(reader[0]) == 0 || Convert.ToInt32(reader[1]) > 0;
+                        }
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("CustomerStatusDefineDB.canChangeStatus", ex);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return can;
+        }
     }
 }

@@ -487,5 +487,97 @@ namespace com.solvetec.crm.dao
                 catch (System.Exception ex) { }
             }
         }
+
+        /// <summary>
+        /// 批量新增回访记录（同一连接、同一事务）。成功返回0
+        /// </summary>
+        public int addFast(List<CustomerTalkbackInfo> list)
+        {
+            if (list == null || list.Count == 0)
+                return 0;
+            int ret = DBError.DB_SQL_EXEC_ERROR;
+            MySqlConnection conn = null;
+            MySqlTransaction trans = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                trans = conn.BeginTransaction();
+                MySqlCommand myCommand = new MySqlCommand("INSERT INTO " + table_ + "(customer_id,user_id,group_id,talk_content,talkback_date,contact_number) VALUES (@customer_id,@user_id,@group_id,@talk_content,@talkback_date,@contact_number)", conn);
+                myCommand.Transaction = trans;
+                myCommand.Parameters.AddWithValue("@customer_id", 0);
+                myCommand.Parameters.AddWithValue("@user_id", 0);
+                myCommand.Parameters.AddWithValue("@group_id", 0);
+                myCommand.Parameters.AddWithValue("@talk_content", "");
+                myCommand.Parameters.AddWithValue("@talkback_date", DateTime.Now);
+                myCommand.Parameters.AddWithValue("@contact_number", "");
+                foreach (CustomerTalkbackInfo info in list)
+                {
+                    DateTime date;
+                    if (Tools.isNull(info.talkback_date) || !DateTime.TryParse(info.talkback_date, out date))
+                        date = DateTime.Now;
+                    myCommand.Parameters["@customer_id"].Value = info.customer_id;
+                    myCommand.Parameters["@user_id"].Value = info.user_id;
+                    myCommand.Parameters["@group_id"].Value = info.group_id;
+                    myCommand.Parameters["@talk_content"].Value = info.talk_content == null ? "" : info.talk_content;
+                    myCommand.Parameters["@talkback_date"].Value = date;
+                    myCommand.Parameters["@contact_number"].Value = info.contact_number == null ? "" : info.contact_number;
+                    myCommand.ExecuteNonQuery();
+                }
+                trans.Commit();
+                trans = null;
+                ret = 0;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("CustomerTalkbackDB.addFast", ex);
+                try
+                {
+                    if (trans != null)
+                        trans.Rollback();
+                }
+                catch (System.Exception) { }
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// 删除这些客户的全部回访记录。成功返回0
+        /// </summary>
+        public int deleteByCustomer(List<int> customer_ids)
+        {
+            if (customer_ids == null || customer_ids.Count == 0)
+                return 0;
+            int ret = DBError.DB_SQL_EXEC_ERROR;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand("DELETE FROM " + table_ + " where FIND_IN_SET(customer_id, @ids)", conn);
+                myCommand.Parameters.AddWithValue("@ids", string.Join(",", customer_ids.ConvertAll(x => x.ToString()).ToArray()));
+                myCommand.ExecuteNonQuery();
+                ret = 0;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("CustomerTalkbackDB.deleteByCustomer", ex);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return ret;
+        }
     }
 }

@@ -661,5 +661,50 @@ namespace com.solvetec.crm.dao
             object o = scalarUser("group_id", user_id);
             return o == null ? 0 : Convert.ToInt32(o);
         }
+
+        /// <summary>
+        /// 部门列表（空为全部）中的正常用户：text工号/姓名/电话，level为0不限，online为1只要在线的（-1不限）
+        /// </summary>
+        public void getAllValidRecord(List<int> group_list, string text, int level, int online, List<UserInfoInfo> list)
+        {
+            search(group_list, text, 1, level, online, list, 100000, 0);
+        }
+
+        /// <summary>
+        /// 按等级分配用：部门列表（空为全部）中有等级的正常用户，role_id大于0时只要该角色，online为1只要在线的；按等级、工号排序
+        /// </summary>
+        public void getAllValidRecordByLevel(List<int> group_list, string text, int role_id, int online, List<UserInfoInfo> list)
+        {
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                string where = searchWhere(group_list, text, 1, 0, online, cmd) + " AND level>0";
+                if (role_id > 0)
+                {
+                    where += " AND role_id=@role_id";
+                    cmd.Parameters.AddWithValue("@role_id", role_id);
+                }
+                cmd.CommandText = "SELECT " + fields_ + " FROM " + table_ + where + " ORDER BY level, user_id";
+                using (MySqlDataReader r = cmd.ExecuteReader())
+                {
+                    while (r.Read())
+                    {
+                        UserInfoInfo info = new UserInfoInfo();
+                        supply(r, info);
+                        list.Add(info);
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserInfoDB.getAllValidRecordByLevel", ex);
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
     }
 }

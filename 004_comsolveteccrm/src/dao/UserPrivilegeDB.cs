@@ -153,5 +153,35 @@ namespace com.solvetec.crm.dao
         {
             return executePriv("DELETE FROM " + table_ + " WHERE user_id=@a AND resource_id=@b", id, resource_id, "deletePrivilege");
         }
+
+        /// <summary>
+        /// user_id 是否直接拥有资源resource_id的权限
+        /// </summary>
+        public bool hasPrive(int resource_id, int id)
+        {
+            bool has = false;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand("SELECT COUNT(*) FROM " + table_ + " where user_id=@id AND resource_id=@resource_id", conn);
+                myCommand.Parameters.AddWithValue("@id", id);
+                myCommand.Parameters.AddWithValue("@resource_id", resource_id);
+                has = Convert.ToInt32(myCommand.ExecuteScalar()) > 0;
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserPrivilegeDB.hasPrive", ex);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (System.Exception ex) { }
+            }
+            return has;
+        }
     }
 }

@@ -355,5 +355,34 @@ namespace com.solvetec.crm.dao
         {
             return executeWeixin("UPDATE " + table_ + " SET group_id=@b WHERE user_id=@a", null, -1, user_id, group_id, "updateGroupByUser");
         }
+
+        /// <summary>
+        /// 员工微信的昵称；没有该uin时为""
+        /// </summary>
+        public string getNickName_ByUin(string uin)
+        {
+            string nick_name = "";
+            if (Tools.isNull(uin))
+                return nick_name;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("SELECT nick_name FROM " + table_ + " WHERE uin=@uin ORDER BY weixin_id DESC LIMIT 1", conn);
+                cmd.Parameters.AddWithValue("@uin", uin);
+                object o = cmd.ExecuteScalar();
+                if (o != null && !(o is DBNull))
+                    nick_name = o.ToString();
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("UserWeixinDB.getNickName_ByUin", ex);
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+            return nick_name;
+        }
     }
 }

@@ -126,5 +126,176 @@ namespace com.solvetec.crm.dao
                 }
             }
         }
+
+        /// <summary>
+        /// 聊天记录搜索：groups部门（空不限），user_id>0按员工，text匹配内容，customer_id>0按客户，customer_wx匹配客户昵称/备注名/微信号，
+        /// uins员工微信（空不限），category未用（-1），begin..end消息时间，status 0群消息 1个人消息 -1不限，msg_type/directs -1不限
+        /// </summary>
+        private static string searchWhere(List<int> groups, int user_id, string text, int customer_id, string customer_wx, List<string> uins,
+            DateTime begin, DateTime end, int status, int msg_type, int directs, MySqlCommand cmd)
+        {
+            string where = " WHERE m.create_time>=@begin AND m.create_time<=@end";
+            cmd.Parameters.AddWithValue("@begin", begin);
+            cmd.Parameters.AddWithValue("@end", end);
+            if (groups != null && groups.Count > 0)
+            {
+                where += " AND FIND_IN_SET(m.group_id, @groups)";
+                cmd.Parameters.AddWithValue("@groups", string.Join(",", groups));
+            }
+            if (user_id > 0)
+            {
+                where += " AND m.user_id=@user_id";
+                cmd.Parameters.AddWithValue("@user_id", user_id);
+            }
+            if (!Tools.isNull(text))
+            {
+                where += " AND m.content LIKE @text";
+                cmd.Parameters.AddWithValue("@text", "%" + text.Trim() + "%");
+            }
+            if (customer_id > 0)
+            {
+                where += " AND r.customer_id=@customer_id";
+                cmd.Parameters.AddWithValue("@customer_id", customer_id);
+            }
+            if (!Tools.isNull(customer_wx))
+            {
+                where += " AND (r.nick_name LIKE @customer_wx OR r.content LIKE @customer_wx OR r.alias LIKE @customer_wx)";
+                cmd.Parameters.AddWithValue("@customer_wx", "%" + customer_wx.Trim() + "%");
+            }
+            if (uins != null && uins.Count > 0)
+            {
+                where += " AND FIND_IN_SET(m.uin, @uins)";
+                cmd.Parameters.AddWithValue("@uins", string.Join(",", uins));
+            }
+            if (status == 0)
+                where += " AND (m.from_username LIKE '%@@%' OR m.to_username LIKE '%@@%')";
+            else if (status == 1)
+                where += " AND m.from_username NOT LIKE '%@@%' AND m.to_username NOT LIKE '%@@%'";
+            if (msg_type >= 0)
+            {
+                where += " AND m.msg_type=@msg_type";
+                cmd.Parameters.AddWithValue("@msg_type", msg_type);
+            }
+            if (directs >= 0)
+            {
+                where += " AND m.directs=@directs";
+                cmd.Parameters.AddWithValue("@directs", directs);
+            }
+            return where;
+        }
+
+        /// <summary>
+        /// 一页聊天记录填入list（新的在前），返回符合条件的总条数
+        /// </summary>
+        public int search_weixin(List<int> groups, int user_id, string text, int customer_id, string customer_wx, List<string> uins, int category,
+            DateTime begin, DateTime end, List<WeixinMessageInfo> list, int status, int msg_type, int directs, int ps, int p)
+        {
+            int total = 0;
+            MySqlConnection conn = null; MySqlDataReader reader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                string from = " FROM " + table_ + " m LEFT JOIN " + rcontact_table_ + " r ON r.id=m.rcontact_id"
+                    + searchWhere(groups, user_id, text, customer_id, customer_wx, uins, begin, end, status, msg_type, directs, cmd);
+                cmd.CommandText = "SELECT COUNT(*)" + from;
+                total = Convert.ToInt32(cmd.ExecuteScalar());
+                if (total > 0 && ps > 0)
+                {
+                    if (p < 0)
+                        p = 0;
+                    cmd.CommandText = "SELECT m.*, DATE_FORMAT(m.create_time,'%Y-%m-%d %H:%i:%s') AS create_time_text, IFNULL(r.nick_name,'') AS customer_nick_name, IFNULL(r.content,'') AS customer_remarkname"
+                        + from + " ORDER BY m.create_time DESC, m.id DESC LIMIT @offset,@ps";
+                    cmd.Parameters.AddWithValue("@offset", (long)p * ps);
+                    cmd.Parameters.AddWithValue("@ps", ps);
+                    reader = cmd.ExecuteReader();
+                    while (reader.Read())
+                    {
+                        WeixinMessageInfo info = new WeixinMessageInfo();
+                        supply(reader, info);
+                        list.Add(info);
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("WeixinMessageSolrDAO.search_weixin", ex);
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    try { reader.Close(); }
+                    catch (System.Exception) { }
+                }
+                InitServlet.closeMySqlConnection(conn);
+            }
+            return total;
+        }
+
+        /// <summary>
+        /// 按id读一条聊天记录（含客户昵称/备注名）；找到返回true
+        /// </summary>
+        public bool get(int id, WeixinMessageInfo info)
+        {
+            bool found = false;
+            MySqlConnection conn = null; MySqlDataReader reader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("SELECT m.*, DATE_FORMAT(m.create_time,'%Y-%m-%d %H:%i:%s') AS create_time_text, IFNULL(r.nick_name,'') AS customer_nick_name, IFNULL(r.content,'') AS customer_remarkname FROM "
+                    + table_ + " m LEFT JOIN " + rcontact_table_ + " r ON r.id=m.rcontact_id WHERE m.id=@id", conn);
+                cmd.Parameters.AddWithValue("@id", id);
+                reader = cmd.ExecuteReader();
+                if (reader.Read())
+                {
+                    supply(reader, info);
+                    found = true;
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("WeixinMessageSolrDAO.get", ex);
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    try { reader.Close(); }
+                    catch (System.Exception) { }
+                }
+                InitServlet.closeMySqlConnection(conn);
+            }
+            return found;
+        }
+
+        public int delete(int id)
+        {
+            int ret = 0;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("DELETE FROM " + table_ + " WHERE id=@id", conn);
+                cmd.Parameters.AddWithValue("@id", id);
+                ret = cmd.ExecuteNonQuery();
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("WeixinMessageSolrDAO.delete", ex);
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// 删除直接写入MySQL，无须再提交（保留Solr时的调用方式）
+        /// </summary>
+        public void commit()
+        {
+        }
     }
 }

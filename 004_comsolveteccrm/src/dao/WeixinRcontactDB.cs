@@ -196,5 +196,167 @@ namespace com.solvetec.crm.dao
                 InitServlet.closeMySqlConnection(conn);
             }
         }
+
+        /// <summary>
+        /// 联系人搜索条件：condition匹配昵称或备注名，owner_uin员工微信（空不限），rcontact_type -1不限，
+        /// 创建时间from..to（"yyyy-MM-dd HH:mm"，空不限），groups部门（空不限），user_id>0时按员工
+        /// </summary>
+        private static string searchWhere(string condition, string owner_uin, int rcontact_type, string from, string to, List<int> groups, int user_id, MySqlCommand cmd)
+        {
+            string where = " WHERE 1=1";
+            if (!Tools.isNull(condition))
+            {
+                where += " AND (nick_name LIKE @condition OR content LIKE @condition)";
+                cmd.Parameters.AddWithValue("@condition", "%" + condition.Trim() + "%");
+            }
+            if (!Tools.isNull(owner_uin))
+            {
+                where += " AND owner_uin=@owner_uin";
+                cmd.Parameters.AddWithValue("@owner_uin", owner_uin);
+            }
+            if (rcontact_type >= 0)
+            {
+                where += " AND rcontact_type=@rcontact_type";
+                cmd.Parameters.AddWithValue("@rcontact_type", rcontact_type);
+            }
+            if (!Tools.isNull(from))
+            {
+                where += " AND create_time>=@from";
+                cmd.Parameters.AddWithValue("@from", Convert.ToDateTime(from));
+            }
+            if (!Tools.isNull(to))
+            {
+                where += " AND create_time<=@to";
+                cmd.Parameters.AddWithValue("@to", Convert.ToDateTime(to));
+            }
+            if (groups != null && groups.Count > 0)
+            {
+                where += " AND FIND_IN_SET(group_id, @groups)";
+                cmd.Parameters.AddWithValue("@groups", string.Join(",", groups));
+            }
+            if (user_id > 0)
+            {
+                where += " AND user_id=@user_id";
+                cmd.Parameters.AddWithValue("@user_id", user_id);
+            }
+            return where;
+        }
+
+        public int searchCount(string condition, string owner_uin, int rcontact_type, string from, string to, List<int> groups, int user_id)
+        {
+            int count = 0;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                cmd.CommandText = "SELECT COUNT(*) FROM " + table_ + searchWhere(condition, owner_uin, rcontact_type, from, to, groups, user_id, cmd);
+                count = Convert.ToInt32(cmd.ExecuteScalar());
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("WeixinRcontactDB.searchCount", ex);
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+            return count;
+        }
+
+        public void search(string condition, string owner_uin, int rcontact_type, string from, string to, List<int> groups, int user_id, List<WeixinRcontactInfo> list, int ps, int p)
+        {
+            if (ps <= 0)
+                return;
+            if (p < 0)
+                p = 0;
+            MySqlConnection conn = null; MySqlDataReader reader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                cmd.CommandText = "SELECT * FROM " + table_ + searchWhere(condition, owner_uin, rcontact_type, from, to, groups, user_id, cmd)
+                    + " ORDER BY create_time DESC, id DESC LIMIT @offset,@ps";
+                cmd.Parameters.AddWithValue("@offset", (long)p * ps);
+                cmd.Parameters.AddWithValue("@ps", ps);
+                reader = cmd.ExecuteReader();
+                while (reader.Read())
+                {
+                    WeixinRcontactInfo info = new WeixinRcontactInfo();
+                    WeixinDataFill.fill(reader, info);
+                    list.Add(info);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("WeixinRcontactDB.search", ex);
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    try { reader.Close(); }
+                    catch (System.Exception) { }
+                }
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        public int delete(int id)
+        {
+            int ret = 0;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("DELETE FROM " + table_ + " WHERE id=@id", conn);
+                cmd.Parameters.AddWithValue("@id", id);
+                ret = cmd.ExecuteNonQuery();
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("WeixinRcontactDB.delete", ex);
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// 按id读一个联系人到info；找到返回true
+        /// </summary>
+        public bool get(int id, WeixinRcontactInfo info)
+        {
+            bool found = false;
+            MySqlConnection conn = null; MySqlDataReader reader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("SELECT * FROM " + table_ + " WHERE id=@id", conn);
+                cmd.Parameters.AddWithValue("@id", id);
+                reader = cmd.ExecuteReader();
+                if (reader.Read())
+                {
+                    WeixinDataFill.fill(reader, info);
+                    found = true;
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("WeixinRcontactDB.get", ex);
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    try { reader.Close(); }
+                    catch (System.Exception) { }
+                }
+                InitServlet.closeMySqlConnection(conn);
+            }
+            return found;
+        }
     }
 }

@@ -102,5 +102,120 @@ namespace com.solvetec.crm.dao
                 InitServlet.closeMySqlConnection(conn);
             }
         }
+
+        /// <summary>
+        /// key匹配昵称、微信号或验证消息（null不限）；groups部门（空不限），user_id>0按员工，uins员工微信（空不限），
+        /// is_agree -1不限；t1..t2请求时间"yyyy-MM-dd HH:mm:ss"，agree1..agree2同意时间"yyyy-MM-dd HH:mm"（""不限）
+        /// </summary>
+        private static string searchWhere(string key, List<int> groups, int user_id, List<string> uins, int is_agree, string t1, string t2, string agree1, string agree2, MySqlCommand cmd)
+        {
+            string where = " WHERE 1=1";
+            if (!Tools.isNull(key))
+            {
+                where += " AND (nick_name LIKE @key OR alias LIKE @key OR content LIKE @key)";
+                cmd.Parameters.AddWithValue("@key", "%" + key.Trim() + "%");
+            }
+            if (groups != null && groups.Count > 0)
+            {
+                where += " AND FIND_IN_SET(group_id, @groups)";
+                cmd.Parameters.AddWithValue("@groups", string.Join(",", groups));
+            }
+            if (user_id > 0)
+            {
+                where += " AND user_id=@user_id";
+                cmd.Parameters.AddWithValue("@user_id", user_id);
+            }
+            if (uins != null && uins.Count > 0)
+            {
+                where += " AND FIND_IN_SET(uin, @uins)";
+                cmd.Parameters.AddWithValue("@uins", string.Join(",", uins));
+            }
+            if (is_agree >= 0)
+            {
+                where += " AND is_agree=@is_agree";
+                cmd.Parameters.AddWithValue("@is_agree", is_agree);
+            }
+            if (!Tools.isNull(t1))
+            {
+                where += " AND create_time>=@t1";
+                cmd.Parameters.AddWithValue("@t1", Convert.ToDateTime(t1));
+            }
+            if (!Tools.isNull(t2))
+            {
+                where += " AND create_time<=@t2";
+                cmd.Parameters.AddWithValue("@t2", Convert.ToDateTime(t2));
+            }
+            if (!Tools.isNull(agree1))
+            {
+                where += " AND agree_time>=@agree1";
+                cmd.Parameters.AddWithValue("@agree1", Convert.ToDateTime(agree1));
+            }
+            if (!Tools.isNull(agree2))
+            {
+                where += " AND agree_time<=@agree2";
+                cmd.Parameters.AddWithValue("@agree2", Convert.ToDateTime(agree2));
+            }
+            return where;
+        }
+
+        public int searchCount(string key, List<int> groups, int user_id, List<string> uins, int is_agree, string t1, string t2, string agree1, string agree2)
+        {
+            int count = 0;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                cmd.CommandText = "SELECT COUNT(*) FROM " + table_ + searchWhere(key, groups, user_id, uins, is_agree, t1, t2, agree1, agree2, cmd);
+                count = Convert.ToInt32(cmd.ExecuteScalar());
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("WxAddQuestHistoryDB.searchCount", ex);
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+            return count;
+        }
+
+        public void search(string key, List<int> groups, int user_id, List<string> uins, int is_agree, string t1, string t2, string agree1, string agree2, List<WxAddQuestHistoryInfo> list, int ps, int p)
+        {
+            if (ps <= 0)
+                return;
+            if (p < 0)
+                p = 0;
+            MySqlConnection conn = null; MySqlDataReader reader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                cmd.CommandText = "SELECT * FROM " + table_ + searchWhere(key, groups, user_id, uins, is_agree, t1, t2, agree1, agree2, cmd)
+                    + " ORDER BY create_time DESC, id DESC LIMIT @offset,@ps";
+                cmd.Parameters.AddWithValue("@offset", (long)p * ps);
+                cmd.Parameters.AddWithValue("@ps", ps);
+                reader = cmd.ExecuteReader();
+                while (reader.Read())
+                {
+                    WxAddQuestHistoryInfo info = new WxAddQuestHistoryInfo();
+                    WeixinDataFill.fill(reader, info);
+                    list.Add(info);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("WxAddQuestHistoryDB.search", ex);
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    try { reader.Close(); }
+                    catch (System.Exception) { }
+                }
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
     }
 }

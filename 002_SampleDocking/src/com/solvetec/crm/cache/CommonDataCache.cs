@@ -256,9 +256,7 @@ namespace com.solvetec.crm.cache
         }
 
         /// <summary>
-        /// Collects the valid users in group_id and in every group below it. The loop runs once per
-        /// descendant group, so a user in group_id itself can be added once for each descendant.
-        /// When group_id has no valid descendants, the list comes back empty.
+        /// Collects the valid users in group_id and in every group below it, each user once.
         /// </summary>
         public List<int> GetUserIdList(int group_id)
         {
@@ -266,14 +264,11 @@ namespace com.solvetec.crm.cache
             // Walks the descendants of group_id recursively. group_id itself is not in all_list.
             this.getChildGroupList2(group_id, all_list);
             List<int> ulist = new List<int>();
-            for (int i = 0; i < all_list.Count; i++)
+            foreach (UserInfoInfo info in this._all_valid_user_list)
             {
-                foreach (UserInfoInfo info in this._all_valid_user_list)
+                if (group_id == info.group_id || all_list.Exists(g => g.group_id == info.group_id))
                 {
-                    if (info.group_id == all_list[i].group_id || group_id == info.group_id)
-                    {
-                        ulist.Add(info.user_id);
-                    }
+                    ulist.Add(info.user_id);
                 }
             }
             return ulist;

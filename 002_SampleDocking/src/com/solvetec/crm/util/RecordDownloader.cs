@@ -106,5 +106,44 @@ namespace com.solvetec.crm.util
             }
             return ret;
         }
+
+        /// <summary>
+        /// 后台把微信消息的文件从文件服务器（http://server_ip:90/readweixin.php?id=）下载到程序目录下的document，
+        /// 完成或失败时提示
+        /// </summary>
+        public static void weixinDocumentDownloal(WeixinDocumentInfo doc)
+        {
+            if (doc == null || doc.id <= 0 || doc.file_name == null || doc.file_name.Equals(""))
+            {
+                CrmMessageBox.Show("没有找到该消息的文件", "提醒窗口", MessageBoxButtons.OK);
+                return;
+            }
+            string dir = RunContext.getInstance().CurrentDirectory;
+            if (dir == null || dir.Length == 0)
+                dir = AppDomain.CurrentDomain.BaseDirectory;
+            string save_file_name = Path.Combine(Path.Combine(dir, "document"), Path.GetFileName(doc.file_name.Replace('\\', '/')));
+            string url = "http://" + doc.server_ip + ":90/readweixin.php?id=" + doc.id;
+            System.Threading.Thread t = new System.Threading.Thread(delegate()
+            {
+                try
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(save_file_name));
+                    using (System.Net.WebClient wc = new System.Net.WebClient())
+                    {
+                        wc.DownloadFile(url, save_file_name);
+                    }
+                    CrmMessageBox.Show("文件已下载到：" + save_file_name, "提醒窗口", MessageBoxButtons.OK);
+                }
+                catch (Exception ex)
+                {
+                    try { File.Delete(save_file_name); }
+                    catch (Exception) { }
+                    logutils.AppLog.log("RecordDownloader.weixinDocumentDownloal", ex);
+                    CrmMessageBox.Show("文件下载失败", "错误提示", MessageBoxButtons.OK);
+                }
+            });
+            t.IsBackground = true;
+            t.Start();
+        }
     }
 }

@@ -38,5 +38,38 @@ namespace com.solvetec.crm.util
             }
             return price;
         }
+
+        /// <summary>
+        /// 股票代码对应的名称（stock表），找不到返回""
+        /// </summary>
+        public static string getCodeName(string code)
+        {
+            if (code == null || code.Trim().Length == 0)
+                return "";
+            string name = "";
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand myCommand = new MySqlCommand("SELECT stock_name FROM " + Tools.getConfusionTableName("stock") + " WHERE stock_id=@code LIMIT 1", conn);
+                myCommand.Parameters.AddWithValue("@code", code.Trim());
+                object o = myCommand.ExecuteScalar();
+                if (o != null && !(o is DBNull))
+                    name = o.ToString();
+            }
+            catch (Exception ex)
+            {
+                logutils.AppLog.loge("StockPrice.getCodeName: " + ex.Message);
+            }
+            finally
+            {
+                try
+                {
+                    InitServlet.closeMySqlConnection(conn);
+                }
+                catch (Exception) { }
+            }
+            return name;
+        }
     }
 }

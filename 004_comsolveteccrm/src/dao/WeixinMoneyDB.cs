@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using com.solvetec.crm.util;
+using MySql.Data.MySqlClient;
+using com.solvetec.crm.bean;
+using logutils;
+
+namespace com.solvetec.crm.dao
+{
+    /// <summary>
+    /// 微信转账记录：owner_uin为员工微信，rcontact_id为对方联系人，directs 0员工转出 1客户转来，is_sign 0未收款 1已收款
+    /// </summary>
+    public class WeixinMoneyDB
+    {
+        private static String table_ = Tools.getConfusionTableName("weixin_money");
+        private static String rcontact_table_ = Tools.getConfusionTableName("weixin_rcontact");
+        private static String user_weixin_table_ = Tools.getConfusionTableName("user_weixin");
+
+        public WeixinMoneyDB() { }
+
+        /// <summary>
+        /// me员工微信昵称/微信号，rcontact对方昵称/备注名（null不限）；begin..end转账记录时间，rcv_begin..rcv_end收款时间
+        /// （"yyyy-MM-dd HH:mm"，""不限）；groups部门（空不限），user_id>0按员工，is_sign -1不限
+        /// </summary>
+        private static string searchWhere(string me, string rcontact, string begin, string end, string rcv_begin, string rcv_end, List<int> groups, int user_id, int is_sign, MySqlCommand cmd)
+        {
+            string where = " WHERE 1=1";
+            if (!Tools.isNull(me))
+            {
+                where += " AND owner_uin IN (SELECT uin FROM " + user_weixin_table_ + " WHERE nick_name LIKE @me OR weixin_number LIKE @me)";
+                cmd.Parameters.AddWithValue("@me", "%" + me.Trim() + "%");
+            }
+            if (!Tools.isNull(rcontact))
+            {
+                where += " AND rcontact_id IN (SELECT id FROM " + rcontact_table_ + " WHERE nick_name LIKE @rcontact OR content LIKE @rcontact)";
+                cmd.Parameters.AddWithValue("@rcontact", "%" + rcontact.Trim() + "%");
+            }
+            if (!Tools.isNull(begin))
+            {
+                where += " AND create_time>=@begin";
+                cmd.Parameters.AddWithValue("@begin", Convert.ToDateTime(begin));
+            }
+            if (!Tools.isNull(end))
+            {
+                where += " AND create_time<=@end";
+                cmd.Parameters.AddWithValue("@end", Convert.ToDateTime(end));
+            }
+            if (!Tools.isNull(rcv_begin))
+            {
+                where += " AND sign_date>=@rcv_begin";
+                cmd.Parameters.AddWithValue("@rcv_begin", Convert.ToDateTime(rcv_begin));
+            }
+            if (!Tools.isNull(rcv_end))
+            {
+                where += " AND sign_date<=@rcv_end";
+                cmd.Parameters.AddWithValue("@rcv_end", Convert.ToDateTime(rcv_end));
+            }
+            if (groups != null && groups.Count > 0)
+            {
+                where += " AND FIND_IN_SET(group_id, @groups)";
+                cmd.Parameters.AddWithValue("@groups", string.Join(",", groups));
+            }
+            if (user_id > 0)
+            {
+                where += " AND user_id=@user_id";
+                cmd.Parameters.AddWithValue("@user_id", user_id);
+            }
+            if (is_sign >= 0)
+            {
+                where += " AND is_sign=@is_sign";
+                cmd.Parameters.AddWithValue("@is_sign", is_sign);
+            }
+            return where;
+        }
+
+        public int searchCount(string me, string rcontact, string begin, string end, string rcv_begin, string rcv_end, List<int> groups, int user_id, int is_sign)
+        {
+            int count = 0;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                cmd.CommandText = "SELECT COUNT(*) FROM " + table_ + searchWhere(me, rcontact, begin, end, rcv_begin, rcv_end, groups, user_id, is_sign, cmd);
+                count = Convert.ToInt32(cmd.ExecuteScalar());
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("WeixinMoneyDB.searchCount", ex);
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+            return count;
+        }
+
+        public void search(List<WeixinMoneyInfo> list, string me, string rcontact, string begin, string end, string rcv_begin, string rcv_end, List<int> groups, int user_id, int is_sign, int ps, int p)
+        {
+            if (ps <= 0)
+                return;
+            if (p < 0)
+                p = 0;
+            MySqlConnection conn = null; MySqlDataReader reader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("", conn);
+                cmd.CommandText = "SELECT * FROM " + table_ + searchWhere(me, rcontact, begin, end, rcv_begin, rcv_end, groups, user_id, is_sign, cmd)
+                    + " ORDER BY create_time DESC, id DESC LIMIT @offset,@ps";
+                cmd.Parameters.AddWithValue("@offset", (long)p * ps);
+                cmd.Parameters.AddWithValue("@ps", ps);
+                reader = cmd.ExecuteReader();
+                while (reader.Read())
+                {
+                    WeixinMoneyInfo info = new WeixinMoneyInfo();
+                    WeixinDataFill.fill(reader, info);
+                    list.Add(info);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("WeixinMoneyDB.search", ex);
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    try { reader.Close(); }
+                    catch (System.Exception) { }
+                }
+                InitServlet.closeMySqlConnection(conn);
+            }
+        }
+
+        public bool get(int id, WeixinMoneyInfo info)
+        {
+            bool found = false;
+            MySqlConnection conn = null; MySqlDataReader reader = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("SELECT * FROM " + table_ + " WHERE id=@id", conn);
+                cmd.Parameters.AddWithValue("@id", id);
+                reader = cmd.ExecuteReader();
+                if (reader.Read())
+                {
+                    WeixinDataFill.fill(reader, info);
+                    found = true;
+                }
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("WeixinMoneyDB.get", ex);
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    try { reader.Close(); }
+                    catch (System.Exception) { }
+                }
+                InitServlet.closeMySqlConnection(conn);
+            }
+            return found;
+        }
+
+        public int delete(int id)
+        {
+            int ret = 0;
+            MySqlConnection conn = null;
+            try
+            {
+                conn = InitServlet.getMySqlConnection();
+                MySqlCommand cmd = new MySqlCommand("DELETE FROM " + table_ + " WHERE id=@id", conn);
+                cmd.Parameters.AddWithValue("@id", id);
+                ret = cmd.ExecuteNonQuery();
+            }
+            catch (System.Exception ex)
+            {
+                AppLog.log("WeixinMoneyDB.delete", ex);
+            }
+            finally
+            {
+                InitServlet.closeMySqlConnection(conn);
+            }
+            return ret;
+        }
+    }
+}
