@@ -4,7 +4,7 @@ using Crownwood.DotNetMagic.Common;
 
 namespace SampleDocking
 {
-    partial class CompanyStatusRealAccountForm
+    partial class CompanyStatusChangeForm
     {
         private System.ComponentModel.IContainer components = null;
         private Label labelCustomerName;
@@ -84,7 +84,7 @@ namespace SampleDocking
             this.buttonCancel.UseVisualStyleBackColor = false;
             this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
             // 
-            // CompanyStatusRealAccountForm
+            // CompanyStatusChangeForm
             // 
             this.AutoScaleMode = AutoScaleMode.None;
             this.CancelButton = this.buttonCancel;
@@ -102,12 +102,11 @@ namespace SampleDocking
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "CompanyStatusRealAccountForm";
+            this.Name = "CompanyStatusChangeForm";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Style = VisualStyle.Office2007Blue;
-            this.Text = "开实户";
             this.ResumeLayout(false);
             this.PerformLayout();
         }
