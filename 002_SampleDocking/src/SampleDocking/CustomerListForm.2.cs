@@ -344,6 +344,11 @@ namespace SampleDocking
                 total_page += 1;
             }
 
+            // A page left at -1 by an empty result, or typed as 0, starts again at the first.
+            if (p < 0)
+            {
+                p = 0;
+            }
             if (checkBoxStat.Checked)
             {
                 // Clamps the zero-based page so a narrower filter cannot leave p past the last

@@ -1,6 +1,5 @@
 using com.solvetec.crm.bean;
 using com.solvetec.crm.dao;
-using com.solvetec.crm.init;
 using com.solvetec.crm.util;
 using System;
 using System.Collections.Generic;
@@ -635,9 +634,9 @@ namespace SampleDocking
             Form frm = new CustomerExportForm(true);
             frm.ShowDialog();
 
-            int field = ((dynamic)frm).field;
-            int format = ((dynamic)frm).format;
-            int range = ((dynamic)frm).range;
+            int field = ((CustomerExportForm)frm).field;
+            int format = ((CustomerExportForm)frm).format;
+            int range = ((CustomerExportForm)frm).range;
             if (field == -1)
             {
 
@@ -790,6 +789,7 @@ namespace SampleDocking
                         StreamWriter sw = new StreamWriter(file_name);
                         foreach (CustomerInfo customer in this.list)
                         {
+                            if (customer.customer_id == 0) continue; //合计行
                             write_txt_customer(sw, field, customer);
                         }
                         sw.Close();

@@ -216,6 +216,7 @@ namespace SampleDocking
                             {
                                 foreach (CustomerInfo c in list)
                                 {
+                                    if (c.customer_id == 0) continue; //合计行
                                     CustomerInfo customer = new CustomerInfo();
                                     db.get(c.customer_id, customer);
                                     irow = sheet.CreateRow(row_index++); //从第二行开始
@@ -435,7 +436,7 @@ namespace SampleDocking
 
         /// <summary>
         /// Imports a .cus file. The file must begin with the header string checked below. Records
-        /// are read until the block is used up. A record is added only when none of its three phone
+        /// are read up to the count stored after it. A record is added only when none of its three phone
         /// numbers already exist. If alloc_user matches a known user, the record is assigned to
         /// that user; otherwise current_user_id stays as read from the file.
         /// </summary>
@@ -465,18 +466,19 @@ namespace SampleDocking
                 fs.Close();
                 MessageBlock blk = new MessageBlock(block, fs_length);
 
-                // Import accepts only "SOLVETEC CUSTOMER EXPORT", while toolEncExport writes
-                // "SOLVETEC EXPORT VERSION 2.0", so files made by that export are rejected here.
+                // The header and the record count are the ones toolEncExport writes; the
+                // follow-up block after the customers is not read.
                 string header = blk.getCSharpUtf8String();
-                if (!header.Equals("SOLVETEC CUSTOMER EXPORT"))
+                if (!header.Equals("SOLVETEC EXPORT VERSION 2.0"))
                 {
                     CrmMessageBox.Show("文件格式不正确", "提醒窗口", MessageBoxButtons.OK);
                     return;
                 }
+                int total = blk.getInt();
 
                 int count = 0;
                 int import_count = 0;
-                while (blk.canRead())
+                while (blk.canRead() && count < total)
                 {
                     CustomerInfo c = new CustomerInfo();
                     c.fromMessageBlock(blk);

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using SampleDocking;
-using ScalablePictureBox;
 using com.solvetec.crm.cache;
 using com.solvetec.crm.util;
 using com.solvetec.crm.dao;
@@ -208,11 +207,11 @@ namespace SampleDocking
             // captured before the refresh, not on the list.
             this.toolRefresh_Click(null, null);
 
-            //开模拟户在短信通知 所有者
+            //恢复初始状态后短信通知 所有者
             SmsDB sidb = new SmsDB();
             SmsInfo new_sms_info = new SmsInfo();
             new_sms_info.from_user_id = RunContext.getInstance().user.user_id;
-            new_sms_info.content = RunContext.getInstance().user.real_name + "将客户" + info.customer_name + "(ID:" + info.customer_id + ")的状态修改为开模拟户";
+            new_sms_info.content = RunContext.getInstance().user.real_name + "将客户" + info.customer_name + "(ID:" + info.customer_id + ")的状态恢复为初始状态";
             // When this setting is on, the notice goes to the current owner, falling back to the
             // first owner when no current owner is set (current_user_id is 0).
             if (Config.CUSTOMER_STATUS_CHANGE_TO_CURRENT_USER_ID)

@@ -10,8 +10,6 @@ using NPOI.POIFS.FileSystem;
 
 using com.solvetec.crm.util;
 using com.solvetec.crm.bean;
-using com.solvetec.crm.widget;
-using com.solvetec.crm.ws;
 using com.solvetec.crm.cache;
 
 

@@ -4,12 +4,10 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 
-using WeifenLuo.WinFormsUI.Docking;
 using SampleDocking;
 using com.solvetec.crm.util;
 using com.solvetec.crm.net;
 using com.solvetec.crm.bean;
-using obsavio.file;
 using com.solvetec.crm.dao;
 
 using NPOI.HSSF.UserModel;
@@ -18,15 +16,8 @@ using NPOI.POIFS.FileSystem;
 using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;
 
-using obsavio.file.access;
-using obsavio.file.access.factory;
 using com.solvetec.crm.cache;
-using com.solvetec.crm.ui;
 
-using Dockpanelsuite.UI;
-using com.solvetec.crm.service;
-using crm_form.customer;
-using com.solvetec.crm.telephone;
 
 namespace SampleDocking
 {

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using crmutil;
-using DigitalPlatform.Windows.Forms;
-using DockSample.Customization;
 
 using com.solvetec.crm.util;
 using com.solvetec.crm.dao;
@@ -301,6 +298,11 @@ namespace SampleDocking
                 total_page += 1;
             }
 
+            // A page left at -1 by an empty result, or typed as 0, starts again at the first.
+            if (p < 0)
+            {
+                p = 0;
+            }
             // Pulls the page back into range when a narrower search leaves fewer pages than the
             // current page number.
             if ((p) > (total_page - 1))

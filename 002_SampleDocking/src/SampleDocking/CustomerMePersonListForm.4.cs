@@ -8,13 +8,10 @@ using System.Runtime;
 using System.IO;
 using System.Data.SQLite;
 
-using com.solvetec.crm.api;
 using com.solvetec.crm.bean;
 using com.solvetec.crm.cache;
 using com.solvetec.crm.dao;
 using com.solvetec.crm.util;
-using com.solvetec.crm.ui;
-using com.solvetec.crm.ui.button;
 using com.solvetec.crm.net;
 
 namespace SampleDocking
@@ -531,7 +528,7 @@ namespace SampleDocking
                   irow.CreateCell (i++).SetCellValue(customer.deal_times);
                   irow.CreateCell (i++).SetCellValue(customer.total_deal_money);
                   irow.CreateCell (i++).SetCellValue(cache.getCustomerSource(customer.source_id));
-                  irow.CreateCell (i++).SetCellValue(cache.getChildPropertyName(customer.ad_tel_id));
+                  irow.CreateCell (i++).SetCellValue(cache.getChildSourceName(customer.child_source_id));
                   irow.CreateCell (i++).SetCellValue(customer.real_account);
                   irow.CreateCell (i++).SetCellValue(customer.bank_name);
                   irow.CreateCell (i++).SetCellValue(customer.bank_account);
@@ -635,6 +632,7 @@ namespace SampleDocking
                         {
                             foreach (CustomerInfo customer in list)
                             {
+                                if (customer.customer_id == 0) continue; //合计行
                                 var fullCustomer = new CustomerInfo();
                                 this.db.get(customer.customer_id, fullCustomer);
 

@@ -11,10 +11,7 @@ using com.solvetec.crm.dao;
 using com.solvetec.crm.cache;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
-using crm_form.forms.customer;
 using System.Net.Sockets;
-using crm_form.forms;
-using ScalablePictureBox;
 using System.IO;
 
 namespace SampleDocking
@@ -41,13 +38,13 @@ namespace SampleDocking
                         sw.WriteLine("城市：" + CityCache.getInstance().getProvinceName(customer.province_id) + CityCache.getInstance().getCityName(customer.city_id));
                     }
                     string s = "";
-                    // sex 1 and 2 add a title suffix after the name. Any other value leaves the
-                    // name bare.
-                    if (customer.sex == 1)
+                    // sex 0 (男) and 1 (女) add a title suffix after the name. Any other value leaves
+                    // the name bare.
+                    if (customer.sex == 0)
                     {
                         s = "(先生)";
                     }
-                    else if (customer.sex == 2)
+                    else if (customer.sex == 1)
                     {
                         s = "(小姐)";
                     }
@@ -59,11 +56,11 @@ namespace SampleDocking
                     break;
                 case 1:
                     string s_ss = "";
-                    if (customer.sex == 1)
+                    if (customer.sex == 0)
                     {
                         s_ss = "(先生)";
                     }
-                    else if (customer.sex == 2)
+                    else if (customer.sex == 1)
                     {
                         s_ss = "(小姐)";
                     }
@@ -83,11 +80,11 @@ namespace SampleDocking
                     break;
                 case 2:
                     string s_s = "";
-                    if (customer.sex == 1)
+                    if (customer.sex == 0)
                     {
                         s_s = "(先生)";
                     }
-                    else if (customer.sex == 2)
+                    else if (customer.sex == 1)
                     {
                         s_s = "(小姐)";
                     }
@@ -186,6 +183,7 @@ namespace SampleDocking
                         StreamWriter sw = new StreamWriter(file_name);
                         foreach (CustomerInfo c in list)
                         {
+                            if (c.customer_id == 0) continue; //合计行
                             write_txt_customer(sw, field, c);
                         }
                         sw.Close();                        
@@ -720,9 +718,11 @@ namespace SampleDocking
             }
 
             int index = row.Index;
-            // This handler and the ones below use the grid's cached copy. Their status checks see
-            // the status as of the last refresh.
-            CustomerInfo customer = list[index];
+            // The real-account steps re-read the customer, since the grid copy is masked by
+            // supply(). The handlers below use the grid's copy; their status checks see the status
+            // as of the last refresh.
+            CustomerInfo customer = new CustomerInfo();
+            db.get(list[index].customer_id, customer);
 
             CustomerStatusDefineDB ods = new CustomerStatusDefineDB();
             if (!ods.canChangeStatus(customer.status, Config.CUSTOMER_STATUS_BY_APPLY_REAL))
@@ -750,7 +750,8 @@ namespace SampleDocking
             }
 
             int index = row.Index;
-            CustomerInfo customer = list[index];
+            CustomerInfo customer = new CustomerInfo();
+            db.get(list[index].customer_id, customer);
 
             CustomerStatusDefineDB ods = new CustomerStatusDefineDB();
             if (!ods.canChangeStatus(customer.status, Config.CUSTOMER_STATUS_BY_REAL))
@@ -895,7 +896,7 @@ namespace SampleDocking
             SmsDB sdb = new SmsDB();
             SmsInfo info = new SmsInfo();
             info.from_user_id = RunContext.getInstance().user.user_id;
-            info.content = RunContext.getInstance().user.real_name + "将客户" + customer.customer_name + "(ID:" + customer.customer_id + ")的状态修改为开模拟户";
+            info.content = RunContext.getInstance().user.real_name + "将客户" + customer.customer_name + "(ID:" + customer.customer_id + ")的状态恢复为初始状态";
             if (Config.CUSTOMER_STATUS_CHANGE_TO_CURRENT_USER_ID)
             {
                 // When no current owner is set (id 0), the notice goes to the customer's first

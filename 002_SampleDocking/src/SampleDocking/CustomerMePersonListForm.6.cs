@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using com.solvetec.crm.bean;
-using com.solvetec.crm.db;
 using com.solvetec.crm.dao;
 using com.solvetec.crm.util;
 using com.solvetec.crm.cache;
-using crm_form;
 using com.solvetec.crm.net;
 namespace SampleDocking
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using crm;
 using com.solvetec.crm.bean;
 using com.solvetec.crm.dao;
 using com.solvetec.crm.cache;

@@ -1799,20 +1799,17 @@ namespace com.solvetec.crm.dao
         }
 
         /// <summary>
-        /// 客户列表的组合查询（全部客户、共享池）：-1或0为不限。key大于0时按客户编号，s_keyword姓名/电话，telephone电话，
-        /// begin_money/end_money资金量，groups部门，alloc_user_id归属人，begin_date/end_date登记日期(含end当天)，no_contact_days超过几天未联系，
-        /// user_level_id归属人等级。is_weixin_agree、act_type_id、type、stock_list、select_customer_type、s_weixin_ids各调用者含义不一，不作条件
+        /// 客户列表的组合查询（全部客户、共享池）：-1或0为不限。key为s_keyword查找的字段（同myWhere13），telephone电话，
+        /// begin_money/end_money资金量，groups部门，alloc_user_id归属人，status_id状态（-1不限），no_contact_days超过几天未联系，
+        /// act_type_id特殊条件（同myWhere13的talkback），type为begin_date/end_date所指的日期（同myWhere13的date_type，含end当天），
+        /// user_level_id归属人等级，stock_list持有的股票，select_customer_type客户类型，s_weixin_ids归属微信号(uin)。is_weixin_agree不作条件
         /// </summary>
         private string listWhere12(int key, string s_keyword, string telephone, int property_id, int begin_money, int end_money, List<int> groups, int alloc_user_id,
             string begin_date, string end_date, int status_id, int customer_source_id, string product, int platform_id, int no_contact_days,
-            int province_id, int city_id, int child_property_id, int child_source_id, int user_level_id, int vip_id, int join_version_s, MySqlCommand cmd)
+            int act_type_id, int province_id, int city_id, int type, int child_property_id, int child_source_id, int user_level_id, int vip_id,
+            List<int> stock_list, int select_customer_type, string s_weixin_ids, int join_version_s, MySqlCommand cmd)
         {
-            string where = selectWhere12(groups, alloc_user_id, s_keyword, cmd);
-            if (key > 0)
-            {
-                where += " AND CUSTOMER_ID=@key";
-                cmd.Parameters.AddWithValue("@key", key);
-            }
+            string where = selectWhere12(groups, alloc_user_id, null, cmd) + keyWhere13(key, s_keyword, cmd);
             if (!Tools.isNull(telephone) && !telephone.Trim().Equals(""))
             {
                 where += " AND (TELEPHONE LIKE @telephone OR SECOND_TELE LIKE @telephone OR THIRD_TELE LIKE @telephone)";
@@ -1828,11 +1825,28 @@ namespace com.solvetec.crm.dao
                 where += " AND TOTAL_DEAL_MONEY<=@end_money";
                 cmd.Parameters.AddWithValue("@end_money", end_money);
             }
-            DateTime d;
-            if (!Tools.isNull(end_date) && DateTime.TryParse(end_date, out d))
-                end_date = d.Date.AddDays(1).ToString("yyyy-MM-dd");
-            where += otherWhere12(property_id, status_id, begin_date, end_date, cmd);
-            string[] names = { "SOURCE_ID", "PLATFORM_ID", "PROVINCE_ID", "CITY_ID", "CHILD_PROPERTY_ID", "CHILD_SOURCE_ID", "VIP_ID", "JOIN_VERSION_ID" };
+            where += otherWhere12(property_id, 0, null, null, cmd) + dateWhere13(type, begin_date, end_date, cmd) + talkbackWhere13(act_type_id);
+            if (status_id >= 0)
+            {
+                where += " AND STATUS=@status_id";
+                cmd.Parameters.AddWithValue("@status_id", status_id);
+            }
+            if (stock_list != null && stock_list.Count > 0)
+            {
+                where += " AND CUSTOMER_ID IN (SELECT customer_id FROM " + Tools.getConfusionTableName("customer_own_stock") + " where FIND_IN_SET(stock_id, @stocks))";
+                cmd.Parameters.AddWithValue("@stocks", string.Join(",", stock_list));
+            }
+            if (select_customer_type >= 0)
+            {
+                where += " AND RCONTACT_TYPE=@rcontact_type";
+                cmd.Parameters.AddWithValue("@rcontact_type", select_customer_type);
+            }
+            if (!Tools.isNull(s_weixin_ids) && !s_weixin_ids.Trim().Equals(""))
+            {
+                where += " AND OWNER_UIN=@owner_uin";
+                cmd.Parameters.AddWithValue("@owner_uin", s_weixin_ids.Trim());
+            }
+            string[] names = { "SOURCE_ID", "PLATFORM_ID", "PROVINCE_ID", "CITY_ID", "AD_TEL_ID", "CHILD_SOURCE_ID", "VIP_ID", "JOIN_VERSION_ID" };
             int[] values = { customer_source_id, platform_id, province_id, city_id, child_property_id, child_source_id, vip_id, join_version_s };
             for (int i = 0; i < names.Length; i++)
             {
@@ -1867,12 +1881,13 @@ namespace com.solvetec.crm.dao
         {
             MySqlCommand cmd = new MySqlCommand();
             cmd.CommandText = "SELECT COUNT(*) FROM " + table_ + listWhere12(key, s_keyword, telephone, property_id, begin_money, end_money, groups, alloc_user_id, begin_date, end_date,
-                status_id, customer_source_id, product, platform_id, no_contact_days, province_id, city_id, child_property_id, child_source_id, user_level_id, vip_id, join_version_s, cmd);
+                status_id, customer_source_id, product, platform_id, no_contact_days, act_type_id, province_id, city_id, type, child_property_id, child_source_id, user_level_id, vip_id,
+                stock_list, select_customer_type, s_weixin_ids, join_version_s, cmd);
             return count12(cmd, "CustomerDB.searchCount");
         }
 
         /// <summary>
-        /// 同searchCount的条件，最近登记的在前，ps每页条数，p从0开始；o为排序方式（按登记倒序）
+        /// 同searchCount的条件，ps每页条数，p从0开始；o为排序方式（同searchMyCustomer的sort_rule）
         /// </summary>
         public void search(int key, string s_keyword, string telephone, int property_id, int begin_money, int end_money, List<int> groups, int alloc_user_id,
             string begin_date, string end_date, int status_id, int customer_source_id, int is_weixin_agree, string product, int platform_id, int no_contact_days,
@@ -1881,11 +1896,12 @@ namespace com.solvetec.crm.dao
         {
             MySqlCommand cmd = new MySqlCommand();
             cmd.CommandText = "SELECT * FROM " + table_ + listWhere12(key, s_keyword, telephone, property_id, begin_money, end_money, groups, alloc_user_id, begin_date, end_date,
-                status_id, customer_source_id, product, platform_id, no_contact_days, province_id, city_id, child_property_id, child_source_id, user_level_id, vip_id, join_version_s, cmd)
-                + " ORDER BY REG_DATE DESC, CUSTOMER_ID DESC LIMIT @start,@ps";
+                status_id, customer_source_id, product, platform_id, no_contact_days, act_type_id, province_id, city_id, type, child_property_id, child_source_id, user_level_id, vip_id,
+                stock_list, select_customer_type, s_weixin_ids, join_version_s, cmd)
+                + " ORDER BY " + orderField13(o) + " DESC, CUSTOMER_ID DESC LIMIT @start,@ps";
             cmd.Parameters.AddWithValue("@start", Math.Max(p, 0) * ps);
             cmd.Parameters.AddWithValue("@ps", ps);
-            list12(cmd, list, "CustomerDB.search");
+            list13(cmd, list, "CustomerDB.search");
         }
 
         private static string selectWhere12(List<int> groups, int user_id, string text, MySqlCommand cmd)
@@ -2211,6 +2227,74 @@ namespace com.solvetec.crm.dao
                 where += " AND CITY_ID=@city_id";
                 cmd.Parameters.AddWithValue("@city_id", city_id);
             }
+            where += keyWhere13(key, text, cmd);
+            if (property_id > 0)
+            {
+                where += " AND PROPERTY_ID=@property_id";
+                cmd.Parameters.AddWithValue("@property_id", property_id);
+            }
+            where += dateWhere13(date_type, begin, end, cmd);
+            if (source_id > 0)
+            {
+                where += " AND SOURCE_ID=@source_id";
+                cmd.Parameters.AddWithValue("@source_id", source_id);
+            }
+            if (!Tools.isNull(product) && !product.Trim().Equals(""))
+            {
+                where += " AND REAL_ACCOUNT LIKE @product";
+                cmd.Parameters.AddWithValue("@product", "%" + product.Trim() + "%");
+            }
+            if (platform_id > 0)
+            {
+                where += " AND PLATFORM_ID=@platform_id";
+                cmd.Parameters.AddWithValue("@platform_id", platform_id);
+            }
+            if (status >= 0)
+            {
+                where += " AND STATUS=@status";
+                cmd.Parameters.AddWithValue("@status", status);
+            }
+            if (no_contact_days > 0)
+            {
+                where += " AND IFNULL(LAST_CONTACT_DATE, IFNULL(ALLOC_DATE, REG_DATE))<@no_contact";
+                cmd.Parameters.AddWithValue("@no_contact", DateTime.Now.AddDays(-no_contact_days));
+            }
+            where += talkbackWhere13(talkback);
+            if (child_property_id > 0)
+            {
+                where += " AND AD_TEL_ID=@child_property_id";
+                cmd.Parameters.AddWithValue("@child_property_id", child_property_id);
+            }
+            if (child_source_id > 0)
+            {
+                where += " AND CHILD_SOURCE_ID=@child_source_id";
+                cmd.Parameters.AddWithValue("@child_source_id", child_source_id);
+            }
+            if (vip_id >= 0)
+            {
+                where += " AND VIP_ID=@vip_id";
+                cmd.Parameters.AddWithValue("@vip_id", vip_id);
+            }
+            if (rcontact_type >= 0)
+            {
+                where += " AND RCONTACT_TYPE=@rcontact_type";
+                cmd.Parameters.AddWithValue("@rcontact_type", rcontact_type);
+            }
+            if (stock_age_from >= 0 && stock_age_to >= 0)
+            {
+                where += " AND STOCK_AGE>=@stock_age_from AND STOCK_AGE<=@stock_age_to";
+                cmd.Parameters.AddWithValue("@stock_age_from", stock_age_from);
+                cmd.Parameters.AddWithValue("@stock_age_to", stock_age_to);
+            }
+            return where;
+        }
+
+        /// <summary>
+        /// key为text查找的字段：1姓名，2昵称，3备注名，4微信号，5编号，6电话，其他为这些字段全部
+        /// </summary>
+        private static string keyWhere13(int key, string text, MySqlCommand cmd)
+        {
+            string where = "";
             if (!Tools.isNull(text) && !text.Trim().Equals(""))
             {
                 string t = text.Trim();
@@ -2243,11 +2327,15 @@ namespace com.solvetec.crm.dao
                         break;
                 }
             }
-            if (property_id > 0)
-            {
-                where += " AND PROPERTY_ID=@property_id";
-                cmd.Parameters.AddWithValue("@property_id", property_id);
-            }
+            return where;
+        }
+
+        /// <summary>
+        /// date_type 1分配时间（没有时按登记时间），2登记时间，3服务未到期，4服务已到期；begin/end为"yyyy-MM-dd"（含当天），null不限
+        /// </summary>
+        private static string dateWhere13(int date_type, string begin, string end, MySqlCommand cmd)
+        {
+            string where = "";
             string date_field = "IFNULL(ALLOC_DATE, REG_DATE)";
             if (date_type == 2)
             {
@@ -2275,31 +2363,15 @@ namespace com.solvetec.crm.dao
                     cmd.Parameters.AddWithValue("@end", d.Date.AddDays(1));
                 }
             }
-            if (source_id > 0)
-            {
-                where += " AND SOURCE_ID=@source_id";
-                cmd.Parameters.AddWithValue("@source_id", source_id);
-            }
-            if (!Tools.isNull(product) && !product.Trim().Equals(""))
-            {
-                where += " AND REAL_ACCOUNT LIKE @product";
-                cmd.Parameters.AddWithValue("@product", "%" + product.Trim() + "%");
-            }
-            if (platform_id > 0)
-            {
-                where += " AND PLATFORM_ID=@platform_id";
-                cmd.Parameters.AddWithValue("@platform_id", platform_id);
-            }
-            if (status >= 0)
-            {
-                where += " AND STATUS=@status";
-                cmd.Parameters.AddWithValue("@status", status);
-            }
-            if (no_contact_days > 0)
-            {
-                where += " AND IFNULL(LAST_CONTACT_DATE, IFNULL(ALLOC_DATE, REG_DATE))<@no_contact";
-                cmd.Parameters.AddWithValue("@no_contact", DateTime.Now.AddDays(-no_contact_days));
-            }
+            return where;
+        }
+
+        /// <summary>
+        /// 特殊条件：-1不限，0无回访，1有回访，2有归属人，3无归属人，4有通话，5无通话，6有微信，7无微信，10开通直播室，11有电话，12无电话
+        /// </summary>
+        private static string talkbackWhere13(int talkback)
+        {
+            string where = "";
             switch (talkback)
             {
                 case 0:
@@ -2336,33 +2408,25 @@ namespace com.solvetec.crm.dao
                     where += " AND TELEPHONE=''";
                     break;
             }
-            if (child_property_id > 0)
-            {
-                where += " AND AD_TEL_ID=@child_property_id";
-                cmd.Parameters.AddWithValue("@child_property_id", child_property_id);
-            }
-            if (child_source_id > 0)
-            {
-                where += " AND CHILD_SOURCE_ID=@child_source_id";
-                cmd.Parameters.AddWithValue("@child_source_id", child_source_id);
-            }
-            if (vip_id >= 0)
-            {
-                where += " AND VIP_ID=@vip_id";
-                cmd.Parameters.AddWithValue("@vip_id", vip_id);
-            }
-            if (rcontact_type >= 0)
-            {
-                where += " AND RCONTACT_TYPE=@rcontact_type";
-                cmd.Parameters.AddWithValue("@rcontact_type", rcontact_type);
-            }
-            if (stock_age_from >= 0 && stock_age_to >= 0)
-            {
-                where += " AND STOCK_AGE>=@stock_age_from AND STOCK_AGE<=@stock_age_to";
-                cmd.Parameters.AddWithValue("@stock_age_from", stock_age_from);
-                cmd.Parameters.AddWithValue("@stock_age_to", stock_age_to);
-            }
             return where;
+        }
+
+        /// <summary>
+        /// 排序字段：0登记时间，1分配时间，2跟进时间，3分类修改时间
+        /// </summary>
+        private static string orderField13(int sort_rule)
+        {
+            switch (sort_rule)
+            {
+                case 0:
+                    return "REG_DATE";
+                case 2:
+                    return "LAST_CONTACT_DATE";
+                case 3:
+                    return "LAST_MODIFY_PROPERTY_DATE";
+                default:
+                    return "ALLOC_DATE";
+            }
         }
 
         /// <summary>
@@ -2386,29 +2450,100 @@ namespace com.solvetec.crm.dao
             int platform_id, int status, int no_contact_days, int talkback, int sort_rule, bool show_share, int date_type, int child_property_id, int child_source_id, int vip_id,
             int rcontact_type, int stock_age_from, int stock_age_to, List<CustomerInfo> list, int ps, int p)
         {
-            string order;
-            switch (sort_rule)
-            {
-                case 0:
-                    order = "REG_DATE";
-                    break;
-                case 2:
-                    order = "LAST_CONTACT_DATE";
-                    break;
-                case 3:
-                    order = "LAST_MODIFY_PROPERTY_DATE";
-                    break;
-                default:
-                    order = "ALLOC_DATE";
-                    break;
-            }
             MySqlCommand cmd = new MySqlCommand();
             cmd.CommandText = "SELECT * FROM " + table_ + myWhere13(user_id, province_id, city_id, key, text, property_id, begin, end, source_id, product, platform_id, status,
                 no_contact_days, talkback, date_type, child_property_id, child_source_id, vip_id, rcontact_type, stock_age_from, stock_age_to, cmd)
-                + " ORDER BY " + order + " DESC, CUSTOMER_ID DESC LIMIT @start,@ps";
+                + " ORDER BY " + orderField13(sort_rule) + " DESC, CUSTOMER_ID DESC LIMIT @start,@ps";
             cmd.Parameters.AddWithValue("@start", Math.Max(p, 0) * ps);
             cmd.Parameters.AddWithValue("@ps", ps);
             list13(cmd, list, "CustomerDB.searchMyCustomer");
+        }
+
+        /// <summary>
+        /// 全部客户按简单条件计数：text姓名/电话/编号，telephone电话，property_id分类、begin_money资金量下限、user_id归属人（0或-1不限），
+        /// begin/end登记日期（"yyyy-MM-dd"，含end当天，null不限），status状态（-1不限）
+        /// </summary>
+        public int searchCount(string text, string telephone, int property_id, int begin_money, int user_id, string begin, string end, int status)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+            cmd.CommandText = "SELECT COUNT(*) FROM " + table_ + shortWhere13(text, telephone, property_id, begin_money, user_id, begin, end, status, cmd);
+            return count13(cmd, "CustomerDB.searchCount");
+        }
+
+        /// <summary>
+        /// 同上条件的第p页（从0起，每页ps条），最近登记的在前
+        /// </summary>
+        public void search(string text, string telephone, int property_id, int begin_money, int user_id, string begin, string end, int status, List<CustomerInfo> list, int ps, int p)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+            cmd.CommandText = "SELECT * FROM " + table_ + shortWhere13(text, telephone, property_id, begin_money, user_id, begin, end, status, cmd)
+                + " ORDER BY REG_DATE DESC, CUSTOMER_ID DESC LIMIT @start,@ps";
+            cmd.Parameters.AddWithValue("@start", Math.Max(p, 0) * ps);
+            cmd.Parameters.AddWithValue("@ps", ps);
+            list13(cmd, list, "CustomerDB.search");
+        }
+
+        private static string shortWhere13(string text, string telephone, int property_id, int begin_money, int user_id, string begin, string end, int status, MySqlCommand cmd)
+        {
+            string where = selectWhere12(null, user_id, text, cmd) + otherWhere12(property_id, 0, null, null, cmd) + dateWhere13(2, begin, end, cmd);
+            if (!Tools.isNull(telephone) && !telephone.Trim().Equals(""))
+            {
+                where += " AND (TELEPHONE LIKE @telephone OR SECOND_TELE LIKE @telephone OR THIRD_TELE LIKE @telephone)";
+                cmd.Parameters.AddWithValue("@telephone", "%" + telephone.Trim() + "%");
+            }
+            if (begin_money > 0)
+            {
+                where += " AND TOTAL_DEAL_MONEY>=@begin_money";
+                cmd.Parameters.AddWithValue("@begin_money", begin_money);
+            }
+            if (status >= 0)
+            {
+                where += " AND STATUS=@status";
+                cmd.Parameters.AddWithValue("@status", status);
+            }
+            return where;
+        }
+
+        /// <summary>
+        /// 按电话号码（三个号码字段任一个）读取客户，有多个时取最新的。找到返回0
+        /// </summary>
+        public int get(string telephone, CustomerInfo info)
+        {
+            int customer_id = getCustomerIDByTelephone(telephone);
+            if (customer_id == 0)
+                return DBError.UNKNOW_ERROR;
+            return get(customer_id, info);
+        }
+
+        /// <summary>
+        /// 清空客户的备注（包括备注全文）。成功返回0
+        /// </summary>
+        public int clearNotes(List<int> customer_ids)
+        {
+            executeIds12("DELETE FROM " + detail_table_ + " where FIND_IN_SET(CUSTOMER_ID, @ids)", customer_ids, null, "CustomerDB.clearNotes");
+            return executeIds12("UPDATE " + table_ + " SET CONTENT='' where FIND_IN_SET(CUSTOMER_ID, @ids)", customer_ids, null, "CustomerDB.clearNotes");
+        }
+
+        /// <summary>
+        /// 读取外部同步进来、还没有整理的客户资料（表中原样的电话、地址）。找到返回0
+        /// </summary>
+        public int getNoEncryptCustomer(int customer_id, CustomerInfo info)
+        {
+            return get(customer_id, info);
+        }
+
+        /// <summary>
+        /// 写回整理后的三个电话号码和地址。成功返回0
+        /// </summary>
+        public int updateImportantEncTelephoneAddr(int customer_id, CustomerInfo info)
+        {
+            Dictionary<string, object> values = new Dictionary<string, object>();
+            values.Add("@telephone", info.telephone == null ? "" : info.telephone);
+            values.Add("@second_tele", info.second_tele == null ? "" : info.second_tele);
+            values.Add("@third_tele", info.third_tele == null ? "" : info.third_tele);
+            values.Add("@addr", info.addr == null ? "" : info.addr);
+            return executeWithParams("UPDATE " + table_ + " SET TELEPHONE=@telephone, SECOND_TELE=@second_tele, THIRD_TELE=@third_tele, ADDR=@addr where CUSTOMER_ID=@customer_id",
+                customer_id, values, "CustomerDB.updateImportantEncTelephoneAddr");
         }
 
         /// <summary>

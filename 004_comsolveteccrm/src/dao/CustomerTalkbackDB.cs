@@ -103,6 +103,14 @@ namespace com.solvetec.crm.dao
         }
 
         /// <summary>
+        /// 客户的全部回访记录，新的在前
+        /// </summary>
+        public void getAllRecord(int customer_id, List<CustomerTalkbackInfo> list)
+        {
+            searchCustomerPage(customer_id, -1, -1, null, null, null, list, int.MaxValue, 0);
+        }
+
+        /// <summary>
         /// 客户在某部门的回访记录数
         /// </summary>
         public int searchByCustomerAndGroupCount(int customer_id, int group_id, string keyword, string begin_date, string end_date)
