@@ -28,7 +28,9 @@ namespace SampleDocking
         private void initMenu()
         {
             ToolStripMenuItem customer = addMenu("客户");
+            addMenuItem(customer, "全部客户", 77, () => new CustomerListForm());
             addMenuItem(customer, "我的客户", 92, () => new CustomerMeNewListForm());
+            addMenuItem(customer, "我的个人客户", 92, () => new CustomerMePersonListForm());
             addMenuItem(customer, "未分配客户", 102, () => new CustomerNoAllocListForm());
             addMenuItem(customer, "共享给我的客户", 513, () => new CustomerToMeShareListForm());
             addMenuItem(customer, "共享池", 185, () => new CustomerTrashListForm());
