@@ -483,9 +483,11 @@ INSERT INTO user_info (user_id, user_name, real_name, password, role_id, type_id
   (1, 'admin', '管理员', '21232f297a57a5a743894a0e4a801fc3', 1, 100, 1, 1, NOW()),
   (2, 'sales', '业务员', '9ed083b1436e5f40ef984b28255eef18', 2, 0, 1, 1, NOW());
 
--- The salesman's grants: 118 公告, 233, 124 (the three of the lite edition), 77 客户, 56 站内信息.
+-- The salesman's grants: 118 公告, 233, 124 (the three of the lite edition), 56 站内信息, and the
+-- salesman's own screens: 92 我的客户, 113 我的回访记录, 271 我收到的短信, 513 共享给我的客户,
+-- 2354 我的工作手机, 2368 我的微信聊天记录 (77, the all-customer list, is a manager's).
 INSERT INTO role_privilege (role_id, resource_id) VALUES
-  (2, 118), (2, 233), (2, 124), (2, 77), (2, 56);
+  (2, 118), (2, 233), (2, 124), (2, 56), (2, 92), (2, 113), (2, 271), (2, 513), (2, 2354), (2, 2368);
 INSERT INTO group_privilege (group_id, resource_id) VALUES
   (1, 60);
 INSERT INTO user_privilege (user_id, resource_id) VALUES

@@ -1,5 +1,6 @@
 // Stand-in for the companion programs (phone exchange, SMS gateway, notice and stop-word services, importer,
-// settings tool) that write the client's named pipes. It writes one event frame, a 4-byte little-endian length
+// settings tool) that write the client's named pipes, and (listen mode) for the outside dialler that reads the
+// pre-dial pipe the client writes. It writes one event frame, a 4-byte little-endian length
 // followed by the body fields in the order the client's listener thread (002_SampleDocking/src/com/solvetec/
 // crm/util/*CheckThread.cs) reads them: ints 4 bytes LE, strings int length + bytes (UTF-8 where the listener
 // uses getCSharpUtf8String).
@@ -120,6 +121,11 @@ namespace PipeEventStub
                 S("uin", "")));
             l.Add(new EventKind("import", "import_pipe", "CustomerImportCheckThread", "opens CustomerImportForm (the list forms write this pipe themselves)",
                 D("date_time", "default now")));
+            l.Add(new EventKind("prepare", "prepare_pipe", "outside dialler",
+                "pre-dial list: the list forms (加入预呼列表) write one frame per customer; serve it with: pipe-event listen prepare",
+                I("customer_id", ""),
+                S("telephone", ""),
+                S("customer_name", "")));
             l.Add(new EventKind("telephone_status", "telephone_status_change", "TelephoneStatusCheckThread",
                 "line status changed; the listener reads only the 4-byte length and takes the statuses from LoginServlet, so one/two are carried but not read",
                 I("one", "status of line one (1 = off-hook)"),
@@ -133,6 +139,9 @@ namespace PipeEventStub
         {
             Console.WriteLine("usage: pipe-event <event> [field=value ...] [pipe=NAME]");
             Console.WriteLine("  writes one frame (4-byte LE length + body) into \\\\.\\pipe\\<pipe> and exits 0, or 1 on failure.");
+            Console.WriteLine("       pipe-event listen <event> [count=N] [pipe=NAME]");
+            Console.WriteLine("  serves \\\\.\\pipe\\<pipe> in place of the program that reads it and prints the fields of each frame");
+            Console.WriteLine("  written into it (\"received <event> field=value ...\"); exits after N frames, or runs until killed.");
             Console.WriteLine("  fields not given are 0 / empty (date fields: the current time); pipe=NAME overrides the pipe name.");
             Console.WriteLine("  int = 4 bytes LE; utf8 = int length + UTF-8 bytes. Fields are written in the order shown.");
             Console.WriteLine();
@@ -154,6 +163,7 @@ namespace PipeEventStub
             Console.WriteLine("  pipe-event notice title=hello pdate=\"2024-01-01 10:00:00\"");
             Console.WriteLine("  pipe-event system_setting");
             Console.WriteLine("  pipe-event telephone_status one=1 two=0");
+            Console.WriteLine("  pipe-event listen prepare");
         }
 
         private static EventKind find(List<EventKind> all, string name)
@@ -165,6 +175,105 @@ namespace PipeEventStub
                     return e;
             }
             return null;
+        }
+
+        /// <summary>
+        /// Serves the pipe as the client's own listeners do: one frame per connection (4-byte length, then
+        /// that many bytes; what the writer sends after it is dropped with the connection); prints the
+        /// fields of every frame in the event's order. Stops after count frames (0 = never).
+        /// </summary>
+        private static int listen(EventKind ev, string pipe, int count)
+        {
+            Console.WriteLine("listening on \\\\.\\pipe\\" + pipe + " for " + ev.name);
+            int received = 0;
+            NamedPipeServerStream next = null;
+            while (count <= 0 || received < count)
+            {
+                try
+                {
+                    if (next == null)
+                        next = new NamedPipeServerStream(pipe, PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances);
+                    using (NamedPipeServerStream server = next)
+                    {
+                        server.WaitForConnection();
+                        // the next instance listens before this one closes, so a writer that connects
+                        // meanwhile is not lost
+                        next = new NamedPipeServerStream(pipe, PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances);
+                        byte[] head = read(server, 4);
+                        if (head == null)
+                            continue;
+                        int size = BitConverter.ToInt32(head, 0);
+                        if (size < 0 || size > MAX_BODY)
+                        {
+                            Console.WriteLine("dropped a frame of length " + size);
+                            continue;
+                        }
+                        byte[] body = read(server, size);
+                        if (body == null)
+                        {
+                            Console.WriteLine("frame cut short: length " + size);
+                            continue;
+                        }
+                        Console.WriteLine("received " + ev.name + decode(ev, body));
+                        received++;
+                    }
+                }
+                catch (IOException ex)
+                {
+                    Console.Error.WriteLine("pipe-event: \\\\.\\pipe\\" + pipe + ": " + ex.Message);
+                    return 1;
+                }
+            }
+            if (next != null)
+                next.Dispose();
+            return 0;
+        }
+
+        /// <summary>Reads exactly n bytes, or returns null at the end of the connection.</summary>
+        private static byte[] read(Stream stream, int n)
+        {
+            byte[] b = new byte[n];
+            int got = 0;
+            while (got < n)
+            {
+                int r = stream.Read(b, got, n - got);
+                if (r <= 0)
+                    return null;
+                got += r;
+            }
+            return b;
+        }
+
+        private static string decode(EventKind ev, byte[] body)
+        {
+            StringBuilder shown = new StringBuilder();
+            int pos = 0;
+            foreach (Field f in ev.fields)
+            {
+                if (pos + 4 > body.Length)
+                {
+                    shown.Append(" (").Append(f.name).Append(" missing)");
+                    return shown.ToString();
+                }
+                int n = BitConverter.ToInt32(body, pos);
+                pos += 4;
+                if (f.kind == FieldKind.Int)
+                {
+                    shown.Append(' ').Append(f.name).Append('=').Append(n);
+                    continue;
+                }
+                if (n < 0 || pos + n > body.Length)
+                {
+                    shown.Append(" (").Append(f.name).Append(" cut short)");
+                    return shown.ToString();
+                }
+                string v = (f.kind == FieldKind.Utf8 ? Encoding.UTF8 : Encoding.ASCII).GetString(body, pos, n);
+                pos += n;
+                shown.Append(' ').Append(f.name).Append("=\"").Append(v).Append('"');
+            }
+            if (pos < body.Length)
+                shown.Append(" (").Append(body.Length - pos).Append(" bytes more)");
+            return shown.ToString();
         }
 
         public static int Main(string[] args)
@@ -183,6 +292,19 @@ namespace PipeEventStub
                 return 0;
             }
 
+            bool listening = args[0] == "listen";
+            if (listening)
+            {
+                if (args.Length < 2)
+                {
+                    Console.Error.WriteLine("pipe-event: listen needs an event (run without arguments for the list)");
+                    return 1;
+                }
+                string[] rest = new string[args.Length - 1];
+                Array.Copy(args, 1, rest, 0, rest.Length);
+                args = rest;
+            }
+
             EventKind ev = find(all, args[0]);
             if (ev == null)
             {
@@ -191,6 +313,7 @@ namespace PipeEventStub
             }
 
             string pipe = ev.pipe;
+            int count = 0;
             Dictionary<string, string> values = new Dictionary<string, string>();
             for (int i = 1; i < args.Length; i++)
             {
@@ -207,6 +330,15 @@ namespace PipeEventStub
                     pipe = val;
                     continue;
                 }
+                if (listening && key == "count")
+                {
+                    if (!int.TryParse(val, out count))
+                    {
+                        Console.Error.WriteLine("pipe-event: count needs an int, got '" + val + "'");
+                        return 1;
+                    }
+                    continue;
+                }
                 string real;
                 if (ev.aliases.TryGetValue(key, out real))
                     key = real;
@@ -220,6 +352,9 @@ namespace PipeEventStub
                 }
                 values[key] = val;
             }
+
+            if (listening)
+                return listen(ev, pipe, count);
 
             MemoryStream body = new MemoryStream();
             StringBuilder shown = new StringBuilder();

@@ -188,7 +188,7 @@ namespace Crm.Tests
             }
         }
 
-        [Fact(Skip = "hangs under Mono: the export dialog driven by a timer does not close; not finished in time")]
+        [Fact]
         public void MyCustomerExportWritesTheTextFile()
         {
             Assert.Null(Session.Login("sales", "sales"));

@@ -1943,18 +1943,8 @@ namespace com.solvetec.crm.dao
                 where += " AND STATUS=@status";
                 cmd.Parameters.AddWithValue("@status", status);
             }
-            DateTime d;
-            if (!Tools.isNull(begin) && DateTime.TryParse(begin, out d))
-            {
-                where += " AND REG_DATE>=@begin";
-                cmd.Parameters.AddWithValue("@begin", d);
-            }
-            if (!Tools.isNull(end) && DateTime.TryParse(end, out d))
-            {
-                where += " AND REG_DATE<@end";
-                cmd.Parameters.AddWithValue("@end", d);
-            }
-            return where;
+            //登记日期，end当天也算在内
+            return where + dateWhere13(2, begin, end, cmd);
         }
 
         /// <summary>
