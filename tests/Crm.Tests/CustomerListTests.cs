@@ -169,6 +169,52 @@ namespace Crm.Tests
     }
 
     [Collection("program")]
+    public class CustomerListMenuTests
+    {
+        [Fact]
+        public void ListsOpenFromTheMenuWithTheirHeadersAndFollowThePrivileges()
+        {
+            Assert.Null(Session.Login("admin", "admin"));
+            Admin.Exec("insert into sms(from_user_id, to_user_id, content, pdate) values(1, 2, '表头', now())");
+            MainForm main = Lists.Main();
+            try
+            {
+                // bound in the constructor, before the screen is docked: the headers and hidden columns stay
+                DataGridView grid = Lists.Grid(Lists.Open(main, "全部客户"));
+                Assert.Equal("编号", grid.Columns["customer_id"].HeaderText);
+                Assert.False(grid.Columns["group_id"].Visible);
+                Assert.Equal(0, grid.Columns["customer_id"].DisplayIndex);
+                Assert.Equal(1, grid.Columns["customer_name"].DisplayIndex);
+                grid = Lists.Grid(Lists.Open(main, "我的个人客户"));
+                Assert.Equal("编号", grid.Columns["customer_id"].HeaderText);
+                Assert.False(grid.Columns["user_name"].Visible);
+                grid = Admin.Find<DataGridView>(Lists.Open(main, "我发送的站内短信"), "dataGridView_Sms");
+                Assert.Equal("发送时间", grid.Columns["pdate"].HeaderText);
+                Assert.False(grid.Columns["sms_id"].Visible);
+            }
+            finally
+            {
+                main.Close();
+            }
+
+            // the salesman's role holds his own screens, not the all-customer list or the managers' screens
+            Assert.Null(Session.Login("sales", "sales"));
+            main = Lists.Main();
+            try
+            {
+                foreach (string own in new string[] { "我的客户", "我的个人客户", "我的回访记录", "我收到的短信", "共享给我的客户" })
+                    Assert.NotNull(Lists.Item(main, own));
+                Assert.Null(Lists.Item(main, "全部客户"));
+                Assert.Null(Lists.Item(main, "员工管理"));
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+    }
+
+    [Collection("program")]
     public class AllCustomerSearchTests
     {
         [Fact]

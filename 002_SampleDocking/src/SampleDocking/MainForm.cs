@@ -175,7 +175,50 @@ namespace SampleDocking
             form.FormClosed += delegate { tabControlMain.TabPages.Remove(tab); };
             tabControlMain.TabPages.Add(tab);
             tabControlMain.SelectedTab = tab;
+            List<Action> restore = new List<Action>();
+            keepGridColumns(form, restore);
             form.Show();
+            foreach (Action a in restore)
+                a();
+        }
+
+        /// <summary>
+        /// Mono 在表格句柄创建时按数据源重新生成自动生成的列：窗口在构造时绑定的表格，
+        /// 停靠显示时丢掉了构造时设置的列标题、隐藏列、宽度、顺序和格式，显示后按列名恢复
+        /// </summary>
+        private static void keepGridColumns(Control parent, List<Action> restore)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                DataGridView grid = control as DataGridView;
+                if (grid != null && grid.DataSource != null && !grid.IsHandleCreated)
+                {
+                    List<object[]> saved = new List<object[]>();
+                    foreach (DataGridViewColumn column in grid.Columns)
+                        saved.Add(new object[] { column.Name, column.HeaderText, column.Visible, column.Width, column.DisplayIndex, column.DefaultCellStyle.Clone() });
+                    saved.Sort((x, y) => ((int)x[4]).CompareTo((int)y[4]));
+                    DataGridViewColumn first = grid.Columns.Count > 0 ? grid.Columns[0] : null;
+                    restore.Add(delegate
+                    {
+                        if (first == null || grid.Columns.Contains(first))
+                            return;
+                        // Mono 的列顺序按DisplayIndex重排，把列按原来的顺序逐个移到最后，即得原来的顺序
+                        int end = grid.Columns.Count;
+                        foreach (object[] c in saved)
+                        {
+                            DataGridViewColumn column = grid.Columns[(string)c[0]];
+                            if (column == null)
+                                continue;
+                            column.HeaderText = (string)c[1];
+                            column.Visible = (bool)c[2];
+                            column.Width = (int)c[3];
+                            column.DefaultCellStyle = (DataGridViewCellStyle)c[5];
+                            column.DisplayIndex = end++;
+                        }
+                    });
+                }
+                keepGridColumns(control, restore);
+            }
         }
 
         /// <summary>
