@@ -1,13 +1,18 @@
 #!/usr/bin/env bash
-# Starts the program: database, the CRM event server stand-in, then the client.
+# Starts the program: database, the CRM event server and WeChat web server stand-ins, then the client.
 set -e
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 ./db/setup.sh --keep
 dotnet build Crm.csproj -nologo -v q
-dotnet build stubs/crm-server/crm-server.csproj -nologo -v q
-dotnet build stubs/pipe-event/pipe-event.csproj -nologo -v q
+for s in crm-server pipe-event wechat-server; do dotnet build stubs/$s/$s.csproj -nologo -v q; done
 mono stubs/crm-server/bin/Debug/net48/crm-server.exe 9800 9999 > crm-server.log 2>&1 &
 server=$!
-trap 'kill $server 2>/dev/null' EXIT
+mono stubs/wechat-server/bin/Debug/net48/wechat-server.exe 9801 > wechat-server.log 2>&1 &
+wx_server=$!
+trap 'kill $server $wx_server 2>/dev/null' EXIT
+# WeChat requests go to the stand-in: wx_server= in Config.cfg beside crm.exe, the other keys kept.
+cfg=bin/Config.cfg
+{ if [ -f $cfg ]; then grep -v '^wx_server=' $cfg || true; fi; echo "wx_server=http://127.0.0.1:9801"; } > $cfg.new
+mv $cfg.new $cfg
 mono bin/crm.exe
