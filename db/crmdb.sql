@@ -1115,3 +1115,119 @@ CREATE TABLE IF NOT EXISTS customer_status_change (
   next_status_id INT NOT NULL DEFAULT 0,
   KEY idx_customer_status_change_status (status_id)
 ) DEFAULT CHARSET=utf8mb4;
+
+-- helper (WeChat core, 006_com): what the WeChat window's accounts store (ChatCore.db.DBObjTransfer).
+-- Contacts: is_effective 1 = in the friend list (0 deleted or blocked), is_black 1 = blocked, the WeChat
+-- AttrStatus/VerifyFlag, and the CRM province/city their WeChat province/city names stand for.
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS is_effective INT NOT NULL DEFAULT 1;
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS is_black INT NOT NULL DEFAULT 0;
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS attr_status VARCHAR(32) NOT NULL DEFAULT '0';
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS verify_flag INT NOT NULL DEFAULT 0;
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS province_id INT NOT NULL DEFAULT 0;
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS city_id INT NOT NULL DEFAULT 0;
+-- is_repeat 1 = the requester is already another account's customer (wx_customer_repeat)
+ALTER TABLE wx_add_quest_history ADD COLUMN IF NOT EXISTS is_repeat INT NOT NULL DEFAULT 0;
+
+-- Members of WeChat groups: uin the staff account, owner_rcontact_id the group in weixin_rcontact.
+CREATE TABLE IF NOT EXISTS weixin_group_members (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  uin VARCHAR(64) NOT NULL DEFAULT '',
+  owner_rcontact_id INT NOT NULL DEFAULT 0,
+  user_name VARCHAR(128) NOT NULL DEFAULT '',
+  member_uin VARCHAR(64) NOT NULL DEFAULT '',
+  nick_name VARCHAR(128) NOT NULL DEFAULT '',
+  display_name VARCHAR(128) NOT NULL DEFAULT '',
+  remark_name VARCHAR(128) NOT NULL DEFAULT '',
+  alias VARCHAR(64) NOT NULL DEFAULT '',
+  attr_status VARCHAR(32) NOT NULL DEFAULT '',
+  sex VARCHAR(8) NOT NULL DEFAULT '',
+  province VARCHAR(64) NOT NULL DEFAULT '',
+  city VARCHAR(64) NOT NULL DEFAULT '',
+  signature VARCHAR(255) NOT NULL DEFAULT '',
+  create_time DATETIME NULL,
+  KEY idx_weixin_group_members_group (owner_rcontact_id),
+  KEY idx_weixin_group_members_uin (uin)
+) DEFAULT CHARSET=utf8mb4;
+
+-- Friends a staff account lost or deleted and groups it left (rcontact_type 1 friend, 2 group).
+CREATE TABLE IF NOT EXISTS wx_delete_history (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  owner_uin VARCHAR(64) NOT NULL DEFAULT '',
+  rcontact_id INT NOT NULL DEFAULT 0,
+  user_name VARCHAR(128) NOT NULL DEFAULT '',
+  nick_name VARCHAR(128) NOT NULL DEFAULT '',
+  remark_name VARCHAR(128) NOT NULL DEFAULT '',
+  alias VARCHAR(64) NOT NULL DEFAULT '',
+  rcontact_type INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  create_time DATETIME NULL,
+  KEY idx_wx_delete_history_owner (owner_uin)
+) DEFAULT CHARSET=utf8mb4;
+
+-- Logins (directs 0) and logouts (directs 1) of the staff accounts; sync_number is the sync result at logout.
+CREATE TABLE IF NOT EXISTS weixin_login_history (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  uin VARCHAR(64) NOT NULL DEFAULT '',
+  nick_name VARCHAR(128) NOT NULL DEFAULT '',
+  user_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  directs INT NOT NULL DEFAULT 0,
+  way INT NOT NULL DEFAULT 0,
+  sync_number INT NOT NULL DEFAULT 0,
+  create_time DATETIME NULL,
+  KEY idx_weixin_login_history_uin (uin)
+) DEFAULT CHARSET=utf8mb4;
+
+-- A friend request from someone who is already a customer (exits_customer_id on the account exits_uin).
+CREATE TABLE IF NOT EXISTS wx_customer_repeat (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  uin VARCHAR(64) NOT NULL DEFAULT '',
+  user_name VARCHAR(128) NOT NULL DEFAULT '',
+  nick_name VARCHAR(128) NOT NULL DEFAULT '',
+  alias VARCHAR(64) NOT NULL DEFAULT '',
+  exits_customer_id INT NOT NULL DEFAULT 0,
+  exits_uin VARCHAR(64) NOT NULL DEFAULT '',
+  new_customer_id INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  create_time DATETIME NULL,
+  KEY idx_wx_customer_repeat_uin (uin)
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS weixin_sync_error (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  uin VARCHAR(64) NOT NULL DEFAULT '',
+  content TEXT NULL,
+  create_time DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+
+-- The latest-contact list of a staff account as it was at logout.
+CREATE TABLE IF NOT EXISTS weixin_last_contact (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  uin VARCHAR(64) NOT NULL DEFAULT '',
+  rcontact_id INT NOT NULL DEFAULT 0,
+  sort_index INT NOT NULL DEFAULT 0,
+  unread_count INT NOT NULL DEFAULT 0,
+  last_draft TEXT NULL,
+  KEY idx_weixin_last_contact_uin (uin)
+) DEFAULT CHARSET=utf8mb4;
+
+-- Messages a user keeps as favourites: content is the message JSON, remark the user's label.
+CREATE TABLE IF NOT EXISTS weixin_favourite (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  msg_id VARCHAR(64) NOT NULL DEFAULT '',
+  uin VARCHAR(64) NOT NULL DEFAULT '',
+  user_id INT NOT NULL DEFAULT 0,
+  remark VARCHAR(128) NOT NULL DEFAULT '',
+  content MEDIUMTEXT NULL,
+  create_time DATETIME NULL,
+  KEY idx_weixin_favourite_user (user_id)
+) DEFAULT CHARSET=utf8mb4;
+
+-- WeChat window settings of a user: auto reply auto_text after auto_time idle minutes (below 0: off).
+CREATE TABLE IF NOT EXISTS wx_setting (
+  user_id INT NOT NULL PRIMARY KEY,
+  auto_time INT NOT NULL DEFAULT -1,
+  auto_text VARCHAR(500) NOT NULL DEFAULT ''
+) DEFAULT CHARSET=utf8mb4;

@@ -37,5 +37,12 @@ namespace com.solvetec.crm.bean
         public string alloc_weixin_number { get; set; } = "";
         public string customer_name { get; set; } = "";
         public string alloc_user_name { get; set; } = "";
+
+        //微信客户端保存：1 在好友列表中 0 已删除或拉黑，is_black 1 被拉黑，客户的属性
+        public int is_effective { get; set; }
+        public int is_black { get; set; }
+        public int province_id { get; set; }
+        public int city_id { get; set; }
+        public int property_id { get; set; }
     }
 }

@@ -2532,5 +2532,16 @@ namespace com.solvetec.crm.dao
                 catch (System.Exception ex) { }
             }
         }
+
+        /// <summary>
+        /// 员工微信owner_uin上微信号为weixin的客户编号（有多个时取最新的），没有返回0
+        /// </summary>
+        public int getCustomerIDByWeixin(string owner_uin, string weixin)
+        {
+            int id = 0;
+            WeixinDBExec.query("CustomerDB.getCustomerIDByWeixin", "SELECT customer_id FROM " + table_ + " WHERE owner_uin=@owner_uin AND weixin=@weixin ORDER BY customer_id DESC LIMIT 1",
+                delegate(MySqlDataReader r) { id = Convert.ToInt32(r["customer_id"]); }, "@owner_uin", owner_uin, "@weixin", weixin);
+            return id;
+        }
     }
 }

@@ -295,5 +295,31 @@ namespace com.solvetec.crm.dao
             }
             return ret;
         }
+
+        /// <summary>
+        /// 员工自己的全部常用语
+        /// </summary>
+        public void getAllByUser(List<GreetInfo> list, int user_id)
+        {
+            MySqlCommand myCommand = new MySqlCommand("SELECT * FROM " + table_ + " where user_id=@user_id ORDER BY id");
+            myCommand.Parameters.AddWithValue("@user_id", user_id);
+            query(null, myCommand, list, "GreetDB.getAllByUser");
+        }
+
+        /// <summary>
+        /// 删除一条和它下面的所有目录与常用语，成功返回0
+        /// </summary>
+        public int deleteAll(int id)
+        {
+            List<int> children = new List<int>();
+            WeixinDBExec.query("GreetDB.deleteAll", "SELECT id FROM " + table_ + " where parentid=@id",
+                delegate(MySqlDataReader r) { children.Add(Convert.ToInt32(r["id"])); }, "@id", id);
+            foreach (int child in children)
+            {
+                if (child != id && deleteAll(child) != 0)
+                    return DBError.DB_SQL_EXEC_ERROR;
+            }
+            return delete(id);
+        }
     }
 }

@@ -384,5 +384,71 @@ namespace com.solvetec.crm.dao
             }
             return nick_name;
         }
+
+        /// <summary>
+        /// 按微信uin读取（有多个时取最新的），成功返回0，没有返回-1
+        /// </summary>
+        public int get(string uin, UserWeixinInfo info)
+        {
+            if (Tools.isNull(uin))
+                return -1;
+            int n = WeixinDBExec.query("UserWeixinDB.get(uin)", "SELECT " + weixin_columns_ + " FROM " + table_ + " WHERE uin=@uin ORDER BY weixin_id DESC LIMIT 1",
+                delegate(MySqlDataReader r) { supply(r, info); }, "@uin", uin);
+            return n > 0 ? 0 : -1;
+        }
+
+        public int getInfoByUin(string uin, UserWeixinInfo info)
+        {
+            return get(uin, info);
+        }
+
+        /// <summary>
+        /// 微信昵称改了时，把登记的昵称old_nick改成new_nick
+        /// </summary>
+        public int checkNickName(string old_nick, string new_nick, string uin)
+        {
+            int ret = WeixinDBExec.execute("UserWeixinDB.checkNickName", "UPDATE " + table_ + " SET nick_name=@new_nick WHERE uin=@uin AND nick_name=@old_nick",
+                "@new_nick", new_nick, "@uin", uin, "@old_nick", old_nick);
+            return ret < 0 ? -1 : 0;
+        }
+
+        /// <summary>
+        /// 使用这个微信uin的员工编号（没有分配给员工时为0），info得到员工、部门和微信号
+        /// </summary>
+        public int getUserIdAndNumberByUin(string uin, UserWeixinInfo info)
+        {
+            int user_id = 0;
+            WeixinDBExec.query("UserWeixinDB.getUserIdAndNumberByUin", "SELECT user_id,group_id,weixin_number FROM " + table_ + " WHERE uin=@uin AND user_id>0 ORDER BY weixin_id DESC LIMIT 1",
+                delegate(MySqlDataReader r)
+                {
+                    user_id = Convert.ToInt32(r["user_id"]);
+                    info.user_id = user_id;
+                    info.group_id = Convert.ToInt32(r["group_id"]);
+                    info.weixin_number = r["weixin_number"].ToString();
+                }, "@uin", uin);
+            return user_id;
+        }
+
+        /// <summary>
+        /// 这些微信号在线：最后登录时间为现在
+        /// </summary>
+        public int updateLastLogin(List<string> uins)
+        {
+            if (uins == null || uins.Count == 0)
+                return 0;
+            int ret = WeixinDBExec.execute("UserWeixinDB.updateLastLogin", "UPDATE " + table_ + " SET last_login_date=NOW(),is_online=1 WHERE FIND_IN_SET(uin,@uins)",
+                "@uins", string.Join(",", uins));
+            return ret < 0 ? -1 : 0;
+        }
+
+        /// <summary>
+        /// 微信号登录(1)或退出(0)
+        /// </summary>
+        public int updateOnline(string uin, int is_online)
+        {
+            int ret = WeixinDBExec.execute("UserWeixinDB.updateOnline", "UPDATE " + table_ + " SET is_online=@is_online WHERE uin=@uin",
+                "@is_online", is_online, "@uin", uin);
+            return ret < 0 ? -1 : 0;
+        }
     }
 }

@@ -51,5 +51,33 @@ namespace com.solvetec.crm.dao
             }
             return found;
         }
+
+        /// <summary>
+        /// 记下消息的文件放在了文件服务器server_ip上，返回新编号（readweixin.php?id=按它取文件），出错返回-1
+        /// </summary>
+        public int add(WeixinDocumentInfo info)
+        {
+            return WeixinDBExec.insert("WeixinDocumentDB.add", "INSERT INTO " + table_ + " (uin,msg_id,server_ip,file_name,file_size,create_time) VALUES (@uin,@msg_id,@server_ip,@file_name,@file_size,NOW())",
+                "@uin", info.uin, "@msg_id", info.msg_id, "@server_ip", info.server_ip, "@file_name", info.file_name, "@file_size", info.file_size);
+        }
+
+        public int delete(int id)
+        {
+            return WeixinDBExec.execute("WeixinDocumentDB.delete", "DELETE FROM " + table_ + " WHERE id=@id", "@id", id) < 0 ? -1 : 0;
+        }
+
+        /// <summary>
+        /// uin的msg_id消息的文件（新的在前）
+        /// </summary>
+        public void getByMsgId(string msg_id, string uin, List<WeixinDocumentInfo> list)
+        {
+            WeixinDBExec.query("WeixinDocumentDB.getByMsgId", "SELECT * FROM " + table_ + " WHERE uin=@uin AND msg_id=@msg_id ORDER BY id DESC",
+                delegate(MySqlDataReader reader)
+                {
+                    WeixinDocumentInfo info = new WeixinDocumentInfo();
+                    WeixinDataFill.fill(reader, info);
+                    list.Add(info);
+                }, "@uin", uin, "@msg_id", msg_id);
+        }
     }
 }

@@ -297,5 +297,52 @@ namespace com.solvetec.crm.dao
         public void commit()
         {
         }
+
+        /// <summary>
+        /// 微信客户端保存一条消息，返回新编号，出错返回-1；create_time为"yyyy-MM-dd HH:mm:ss"（空为当前时间）
+        /// </summary>
+        public int add(WeixinMessageInfo info)
+        {
+            DateTime t;
+            if (!DateTime.TryParse(info.create_time, out t))
+                t = DateTime.Now;
+            return WeixinDBExec.insert("WeixinMessageSolrDAO.add", "INSERT INTO " + table_
+                + " (msg_id,from_username,to_username,msg_type,app_msg_type,content,status,img_status,create_time,create_time_stamp,voice_length,play_length,file_name,file_size,media_id,url,"
+                + "user_id,group_id,uin,rcontact_id,from_group_member_show_name,from_group_member_uin,directs,img_height,img_width)"
+                + " VALUES (@msg_id,@from_username,@to_username,@msg_type,@app_msg_type,@content,@status,@img_status,@create_time,@create_time_stamp,@voice_length,@play_length,@file_name,@file_size,@media_id,@url,"
+                + "@user_id,@group_id,@uin,@rcontact_id,@from_group_member_show_name,@from_group_member_uin,@directs,@img_height,@img_width)",
+                "@msg_id", info.msg_id, "@from_username", info.from_username, "@to_username", info.to_username, "@msg_type", info.msg_type,
+                "@app_msg_type", info.app_msg_type, "@content", info.content, "@status", info.status, "@img_status", info.img_status,
+                "@create_time", t, "@create_time_stamp", ((long)(t.ToUniversalTime() - new DateTime(1970, 1, 1)).TotalSeconds).ToString(),
+                "@voice_length", info.voice_length, "@play_length", info.play_length, "@file_name", info.file_name, "@file_size", info.file_size,
+                "@media_id", info.media_id, "@url", info.url, "@user_id", info.user_id, "@group_id", info.group_id, "@uin", info.uin,
+                "@rcontact_id", info.rcontact_id, "@from_group_member_show_name", info.from_group_member_show_name,
+                "@from_group_member_uin", info.from_group_member_uin, "@directs", info.directs, "@img_height", info.img_height, "@img_width", info.img_width);
+        }
+
+        /// <summary>
+        /// 员工微信uin的一条消息（按微信的消息号msg_id）；找到返回true
+        /// </summary>
+        public bool getByMsgId(string msg_id, string uin, WeixinMessageInfo info)
+        {
+            return WeixinDBExec.query("WeixinMessageSolrDAO.getByMsgId", "SELECT m.*, DATE_FORMAT(m.create_time,'%Y-%m-%d %H:%i:%s') AS create_time_text FROM " + table_
+                + " m WHERE m.uin=@uin AND m.msg_id=@msg_id ORDER BY m.id LIMIT 1",
+                delegate(MySqlDataReader reader) { supply(reader, info); }, "@uin", uin, "@msg_id", msg_id) > 0;
+        }
+
+        /// <summary>
+        /// 与某好友最近的count条消息，旧的在前
+        /// </summary>
+        public void getLastByRcontact(int rcontact_id, string uin, int count, List<WeixinMessageInfo> list)
+        {
+            WeixinDBExec.query("WeixinMessageSolrDAO.getLastByRcontact", "SELECT m.*, DATE_FORMAT(m.create_time,'%Y-%m-%d %H:%i:%s') AS create_time_text FROM " + table_
+                + " m WHERE m.rcontact_id=@rcontact_id AND m.uin=@uin ORDER BY m.create_time DESC, m.id DESC LIMIT @count",
+                delegate(MySqlDataReader reader)
+                {
+                    WeixinMessageInfo info = new WeixinMessageInfo();
+                    supply(reader, info);
+                    list.Insert(0, info);
+                }, "@rcontact_id", rcontact_id, "@uin", uin, "@count", count);
+        }
     }
 }

@@ -186,5 +186,21 @@ namespace com.solvetec.crm.dao
             }
             return ret;
         }
+
+        /// <summary>
+        /// 员工微信owner_uin的红包消息msgid的金额；还没有记录时记下一条（好友为客户customer_id在该微信上的联系人），成功返回0
+        /// </summary>
+        public int updatePacketMoney(double money, int customer_id, string msgid, string owner_uin)
+        {
+            int ret = WeixinDBExec.execute("WeixinMoneyDB.updatePacketMoney", "UPDATE " + table_ + " SET feedesc=@money WHERE msgid=@msgid AND owner_uin=@owner_uin",
+                "@money", money, "@msgid", msgid, "@owner_uin", owner_uin);
+            if (ret != 0)
+                return ret < 0 ? -1 : 0;
+            ret = WeixinDBExec.execute("WeixinMoneyDB.updatePacketMoney", "INSERT INTO " + table_ + " (msgid,owner_uin,rcontact_id,feedesc,create_time,trans_date,user_id,group_id)"
+                + " SELECT @msgid,@owner_uin,IFNULL(r.id,0),@money,NOW(),NOW(),IFNULL(r.user_id,0),IFNULL(r.group_id,0) FROM (SELECT 1 AS one) d LEFT JOIN " + rcontact_table_
+                + " r ON r.owner_uin=@owner_uin AND r.customer_id=@customer_id LIMIT 1",
+                "@money", money, "@msgid", msgid, "@owner_uin", owner_uin, "@customer_id", customer_id);
+            return ret < 0 ? -1 : 0;
+        }
     }
 }

@@ -358,5 +358,133 @@ namespace com.solvetec.crm.dao
             }
             return found;
         }
+
+        /// <summary>
+        /// 微信客户端保存一个联系人，返回新编号，出错返回-1
+        /// </summary>
+        public int add(WeixinRcontactInfo info)
+        {
+            return WeixinDBExec.insert("WeixinRcontactDB.add", "INSERT INTO " + table_
+                + " (owner_uin,uin,user_name,nick_name,content,alias,customer_id,user_id,group_id,create_time,rcontact_type,province,city,signature,sex,attr_status,verify_flag,is_effective)"
+                + " VALUES (@owner_uin,@uin,@user_name,@nick_name,@content,@alias,@customer_id,@user_id,@group_id,NOW(),@rcontact_type,@province,@city,@signature,@sex,@attr_status,@verify_flag,@is_effective)",
+                "@owner_uin", info.owner_uin, "@uin", info.uin, "@user_name", info.user_name, "@nick_name", info.nick_name,
+                "@content", info.content, "@alias", info.alias, "@customer_id", info.customer_id, "@user_id", info.user_id,
+                "@group_id", info.group_id, "@rcontact_type", info.rcontact_type, "@province", info.province, "@city", info.city,
+                "@signature", info.signature, "@sex", info.sex, "@attr_status", info.attr_status.ToString(), "@verify_flag", info.verify_flag,
+                "@is_effective", info.is_effective);
+        }
+
+        /// <summary>
+        /// 改联系人的名字、备注、别名等（微信客户端同步时），成功返回0
+        /// </summary>
+        public int update(WeixinRcontactInfo info)
+        {
+            int ret = WeixinDBExec.execute("WeixinRcontactDB.update", "UPDATE " + table_
+                + " SET uin=@uin,user_name=@user_name,nick_name=@nick_name,content=@content,alias=@alias,province=@province,city=@city,signature=@signature,attr_status=@attr_status WHERE id=@id",
+                "@uin", info.uin, "@user_name", info.user_name, "@nick_name", info.nick_name, "@content", info.content, "@alias", info.alias,
+                "@province", info.province, "@city", info.city, "@signature", info.signature, "@attr_status", info.attr_status.ToString(), "@id", info.id);
+            return ret < 0 ? -1 : 0;
+        }
+
+        /// <summary>
+        /// 某员工微信的全部联系人（含对应客户的属性）
+        /// </summary>
+        public int getAllByOwnerUin(string owner_uin, List<WeixinRcontactInfo> list)
+        {
+            int n = WeixinDBExec.query("WeixinRcontactDB.getAllByOwnerUin", "SELECT r.*, IFNULL(c.property_id,0) AS property_id FROM " + table_ + " r LEFT JOIN "
+                + Tools.getConfusionTableName("customer") + " c ON c.customer_id=r.customer_id WHERE r.owner_uin=@owner_uin ORDER BY r.id",
+                delegate(MySqlDataReader reader)
+                {
+                    WeixinRcontactInfo info = new WeixinRcontactInfo();
+                    WeixinDataFill.fill(reader, info);
+                    list.Add(info);
+                }, "@owner_uin", owner_uin);
+            return n < 0 ? -1 : 0;
+        }
+
+        /// <summary>
+        /// 是某客户的微信联系人（有多个时取最新的），找到返回true
+        /// </summary>
+        public bool getByCustomerId(int customer_id, WeixinRcontactInfo info)
+        {
+            return WeixinDBExec.query("WeixinRcontactDB.getByCustomerId", "SELECT * FROM " + table_ + " WHERE customer_id=@customer_id ORDER BY id DESC LIMIT 1",
+                delegate(MySqlDataReader reader) { WeixinDataFill.fill(reader, info); }, "@customer_id", customer_id) > 0;
+        }
+
+        /// <summary>
+        /// 别名（微信号）为alias的联系人，各员工微信的都有
+        /// </summary>
+        public void getListByAlias(string alias, List<WeixinRcontactInfo> list)
+        {
+            WeixinDBExec.query("WeixinRcontactDB.getListByAlias", "SELECT * FROM " + table_ + " WHERE alias=@alias ORDER BY id",
+                delegate(MySqlDataReader reader)
+                {
+                    WeixinRcontactInfo info = new WeixinRcontactInfo();
+                    WeixinDataFill.fill(reader, info);
+                    list.Add(info);
+                }, "@alias", alias);
+        }
+
+        public int updateNickName(int id, string nick_name)
+        {
+            return updateColumn("nick_name", id, nick_name);
+        }
+
+        //备注名
+        public int updateContent(int id, string content)
+        {
+            return updateColumn("content", id, content);
+        }
+
+        public int updateCustomerId(int id, int customer_id)
+        {
+            return updateColumn("customer_id", id, customer_id);
+        }
+
+        public int updateBlack(int id, int is_black)
+        {
+            return updateColumn("is_black", id, is_black);
+        }
+
+        private int updateColumn(string column, int id, object value)
+        {
+            int ret = WeixinDBExec.execute("WeixinRcontactDB.update " + column, "UPDATE " + table_ + " SET " + column + "=@value WHERE id=@id", "@value", value, "@id", id);
+            return ret < 0 ? -1 : 0;
+        }
+
+        public int updateEffective(List<int> ids, int is_effective)
+        {
+            return updateColumn("is_effective", ids, is_effective);
+        }
+
+        public int updateRcontactType(List<int> ids, int rcontact_type)
+        {
+            return updateColumn("rcontact_type", ids, rcontact_type);
+        }
+
+        private int updateColumn(string column, List<int> ids, int value)
+        {
+            if (ids == null || ids.Count == 0)
+                return 0;
+            int ret = WeixinDBExec.execute("WeixinRcontactDB.update " + column, "UPDATE " + table_ + " SET " + column + "=@value WHERE FIND_IN_SET(id, @ids)",
+                "@value", value, "@ids", WeixinDBExec.idList(ids));
+            return ret < 0 ? -1 : 0;
+        }
+
+        public int updateProvinceCity(int id, int province_id, int city_id)
+        {
+            int ret = WeixinDBExec.execute("WeixinRcontactDB.updateProvinceCity", "UPDATE " + table_ + " SET province_id=@province_id,city_id=@city_id WHERE id=@id",
+                "@province_id", province_id, "@city_id", city_id, "@id", id);
+            return ret < 0 ? -1 : 0;
+        }
+
+        /// <summary>
+        /// 某员工微信拉黑的联系人编号
+        /// </summary>
+        public void getBlackIds(string owner_uin, List<int> ids)
+        {
+            WeixinDBExec.query("WeixinRcontactDB.getBlackIds", "SELECT id FROM " + table_ + " WHERE owner_uin=@owner_uin AND is_black=1",
+                delegate(MySqlDataReader reader) { ids.Add(Convert.ToInt32(reader["id"])); }, "@owner_uin", owner_uin);
+        }
     }
 }

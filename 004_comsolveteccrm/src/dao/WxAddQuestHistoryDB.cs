@@ -217,5 +217,59 @@ namespace com.solvetec.crm.dao
                 InitServlet.closeMySqlConnection(conn);
             }
         }
+
+        /// <summary>
+        /// 记下收到的加好友请求（同一员工微信同一请求人只记一次），成功返回0
+        /// </summary>
+        public int add(WxAddQuestHistoryInfo info)
+        {
+            int ret = WeixinDBExec.execute("WxAddQuestHistoryDB.add", "INSERT INTO " + table_
+                + " (uin,user_name,nick_name,alias,sex,content,province,city,signature,user_id,group_id,is_agree,create_time)"
+                + " SELECT @uin,@user_name,@nick_name,@alias,@sex,@content,@province,@city,@signature,@user_id,@group_id,@is_agree,NOW() FROM DUAL"
+                + " WHERE NOT EXISTS (SELECT 1 FROM " + table_ + " WHERE uin=@uin AND user_name=@user_name)",
+                "@uin", info.uin, "@user_name", info.user_name, "@nick_name", info.nick_name, "@alias", info.alias, "@sex", info.sex,
+                "@content", info.content, "@province", info.province, "@city", info.city, "@signature", info.signature,
+                "@user_id", info.user_id, "@group_id", info.group_id, "@is_agree", info.is_agree);
+            return ret < 0 ? -1 : 0;
+        }
+
+        /// <summary>
+        /// 请求已通过：改为同意；还没有记录时记下一条已同意的请求
+        /// </summary>
+        public int agree(WxAddQuestHistoryInfo info)
+        {
+            int ret = WeixinDBExec.execute("WxAddQuestHistoryDB.agree", "UPDATE " + table_ + " SET is_agree=1,agree_time=NOW() WHERE uin=@uin AND user_name=@user_name",
+                "@uin", info.uin, "@user_name", info.user_name);
+            if (ret != 0)
+                return ret < 0 ? -1 : 0;
+            ret = WeixinDBExec.execute("WxAddQuestHistoryDB.agree", "INSERT INTO " + table_
+                + " (uin,user_name,nick_name,alias,sex,content,province,city,signature,user_id,group_id,is_agree,create_time,agree_time)"
+                + " VALUES (@uin,@user_name,@nick_name,@alias,@sex,@content,@province,@city,@signature,@user_id,@group_id,1,NOW(),NOW())",
+                "@uin", info.uin, "@user_name", info.user_name, "@nick_name", info.nick_name, "@alias", info.alias, "@sex", info.sex,
+                "@content", info.content, "@province", info.province, "@city", info.city, "@signature", info.signature,
+                "@user_id", info.user_id, "@group_id", info.group_id);
+            return ret < 0 ? -1 : 0;
+        }
+
+        /// <summary>
+        /// 新加的好友若有待同意的请求（按请求人或昵称），改为同意；没有请求时不记
+        /// </summary>
+        public int agreeOnly(string uin, string user_name, string nick_name)
+        {
+            int ret = WeixinDBExec.execute("WxAddQuestHistoryDB.agreeOnly", "UPDATE " + table_
+                + " SET is_agree=1,agree_time=NOW() WHERE uin=@uin AND is_agree=0 AND (user_name=@user_name OR (nick_name<>'' AND nick_name=@nick_name))",
+                "@uin", uin, "@user_name", user_name, "@nick_name", nick_name);
+            return ret < 0 ? -1 : 0;
+        }
+
+        /// <summary>
+        /// 请求人已是别的客户（重复客户）
+        /// </summary>
+        public int updateRepeat(string user_name, string uin)
+        {
+            int ret = WeixinDBExec.execute("WxAddQuestHistoryDB.updateRepeat", "UPDATE " + table_ + " SET is_repeat=1 WHERE uin=@uin AND user_name=@user_name",
+                "@uin", uin, "@user_name", user_name);
+            return ret < 0 ? -1 : 0;
+        }
     }
 }

@@ -69,6 +69,16 @@ namespace com.solvetec.crm.util
             set { setValue("telephone_ext", value); }
         }
 
+        /// <summary>
+        /// Address of a stand-in WeChat web server (e.g. http://127.0.0.1:9801); empty means the real
+        /// WeChat hosts. CommonHttpClient sends every WeChat request there with its own path and query.
+        /// </summary>
+        public String wx_server
+        {
+            get { return getString("wx_server"); }
+            set { setValue("wx_server", value); }
+        }
+
         private void setValue(String key, int val)
         {
             String strVal = val.ToString();

@@ -3,7 +3,6 @@ using logutils;
 using com.solvetec.crm.objs;
 using com.solvetec.crm.bean;
 using com.solvetec.crm.utils;
-using com.solvetec.crm.common;
 using ChatCore.utils;
 
 namespace ChatCore

@@ -5,12 +5,7 @@ using Newtonsoft.Json;
 using com.solvetec.crm.utils;
 using logutils;
 using com.solvetec.crm.bean;
-using com.solvetec.crm.common.logs;
-using com.solvetec.crm.common.exceptions;
-using com.solvetec.crm.common.config;
-using com.solvetec.crm.common;
 using com.solvetec.crm.objs;
-using com.solvetec.crm.lib;
 
 namespace ChatCore.db
 {   

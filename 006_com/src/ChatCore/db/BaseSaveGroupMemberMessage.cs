@@ -4,15 +4,10 @@ using System.Web;
 using System.IO;
 using Newtonsoft.Json;
 using logutils;
-using com.solvetec.crm.common.logs;
-using com.solvetec.crm.common.config;
 using com.solvetec.crm.objs;
 using com.solvetec.crm.bean;
 using com.solvetec.crm.utils;
-using com.solvetec.crm.lib;
 using ChatCore.db;
-using com.solvetec.crm.common;
-using com.solvetec.crm.common.http;
 using com.solvetec.crm.threads;
 
 namespace ChatCore.db

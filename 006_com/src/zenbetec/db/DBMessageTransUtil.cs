@@ -142,6 +142,7 @@ namespace zenbetec.db
                     Url = info.url
                 };
                 loc.createContent(info.content);
+                msg = loc;
             }
             if (msg == null)
                 return null;

@@ -4,7 +4,6 @@ using System.Linq;
 using com.solvetec.crm.util;
 using com.solvetec.crm.WeixinApp;
 using com.solvetec.crm.objs;
-using com.solvetec.crm.logutil;
 using com.solvetec.crm.HTTP;
 using com.solvetec.crm.threads;
 

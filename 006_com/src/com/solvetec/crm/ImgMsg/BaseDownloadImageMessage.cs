@@ -2,7 +2,6 @@ using System.IO;
 using com.solvetec.crm.util;
 using com.solvetec.crm.WeixinApp;
 using com.solvetec.crm.objs;
-using com.solvetec.crm.logutil;
 using com.solvetec.crm.HTTP;
 using com.solvetec.crm.threads;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using crmlibx;
 using com.solvetec.crm.objs;
 using com.solvetec.crm.HTTP;
 using System.Threading;

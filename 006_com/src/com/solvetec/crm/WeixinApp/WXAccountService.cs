@@ -620,7 +620,7 @@ namespace com.solvetec.crm.WeixinApp
                             // Success is reported before the contact sync, so onLoginResult(0)
                             // handlers see only the contacts initWx put in the map.
                             saveLoginInfo(me, 0, -1, 0);
-                            com.solvetec.crm.util.WXConfig.initMediaDir();
+                            WXConfig.initMediaDir();
                             // Loaded here so onMatchedInDB has saved entries to match contacts
                             // against.
                             mLatestRestoreContact = zenbetec.nets.LastStateSaver.load(this);

@@ -175,7 +175,7 @@ namespace com.solvetec.crm.WeixinApp
             }
             // r comes from rtime and the last part from currentAjaxFlag, which grows on every
             // read, so no two polls build the same URL.
-            string url = string.Format("{0}{1}&r={2}&_{3}", _login_check_url, mSessionId, this.rtime, this.currentAjaxFlag);
+            string url = string.Format("{0}{1}&r={2}&_={3}", _login_check_url, mSessionId, this.rtime, this.currentAjaxFlag);
             byte[] bs = getb(url);
             if (null == bs)
             {

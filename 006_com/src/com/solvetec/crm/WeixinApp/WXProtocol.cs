@@ -629,7 +629,7 @@ namespace com.solvetec.crm.WeixinApp
                 long s = (long)(DateTime.Now.ToUniversalTime().Subtract(new DateTime(1970, 1, 1)).TotalMilliseconds);
 
                 String param = jMessage.ToString(Formatting.None);
-                byte[] buf = post(_sendmsg_url + sid + "&lang=en_GB&pass_ticket=" + passTicket + s, param);
+                byte[] buf = post(_sendmsg_url + sid + "&lang=en_GB&pass_ticket=" + passTicket + "&r=" + s, param);
 
                 if (buf == null || buf.Length == 0)
                 {
@@ -1091,9 +1091,8 @@ namespace com.solvetec.crm.WeixinApp
                 return null;
             }
 
-            // Returns only when both sid and uin are null. With just one of them null the request
-            // is still built.
-            if (sid == null && uin == null)
+            // Without a session (sid or uin missing) nothing is uploaded.
+            if (sid == null || uin == null)
             {
                 return null;
             }
@@ -1337,7 +1336,7 @@ namespace com.solvetec.crm.WeixinApp
                 {"UserName", user.UserName},
                 {"CmdId", 2},
                 {"RemarkName" , strNewRemark},
-                {"BaseRequest" , jInfo.ToString(Formatting.None, null)}
+                {"BaseRequest" , jInfo}
             };
 
             String param = jRemark.ToString(Formatting.None, null);
@@ -2794,7 +2793,7 @@ namespace com.solvetec.crm.WeixinApp
 
             String param = jSandMsg.ToString(Formatting.None, null);
 
-            String url = _sendmsg_url;
+            String url = _sendmsg_url + sid + "&lang=en_GB&pass_ticket=" + passTicket;
             byte[] buf = null;
             buf = post(url, param);
 

@@ -27,6 +27,12 @@ namespace com.solvetec.crm.objs
     
     public class WXMsg
     {
+        /// <summary>
+        /// Values of directs: sent by the own account, received from the friend.
+        /// </summary>
+        public const int WX_MD_SEND = 0;
+        public const int WX_MD_RECV = 1;
+
         private bool disposed = false;
 
         public int User_id { get; set; }

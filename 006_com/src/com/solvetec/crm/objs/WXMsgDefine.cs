@@ -7,6 +7,7 @@ namespace com.solvetec.crm.objs
     public class WXMsgDefine
     {
         public static int WX_M_TEXXT = 1;
+        public static int WX_M_TEXT = 1;
         public static int WX_M_IMAGE = 3;
         
         public static int WX_M_AUDIO = 34;

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace com.solvetec.crm.utils
 {
-    public class JOUtil
+    public static class JOUtil
     {
         /// <summary>
         /// Returns default(T) for a null object, a null or empty key, a missing property, or a
@@ -12,7 +12,7 @@ namespace com.solvetec.crm.utils
         /// get&lt;int&gt; on {"n":""} returns 0, and a missing value cannot be told apart from a
         /// real 0.
         /// </summary>
-        public static T get<T>(JObject jo, string strKey)
+        public static T get<T>(this JObject jo, string strKey)
         {
             T objRet = default(T);
 

@@ -82,7 +82,9 @@ namespace com.solvetec.crm.utils
         private static String getPath() 
         {
             String strPath = "";
-            String strFilePath = Process.GetCurrentProcess().MainModule.FileName;
+            // Under Mono the process's main module is mono itself, so the program's own file is
+            // taken from the application base folder.
+            String strFilePath = AppDomain.CurrentDomain.BaseDirectory.Replace('/', '\\') + "crm.exe";
 
             int index = strFilePath.LastIndexOf("\\");
             if (index > 0)
