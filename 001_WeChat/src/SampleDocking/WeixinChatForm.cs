@@ -650,7 +650,7 @@ namespace SampleDocking
                     String sTrace = string.Format("onWXLogOut=>thread-id={0},{1}->{2}", Thread.CurrentThread.ManagedThreadId, "Start", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                     logutils.AppLog.log(sTrace);
 
-					WeChat.WXForm.WXForm.LogOutNotifyForm f = new WeChat.WXForm.WXForm.LogOutNotifyForm(was);
+					Wechat.WXForm.WXForm.LogOutNotifyForm f = new Wechat.WXForm.WXForm.LogOutNotifyForm(was);
 					f.Show();
 
                     sTrace = string.Format("onWXLogOut=>thread-id={0},{1}->{2}", Thread.CurrentThread.ManagedThreadId, "ELPASED",DateTime.Now.Ticks -lngStart1);
@@ -659,7 +659,7 @@ namespace SampleDocking
 				}));
 			}else
 			{
-				WeChat.WXForm.WXForm.LogOutNotifyForm f = new WeChat.WXForm.WXForm.LogOutNotifyForm(was);
+				Wechat.WXForm.WXForm.LogOutNotifyForm f = new Wechat.WXForm.WXForm.LogOutNotifyForm(was);
 				f.Show();
 			}
 			if (mCurrentUser != null)

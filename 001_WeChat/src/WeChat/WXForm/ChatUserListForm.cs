@@ -10,7 +10,7 @@ using Wechat;
 using Crownwood.DotNetMagic.Controls;
 using WeChat.NET.WXForm;
 using Wechat.WXForm.Controls;
-using WeChat.WXForm.Controls;
+using Wechat.WXForm.Controls;
 using WeChat.NET.URLForm;
 
 using com.solvetec.crm.objs;

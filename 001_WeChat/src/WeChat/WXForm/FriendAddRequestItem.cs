@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using com.solvetec.crm.cache;
-using WeChat.WXForm.Cache;
+using Wechat.WXForm.Cache;
 using com.solvetec.crm.util;
 using com.solvetec.crm.bean;
 using com.solvetec.crm.objs;
@@ -14,7 +14,7 @@ using System.Drawing;
 using WeChat.NET.WXForm;
 using EmojiLable;
 
-namespace WeChat.WXForm
+namespace Wechat.WXForm
 {
     /// <summary>
     /// List row for one friend-verification request. It draws the avatar, nickname and message, and

@@ -192,7 +192,7 @@ namespace Wechat.WXForm
 
             if (this.mMainUI == null)
             {
-                WeChat.WXForm.WXForm.NullChatBoxScriptObject.onHistoryCommand(j);
+                Wechat.WXForm.WXForm.NullChatBoxScriptObject.onHistoryCommand(j);
             }
             else {
                 this.mMainUI.onHistoryCommand(j);
@@ -407,7 +407,7 @@ namespace Wechat.WXForm
             this.pictureBoxMoreMsg.Anchor = System.Windows.Forms.AnchorStyles.Top;
             this.pictureBoxMoreMsg.BackColor = System.Drawing.Color.White;
             this.pictureBoxMoreMsg.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.pictureBoxMoreMsg.Image = global::WeChat.WXForm.Properties.Resources.more_msg_normal;
+            this.pictureBoxMoreMsg.Image = global::Wechat.WXForm.Properties.Resources.more_msg_normal;
             this.pictureBoxMoreMsg.Location = new System.Drawing.Point(224, 0);
             this.pictureBoxMoreMsg.Name = "pictureBoxMoreMsg";
             this.pictureBoxMoreMsg.Size = new System.Drawing.Size(95, 14);

@@ -283,7 +283,7 @@ namespace WeChat.NET.WXForm
             Image ima1 = fileutils.FileUtils.FromFile(info.headerImageFileName);
             if(ima1 == null)
             {
-                ima1 = WeChat.WXForm.Properties.Resources.defaulthdr;
+                ima1 = Wechat.WXForm.Properties.Resources.defaulthdr;
             }
             // The index is taken before the add, so it points at the image added next.
             item.ImageIndex = imglst.Images.Count;

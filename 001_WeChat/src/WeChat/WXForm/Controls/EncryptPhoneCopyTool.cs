@@ -4,7 +4,7 @@ using System.Threading;
 using com.solvetec.crm.cache;
 using crm_form.Properties;
 
-namespace WeChat.WXForm.Controls
+namespace Wechat.WXForm.Controls
 {
     class EncryptPhoneCopyTool
     {

@@ -10,7 +10,7 @@ using com.solvetec.crm.objs;
 using com.solvetec.crm.utils;
 using Newtonsoft.Json.Linq;
 using crm_form.customer;
-using WeChat.WXForm.Controls;
+using Wechat.WXForm.Controls;
 using com.solvetec.crm.service.send.inner;
 using com.solvetec.crm.util;
 using com.solvetec.crm.threadpack;

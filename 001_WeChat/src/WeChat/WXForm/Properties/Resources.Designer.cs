@@ -1,4 +1,4 @@
-namespace WeChat.WXForm.Properties {
+namespace Wechat.WXForm.Properties {
     /// <summary>
     ///   Строго типизированный класс ресурсов для поиска локализованных строк и пр.
     /// </summary>
@@ -26,7 +26,7 @@ namespace WeChat.WXForm.Properties {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("WeChat.WXForm.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Wechat.WXForm.Properties.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -1,4 +1,4 @@
-namespace WeChat.WXForm.Properties {
+namespace Wechat.WXForm.Properties {
     
     
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
