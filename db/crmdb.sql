@@ -1231,3 +1231,19 @@ CREATE TABLE IF NOT EXISTS wx_setting (
   auto_time INT NOT NULL DEFAULT -1,
   auto_text VARCHAR(500) NOT NULL DEFAULT ''
 ) DEFAULT CHARSET=utf8mb4;
+
+-- WeChat window: sends of a copywriting piece (SendCopyWriterForm, CopyWriteSendDB); read_weixin_id = weixin_rcontact.id
+CREATE TABLE IF NOT EXISTS copy_write_send (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  copy_writer_id INT NOT NULL DEFAULT 0,
+  copy_writer_title VARCHAR(255) NOT NULL DEFAULT '',
+  group_id INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  read_weixin_id INT NOT NULL DEFAULT 0,
+  read_weixin_name VARCHAR(128) NOT NULL DEFAULT '',
+  read_weixin_type INT NOT NULL DEFAULT 0,
+  send_weixin_uin VARCHAR(64) NOT NULL DEFAULT '',
+  send_weixin_name VARCHAR(128) NOT NULL DEFAULT '',
+  send_time DATETIME NULL,
+  KEY idx_copy_write_send_uin (send_weixin_uin, copy_writer_id)
+) DEFAULT CHARSET=utf8mb4;

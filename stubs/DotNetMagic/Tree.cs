@@ -40,6 +40,8 @@ namespace Crownwood.DotNetMagic.Controls
 
         public Color SelectedNoFocusBackColor { get; set; }
 
+        public Color BorderColor { get; set; }
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             TreeNode hit = GetNodeAt(e.X, e.Y);

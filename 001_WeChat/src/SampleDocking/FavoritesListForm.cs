@@ -6,7 +6,10 @@ using System.Windows.Forms;
 using ChatCore;
 using Wechat.WXForm;
 using com.solvetec.crm.objs;
-using crmlib.fileutils;
+using fileutils;
+using com.solvetec.crm.bean;
+using com.solvetec.crm.dao;
+using QQEmojiCollection;
 using WeChatDB;
 using System.Runtime.InteropServices;
 using System.IO;
@@ -19,7 +22,6 @@ using System.Text.RegularExpressions;
 using System.Diagnostics;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using com.solvetec.crm.thread;
 using WebKit;
 using System.Windows.Forms.VisualStyles;
 
@@ -286,11 +288,16 @@ namespace SampleDocking
         }
 
         private List<WXMsg> InfoToWXMsg(List<string[]> infoList) {
+            // One entry per row, null for a row that is not shown, so that result[i] stays paired
+            // with infoList[i] (remark, time).
             List<WXMsg> result = new List<WXMsg>();
             for (int i = 0; i < infoList.Count; i++)
             {
-                if (infoList[i].Length != 3) continue;
-                if (infoList[i][1] == null || infoList[i][1] == "") continue;
+                if (infoList[i].Length != 3 || infoList[i][1] == null || infoList[i][1] == "")
+                {
+                    result.Add(null);
+                    continue;
+                }
 
                 JObject jobj = JObject.Parse(infoList[i][1]);
                 string uin = JOUtil.get<string>(jobj, "uin");
@@ -310,7 +317,6 @@ namespace SampleDocking
                     System.Console.WriteLine("ERROR HIS:" + e.Message);
                     msg = null;
                 }
-                if (msg == null) continue;
                 result.Add(msg);
 
 

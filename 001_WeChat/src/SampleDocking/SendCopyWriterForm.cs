@@ -12,7 +12,6 @@ using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Forms;
 
 using com.solvetec.crm;
-using com.solvetec.crm.db.dao;
 using com.solvetec.crm.objs;
 using com.solvetec.crm.WeixinApp;
 using com.solvetec.crm.dao;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Crownwood.DotNetMagic.Forms;
 using com.solvetec.crm.bean;
 using com.solvetec.crm.dao;
+using com.solvetec.crm.util;
 using System.IO;
 using com.solvetec.crm;
 using System.Xml;
@@ -159,6 +160,8 @@ namespace SampleDocking
                 info.end_time = dateTimePickerEndtime.Value.ToString("yyyy-MM-dd HH:mm:ss");
                 dao.update(id, info);
             }
+            // 完成的文案在微信客服窗口打开且有登录的微信号时发给好友
+            if (info.status == "1" && WeChatRunContext.getInstance().main_form != null && WeChatRunContext.getInstance().main_form.GetUserList().Count > 0) WeChatRunContext.getInstance().main_form.CrateSendCopyWriterForm(info.id, info.title, info.content, RunContext.getInstance().user.group_id, RunContext.getInstance().user.user_id);
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.Close();
 

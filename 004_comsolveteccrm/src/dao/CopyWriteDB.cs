@@ -101,6 +101,7 @@ namespace com.solvetec.crm.dao
                 myCommand.Parameters.AddWithValue("@end_time", toDate(info.end_time));
                 myCommand.Parameters.AddWithValue("@create_time", toDate(info.create_time));
                 myCommand.ExecuteNonQuery();
+                if (id == 0 && info != null) info.id = (int)myCommand.LastInsertedId;
             }
             catch (System.Exception ex)
             {

@@ -279,6 +279,7 @@ namespace com.solvetec.crm.dao
                     myCommand.Parameters.AddWithValue("@user_id", info.user_id);
                 }
                 myCommand.ExecuteNonQuery();
+                if (id == 0 && info != null) info.id = (int)myCommand.LastInsertedId;
             }
             catch (System.Exception ex)
             {

@@ -331,6 +331,34 @@ namespace com.solvetec.crm.dao
         }
 
         /// <summary>
+        /// 员工微信uin与好友rcontact_id的聊天记录条数
+        /// </summary>
+        public int getTotalCount(int rcontact_id, string uin)
+        {
+            int count = 0;
+            WeixinDBExec.query("WeixinMessageSolrDAO.getTotalCount", "SELECT COUNT(*) AS n FROM " + table_ + " m WHERE m.rcontact_id=@rcontact_id AND m.uin=@uin",
+                delegate(MySqlDataReader reader) { count = Convert.ToInt32(reader["n"]); }, "@rcontact_id", rcontact_id, "@uin", uin);
+            return count;
+        }
+
+        /// <summary>
+        /// 员工微信uin与好友rcontact_id的聊天记录第page页（从0开始，旧的在前），每页page_size条
+        /// </summary>
+        public void search_history(List<WeixinMessageInfo> list, int rcontact_id, string uin, int page_size, int page)
+        {
+            if (page_size <= 0 || page < 0)
+                return;
+            WeixinDBExec.query("WeixinMessageSolrDAO.search_history", "SELECT m.*, DATE_FORMAT(m.create_time,'%Y-%m-%d %H:%i:%s') AS create_time_text FROM " + table_
+                + " m WHERE m.rcontact_id=@rcontact_id AND m.uin=@uin ORDER BY m.create_time, m.id LIMIT @offset,@ps",
+                delegate(MySqlDataReader reader)
+                {
+                    WeixinMessageInfo info = new WeixinMessageInfo();
+                    supply(reader, info);
+                    list.Add(info);
+                }, "@rcontact_id", rcontact_id, "@uin", uin, "@offset", (long)page * page_size, "@ps", page_size);
+        }
+
+        /// <summary>
         /// 与某好友最近的count条消息，旧的在前
         /// </summary>
         public void getLastByRcontact(int rcontact_id, string uin, int count, List<WeixinMessageInfo> list)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using WeChatDB;
+using com.solvetec.crm.bean;
 using com.solvetec.crm.util;
 using SampleDocking;
 
@@ -271,10 +272,11 @@ namespace Wechat.WXForm
                 if (gi.id == greetId)
                 {
                     info.id = gi.id;
-                    info.parentID = gi.parentID;
+                    info.parentid = gi.parentid;
                     info.type = gi.type;
+                    info.name = gi.name;
                     info.content = gi.content;
-                    info.user_id = info.user_id;
+                    info.user_id = gi.user_id;
                     info.status = gi.status;
                     ret = 0;
                     break;
@@ -326,7 +328,7 @@ namespace Wechat.WXForm
         {
             foreach (GreetInfo gi in mGlist)
             {
-                if (gi.parentID == -1)
+                if (gi.parentid == -1)
                 {
                     rootList.Add(gi);
                 }
@@ -344,11 +346,11 @@ namespace Wechat.WXForm
                 if (gi.id == info.id)
                 {
                     gi.name = info.name;
-                    gi.parentID = info.parentID;
+                    gi.parentid = info.parentid;
                     gi.type = info.type;
                     gi.content = info.content;
-                    info.user_id = info.user_id;
-                    info.status = gi.status;
+                    gi.user_id = info.user_id;
+                    gi.status = info.status;
                     return;
                 }
             }
@@ -361,7 +363,7 @@ namespace Wechat.WXForm
         {
             foreach (GreetInfo gi in mGlist)
             {
-                if (gi.parentID == parentID)
+                if (gi.parentid == parentID)
                 {
                     list.Add(gi);
                 }

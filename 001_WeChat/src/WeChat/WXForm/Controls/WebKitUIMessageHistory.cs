@@ -195,10 +195,10 @@ namespace Wechat.WXForm.Controls
                 Alias = info.alias,
                 NickName = info.nick_name,
                 RemarkName = info.content,
-                attr_status = info.attr_status,
+                attr_status = info.attr_status.ToString(),
                 City = info.city,
                 Province = info.province,
-                Sex = info.sex
+                Sex = info.sex.ToString()
             };
         }
 
@@ -693,9 +693,8 @@ namespace Wechat.WXForm.Controls
 
         internal int showNextPage()
         {
-            // The index can reach mTotalPage here and in gotoPage. showPageByIndex then maps it
-            // back to page 0.
-            if (mPageIndex >= mTotalPage) return -1;
+            // The last page has no next page.
+            if (mPageIndex >= mTotalPage - 1) return -1;
 
             mPageIndex++;
 
@@ -708,7 +707,7 @@ namespace Wechat.WXForm.Controls
 
         internal int gotoPage(int nIndex)
         {
-            if (nIndex < 0 || nIndex > mTotalPage) return -1;
+            if (nIndex < 0 || nIndex >= mTotalPage) return -1;
 
             mPageIndex = nIndex;
             mbRequireShow = true;
