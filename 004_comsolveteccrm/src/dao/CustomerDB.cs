@@ -19,6 +19,8 @@ namespace com.solvetec.crm.dao
         private static String trash_table_ = Tools.getConfusionTableName("customer_trash_pool");
         //客户的详细备注（超过80字的全文）
         private static String detail_table_ = Tools.getConfusionTableName("customer_content_detail");
+        //微信好友表（好友对应的客户在customer_id）
+        private static String rcontact_table_ = Tools.getConfusionTableName("weixin_rcontact");
 
         //本对象操作的客户表：默认正常客户，set_is_share/set_is_trash后为共享池/无效池
         private String table_ = normal_table_;
@@ -209,6 +211,20 @@ namespace com.solvetec.crm.dao
                 catch (System.Exception ex) { }
             }
             return id;
+        }
+
+        /// <summary>
+        /// 号码已在别的客户的三个号码字段中时返回那个客户编号（微信好友rcontact_id自己对应的客户不算，有多个时取最新的）；没有返回0
+        /// </summary>
+        public int getRepeatCustomerId(string telephone, int rcontact_id)
+        {
+            if (Tools.isNull(telephone))
+                return 0;
+            //scalar的@customer_id在这里是微信好友编号
+            object o = scalar("SELECT CUSTOMER_ID FROM " + table_ + " where (TELEPHONE=@value OR SECOND_TELE=@value OR THIRD_TELE=@value)"
+                + " AND CUSTOMER_ID<>(SELECT IFNULL(MAX(customer_id),0) FROM " + rcontact_table_ + " where id=@customer_id) ORDER BY CUSTOMER_ID DESC LIMIT 1",
+                rcontact_id, telephone, 0);
+            return Convert.ToInt32(o);
         }
 
         /// <summary>

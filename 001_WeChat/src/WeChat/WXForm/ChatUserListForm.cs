@@ -11,7 +11,6 @@ using Crownwood.DotNetMagic.Controls;
 using WeChat.NET.WXForm;
 using Wechat.WXForm.Controls;
 using Wechat.WXForm.Controls;
-using WeChat.NET.URLForm;
 
 using com.solvetec.crm.objs;
 using com.solvetec.crm.util;
@@ -19,15 +18,11 @@ using System.Drawing.Imaging;
 using System.Security.Permissions;
 using System.Linq.Expressions;
 using System.Net.Http;
-using com.solvetec.log;
 using com.solvetec.crm.dao;
 using WeChatDB;
 
-using UtilsLib;
-using EmojiParsing;
 
 using WeChat.NET;
-using WeChat.NET.Forms;
 
 namespace Wechat.WXForm
 {
@@ -54,6 +49,8 @@ namespace Wechat.WXForm
             this.WXChatControl.mFavoriteBtnEventHandler += onFavoriteBtn;
             this.WXChatControl.mAddTelEventHandler += this.onAddTelEventHandler;
             this.WXChatControl.mMoveToNextFriend += this.onMoveToNextFriend;
+            this.WXChatControl.mRevokeMsgEventHandler += this.onRevokeMsgEventHandler;
+            this.WXChatControl.mShowGroupMemberInfoEventHandler += this.onShowGroupMemberInfoEventHandler;
            
         }
 
@@ -183,9 +180,8 @@ namespace Wechat.WXForm
                 ModifyGroupNickNameForm mUserInfo = new ModifyGroupNickNameForm(friend, me);
                 mUserInfo.Text = "修改群昵称";
                 mUserInfo.mFriendRemarkChanged += this.onChangedFriendRemarkName;
-                // Unlike the info popups, this point is never converted with PointToScreen, so the
-                // location is relative to the screen origin.
                 point.X = point.Y = 0;
+                point = PointToScreen(point);
                 point.X = point.X + (this.Width - mUserInfo.Width) / 2;
                 point.Y = point.Y + (this.Height - this.ClientRectangle.Height) + 32;
                 mUserInfo.Location = point;

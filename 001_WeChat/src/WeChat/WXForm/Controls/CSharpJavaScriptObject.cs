@@ -17,7 +17,6 @@ using com.solvetec.crm.objs;
 using System.Collections.Specialized;
 using System.Drawing;
 
-using com.solvetec.crm.WBiz;
 using fileutils;
 
 namespace Wechat.WXForm.Controls
@@ -333,7 +332,7 @@ namespace Wechat.WXForm.Controls
             if (FileName == null || FileName.Length == 0) return;
             //获得真是的文件名，将转义字符替换为原来的字符
             string strFileName = System.Uri.UnescapeDataString(FileName);
-            if (!File.Exists (FileName))
+            if (!File.Exists (strFileName))
             {
                 return;
             }

@@ -2,7 +2,6 @@ using System;
 using com.solvetec.crm.util;
 using System.Threading;
 using com.solvetec.crm.cache;
-using crm_form.Properties;
 
 namespace Wechat.WXForm.Controls
 {

@@ -1,20 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Wechat.WXForm.Controls;
-using Wechat.WXForm.Report;
-using crm_form.Controls;
 using com.solvetec.crm.cache;
-using Wechat.WXForm.Commom;
 using com.solvetec.crm.dao;
 using com.solvetec.crm.objs;
 using com.solvetec.crm.utils;
 using Newtonsoft.Json.Linq;
-using crm_form.customer;
 using Wechat.WXForm.Controls;
-using com.solvetec.crm.service.send.inner;
 using com.solvetec.crm.util;
-using com.solvetec.crm.threadpack;
-using msg_sender_form.util.relay;
 using Newtonsoft.Json;
 namespace Wechat.WXForm.Controls
 {

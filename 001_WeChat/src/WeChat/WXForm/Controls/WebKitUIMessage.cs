@@ -261,7 +261,7 @@ namespace Wechat.WXForm.Controls
             String friendUserShowName = FriendUser.ShowName;
             String meShowName = MeUser.ShowName;
 
-            TransMoneyInfo info = msgDoc.getTransMoneyInfo();
+            WXTransferMoneyInfo info = msgDoc.getTransMoneyInfo();
             String desc = info.des;
             String sEventBtnType = info.paysubtype;
             String time = msgDoc.CreateTime;
