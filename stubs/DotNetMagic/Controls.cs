@@ -25,5 +25,8 @@ namespace Crownwood.DotNetMagic.Controls
         public string Title { get; set; }
 
         public Control Control { get; private set; }
+
+        /// <summary>A page added to a TabbedGroups leaf with Selected set becomes its active page.</summary>
+        public bool Selected { get; set; }
     }
 }

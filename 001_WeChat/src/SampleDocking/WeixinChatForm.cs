@@ -9,7 +9,6 @@ using Crownwood.DotNetMagic.Docking;
 using Wechat.WXForm;
 using com.solvetec.crm.WeixinApp;
 using com.solvetec.crm.objs;
-using com.solvetec.crm.manager;
 using System.Collections.Generic;
 using com.solvetec.crm.db;
 using com.solvetec.crm.dao;
@@ -17,10 +16,8 @@ using com.solvetec.crm.util;
 using com.solvetec.crm.bean;
 using com.solvetec.crm.cache;
 using System.Threading;
-using WechatPlugin;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using LantazaWeixinPlugin;
 
 namespace SampleDocking
 {
@@ -40,7 +37,7 @@ namespace SampleDocking
 		private Wechat.WXForm.FriendUserListForm mFriendForm = null;
 		private Wechat.WXForm.FriendAddRequestForm mFriendAddRequestForm = null;
 		private WeChat.NET.WXForm.NewAddUserForm mNewAddNotifyForm = null;
-        private StopWordNotifyForm mStopWordNotifyForm = new StopWordNotifyForm();
+        private StopWordNotifyForm mStopWordNotifyForm = null;
         private Thread mStopWordThread = null;
         private Wechat.WXForm.CustomerDetailListForm mCustomerDetailForm = null;
         private Wechat.WXForm.WXCustomerStockListForm mCustomerStockForm = null;
@@ -125,11 +122,6 @@ namespace SampleDocking
             tabbedGroupsCommonWord.ActiveLeaf.TabPages.Add(pageFavorites);
 
             tabbedGroupsCommonWord.ActiveLeaf.TabControl.SelectedIndex = 0;
-
-            if (Config.SEND_STOP_WORD_LIMIT > 0)
-            {
-                startThread();
-            }
 		}
 
 
@@ -545,7 +537,7 @@ namespace SampleDocking
 						//处理当前是否有其他微信帐号处在焦点
 						if ( reciver.types == 2 && reciver.Statues == 0)
 						{
-							mCurrentUser.unReadMsgCount = mCurrentUser.unReadMsgCount - reciver.unReadMsgCount;
+							was.me.unReadMsgCount = was.me.unReadMsgCount - reciver.unReadMsgCount;
 							reciver.unReadMsgCount = 0;
 							reciver.isReadMsg = false;
 							mScanForm.unReadChanged();
@@ -856,6 +848,12 @@ namespace SampleDocking
 
 			return l;
 		}
+		public List<WXUser> searchBackFriend(string keyword)
+		{
+			if (mCurrentUser == null)
+				return null;
+			return mCurrentUser.wxService.searchBackFriend(keyword);
+		}
 		public List<object> searchLatest(string keyword)
 		{
 			if (mCurrentUser == null)
@@ -916,6 +914,8 @@ namespace SampleDocking
 
 		void WeixinChatForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
+            if (WeChatRunContext.getInstance().main_form == this)
+                WeChatRunContext.getInstance().main_form = null;
             stopThread();
             WeChatDB.WeChatDBApp.wechatDBExit();
 
@@ -999,7 +999,7 @@ namespace SampleDocking
         {
             string owerUin = "";
             int contactId = 0;
-            WeChatDB.WeixinRcontactInfo rcontact = WeChatDB.WeChatDBApp.getRContact().getRcontactInfoByCustomerId(customerId);
+            com.solvetec.crm.bean.WeixinRcontactInfo rcontact = WeChatDB.WeChatDBApp.getRContact().getRcontactInfoByCustomerId(customerId);
             if (rcontact == null)
                 return "没有找到对应的微信联系人，无法执行指定的操作！";
             owerUin = rcontact.owner_uin;
@@ -1027,7 +1027,7 @@ namespace SampleDocking
         }
         private string gotoFriendChat(int rcontactId)
         {
-            WeChatDB.WeixinRcontactInfo rcontact = new WeChatDB.WeixinRcontactInfo();
+            com.solvetec.crm.bean.WeixinRcontactInfo rcontact = new com.solvetec.crm.bean.WeixinRcontactInfo();
 
             if (0 != WeChatDB.WeChatDBApp.getRContact().get(rcontactId, rcontact))
             {

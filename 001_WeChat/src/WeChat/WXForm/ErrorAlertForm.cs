@@ -238,7 +238,7 @@ namespace Wechat.WXForm
             {
                 if (this.textBox_weixin_number.Text == "")
                 {
-                    SampleDocking.CrmMessageBox.Show("请输入微信号！", "提示");
+                    CrmMessageBox.Show("请输入微信号！", "提示");
                 }
                 else
                 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using com.solvetec.crm.cache;
-using Wechat.WXForm.Cache;
+using Wechat.WXForm.Controls;
 using com.solvetec.crm.util;
 using com.solvetec.crm.bean;
 using com.solvetec.crm.objs;
@@ -166,11 +166,11 @@ namespace Wechat.WXForm
                 {
                     if (mMsg == null) return;
 
-                    WeChatDB.WeixinRcontactDB d = new WeChatDB.WeixinRcontactDB();
-                    List<WeChatDB.WeixinRcontactInfo> list = new List<WeChatDB.WeixinRcontactInfo>();
+                    com.solvetec.crm.dao.WeixinRcontactDB d = new com.solvetec.crm.dao.WeixinRcontactDB();
+                    List<com.solvetec.crm.bean.WeixinRcontactInfo> list = new List<com.solvetec.crm.bean.WeixinRcontactInfo>();
                     d.getListByAlias(mMsg.Ver_Alias, list);
 
-                    foreach (WeChatDB.WeixinRcontactInfo ri in list)
+                    foreach (com.solvetec.crm.bean.WeixinRcontactInfo ri in list)
                     {
                         if (ri == null) continue;
 
