@@ -80,6 +80,7 @@ namespace SampleDocking
             addMenuItem(stat, "微信号客户统计", 370, () => new WeixinRcontactGroupStatListForm());
 
             ToolStripMenuItem weixin = addMenu("微信");
+            addMenuItem(weixin, WEIXIN_CHAT_TITLE, 233, createWeixinChatForm);
             addMenuItem(weixin, "员工微信号", 2346, () => new UserWeixinListForm());
             addMenuItem(weixin, "微信联系人", 2371, () => new RcontactListForm());
             addMenuItem(weixin, "本部门微信联系人", 2371, () => new RcontactMyGroupListForm());
@@ -195,13 +196,48 @@ namespace SampleDocking
             OpenCustomerWindow(customer);
         }
 
+        #region 微信
+        private const string WEIXIN_CHAT_TITLE = "微信客服";
+
+        /// <summary>
+        /// 微信客服窗口只有一个：已经打开时用它，否则以当前员工新建
+        /// </summary>
+        private Form createWeixinChatForm()
+        {
+            WeChatRunContext context = WeChatRunContext.getInstance();
+            if (context.main_form != null && !context.main_form.IsDisposed)
+                return context.main_form;
+            context.user_id = RunContext.getInstance().user.user_id;
+            context.group_id = RunContext.getInstance().user.group_id;
+            return new WeixinChatForm();
+        }
+
+        /// <summary>
+        /// 客户对应的微信联系人id，没有时为0
+        /// </summary>
+        private static int getRcontactId(int customer_id)
+        {
+            WeixinRcontactInfo rcontact = WeChatDB.WeChatDBApp.getRContact().getRcontactInfoByCustomerId(customer_id);
+            return rcontact == null ? 0 : rcontact.id;
+        }
+
+        /// <summary>
+        /// 客户的微信聊天记录窗口，由调用者放进自己的界面
+        /// </summary>
         public Form getMsgHistoryForm(int customerId, string uin)
         {
-            return null;
+            Wechat.WXForm.WeChatHistoryListForm form = new Wechat.WXForm.WeChatHistoryListForm(getRcontactId(customerId), uin);
+            form.loadHistory(true);
+            return form;
         }
 
         public void resetHistoryMsgForm(int customerId, string uin, Form form)
         {
+            Wechat.WXForm.WeChatHistoryListForm history = form as Wechat.WXForm.WeChatHistoryListForm;
+            if (history == null)
+                return;
+            history.reset(getRcontactId(customerId), uin);
+            history.loadHistory(true);
         }
 
         /// <summary>
@@ -209,28 +245,74 @@ namespace SampleDocking
         /// </summary>
         public string gotoWechatPage(int customer_id)
         {
-            return "您还没有登录微信，请先登录微信！";
+            string err = WeChatRunContext.getInstance().gotoSpecialFriendChat(customer_id);
+            if (err == null)
+                addOtherWindow(WEIXIN_CHAT_TITLE, WeChatRunContext.getInstance().main_form);
+            return err;
         }
 
         public string gotoWechatPageByRcontactId(int rcontact_id)
         {
-            return "您还没有登录微信，请先登录微信！";
-        }
-
-        public void onModifyWeixinInfo(int user_id, string uin)
-        {
-        }
-
-        public void showMoreHistoryMessage(string uin, int id, int msgId)
-        {
+            string err = WeChatRunContext.getInstance().gotoSpecialFriendChatByRcontactId(rcontact_id);
+            if (err == null)
+                addOtherWindow(WEIXIN_CHAT_TITLE, WeChatRunContext.getInstance().main_form);
+            return err;
         }
 
         /// <summary>
-        /// 任务栏闪烁提醒
+        /// 微信号的资料改了：缓存中的员工微信号从数据库重读
+        /// </summary>
+        public void onModifyWeixinInfo(int user_id, string uin)
+        {
+            UserWeixinInfo cached = CommonDataCache.getInstance().getUserWeixin(uin);
+            if (cached != null)
+                new UserWeixinDB().get(uin, cached);
+        }
+
+        /// <summary>
+        /// 微信聊天记录窗口。从聊天记录打开时msgId是消息id，id是微信联系人id；
+        /// 从客户打开时msgId为0或-1，id是客户id
+        /// </summary>
+        public void showMoreHistoryMessage(string uin, int id, int msgId)
+        {
+            int rcontact_id = msgId > 0 ? id : getRcontactId(id);
+            if (rcontact_id <= 0)
+            {
+                CrmMessageBox.Show("该客户没有微信聊天记录", "提醒窗口");
+                return;
+            }
+            Wechat.WXForm.WeChatHistoryListForm form = new Wechat.WXForm.WeChatHistoryListForm(rcontact_id, uin);
+            form.Text = "微信聊天记录";
+            form.Show();
+            form.loadHistory(true);
+        }
+
+        private Timer flashTimer = null;
+        private string flashTitle = null;
+
+        /// <summary>
+        /// 有未读微信消息时标题闪烁提醒，flash为false时停止
         /// </summary>
         public void setFlash(bool flash)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<bool>(setFlash), flash);
+                return;
+            }
+            if (flashTitle == null)
+                flashTitle = Text;
+            if (flashTimer == null)
+            {
+                flashTimer = new Timer();
+                flashTimer.Interval = 500;
+                flashTimer.Tick += delegate { Text = Text == flashTitle ? "【新微信消息】" + flashTitle : flashTitle; };
+            }
+            flashTimer.Enabled = flash;
+            if (!flash)
+                Text = flashTitle;
         }
+        #endregion
 
         /// <summary>
         /// 显示两条电话线路的状态
