@@ -53,10 +53,33 @@ namespace Wechat.WXForm
         {
             LASTINPUTINFO vLastInputInfo = new LASTINPUTINFO();
             vLastInputInfo.cbSize = Marshal.SizeOf(vLastInputInfo);
-            if (!GetLastInputInfo(ref vLastInputInfo))
-                return 0;
-            else
-                return Environment.TickCount - (long)vLastInputInfo.dwTime;
+            try
+            {
+                if (!GetLastInputInfo(ref vLastInputInfo))
+                    return 0;
+            }
+            catch (Exception)
+            {
+                // 没有user32（Linux上的Mono）：用本程序自己最后一次键盘或鼠标输入的时间
+                return Environment.TickCount - (long)InputFilter.last_input;
+            }
+            return Environment.TickCount - (long)vLastInputInfo.dwTime;
+        }
+
+        /// <summary>
+        /// 记下本程序最后一次键盘或鼠标输入的时间
+        /// </summary>
+        class InputFilter : IMessageFilter
+        {
+            public static int last_input = Environment.TickCount;
+
+            public bool PreFilterMessage(ref Message m)
+            {
+                // WM_KEYFIRST..WM_KEYLAST, WM_MOUSEFIRST..WM_MOUSELAST
+                if ((m.Msg >= 0x100 && m.Msg <= 0x109) || (m.Msg >= 0x200 && m.Msg <= 0x20E))
+                    last_input = Environment.TickCount;
+                return false;
+            }
         }
 
         /// <summary>
@@ -70,6 +93,7 @@ namespace Wechat.WXForm
         }
         private AutoReplyMsg()
         {
+            Application.AddMessageFilter(new InputFilter());
             RefreshConfig();
         }
 

@@ -96,13 +96,27 @@ namespace Wechat.WXForm.Controls
             IntPtr dc2 = G1.GetHdc();
             // 13369376 is the raster-op code passed to BitBlt. It copies the screen DC into the
             // bitmap's DC.
-            BitBlt(dc2, 0, 0, bitmap.Width, bitmap.Height, dc1, 0, 0, 13369376);
+            bool copied = true;
+            try
+            {
+                BitBlt(dc2, 0, 0, bitmap.Width, bitmap.Height, dc1, 0, 0, 13369376);
+            }
+            catch (Exception)
+            {
+                // 没有gdi32（Linux上的Mono）：下面用CopyFromScreen
+                copied = false;
+            }
             // Each HDC must be released through the Graphics that produced it, and before that
             // Graphics is disposed.
             G1.ReleaseHdc(dc2);
             g.ReleaseHdc(dc1);
             G1.Dispose();
             g.Dispose();
+            if (!copied)
+            {
+                using (Graphics G2 = Graphics.FromImage(bitmap))
+                    G2.CopyFromScreen(0, 0, 0, 0, bitmap.Size);
+            }
             return bitmap;
         }
 
