@@ -98,14 +98,15 @@ namespace Crm.Tests
         }
 
         /// <summary>
-        /// Logs admin into the CRM with uin assigned to owner_user_id (admin is user 1) and opens the WeChat window
+        /// Logs admin into the CRM with uin assigned to owner_user_id (admin is user 1; 0: to nobody) and opens the WeChat window
         /// from the main window's menu, with wx_server pointing at the stand-in. No WeChat login yet.
         /// </summary>
         public static WeChatSession OpenWindow(string uin, int owner_user_id)
         {
             startServer();
             Clean(uin);
-            Session.Scalar("insert into user_weixin(uin,nick_name,user_id,group_id) values('" + uin + "','客服" + uin + "'," + owner_user_id + ",1)");
+            if (owner_user_id > 0)
+                Session.Scalar("insert into user_weixin(uin,nick_name,user_id,group_id) values('" + uin + "','客服" + uin + "'," + owner_user_id + ",1)");
             Assert.Null(Session.Login("admin", "admin"));
             ClientConfig cfg = new ClientConfig();
             cfg.wx_server = "http://127.0.0.1:" + Port;
@@ -143,7 +144,7 @@ namespace Crm.Tests
 
         /// <summary>
         /// 添加微信号 → QR code in frmLogin → scan confirmed at the stand-in; returns the account once the
-        /// window's account list holds it, or null when the login ended without it (refused).
+        /// window's account list holds it, or null when it is not there within 30 s.
         /// </summary>
         public WXAccountService login()
         {
@@ -155,7 +156,7 @@ namespace Crm.Tests
                 return login != null && ((PictureBox)login.Controls.Find("pictureBoxQRCode", true)[0]).Image != null;
             }, 15), "no QR code shown");
             Assert.NotNull(Control("scan?uin=" + uin));
-            Pump(() => accountOf(uin) != null || login.IsDisposed && (bool)field(window, "mbNewUserLogining") == false, 30);
+            Pump(() => accountOf(uin) != null, 30);
             return accountOf(uin);
         }
 

@@ -1,8 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.IO.Pipes;
+using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using com.solvetec.crm.objs;
+using com.solvetec.crm.util;
 using com.solvetec.crm.WeixinApp;
+using Newtonsoft.Json.Linq;
 using SampleDocking;
 using Xunit;
 
@@ -20,6 +27,86 @@ namespace Crm.Tests
             return (ListBox)s.find(pane, name);
         }
 
+        private static List<object> items(ListBox l)
+        {
+            List<object> r = new List<object>();
+            foreach (object o in l.Items)
+                r.Add(o);
+            return r;
+        }
+
+        /// <summary>Clicks a row of a WChatList as the user does (select, then the list reports the choice).</summary>
+        private static void click(ListBox l, object item)
+        {
+            l.SelectedItem = item;
+            ((Wechat.WXForm.Controls.WChatList)l).choose();
+            Application.DoEvents();
+        }
+
+        /// <summary>Runs an action on the thread of a form that another thread shows modally.</summary>
+        private static void onFormThread(Form f, Action a)
+        {
+            if (f.InvokeRequired)
+                f.Invoke(a);
+            else
+                a();
+        }
+
+        private static string text(Form f, string name)
+        {
+            string t = null;
+            onFormThread(f, () => t = f.Controls.Find(name, true)[0].Text);
+            return t;
+        }
+
+        /// <summary>A message as the service hands it to its listeners after a sync (WXMsgUtil builds it from the JSON).</summary>
+        private static WXMsg message(WeChatSession s, string from, string to, int type, string content, Action<JObject> more)
+        {
+            JObject m = new JObject();
+            m["MsgId"] = DateTime.Now.Ticks.ToString();
+            m["FromUserName"] = from;
+            m["ToUserName"] = to;
+            m["MsgType"] = type;
+            m["Content"] = content;
+            m["Status"] = 3;
+            m["ImgStatus"] = 1;
+            m["CreateTime"] = 0;
+            m["VoiceLength"] = 0;
+            m["PlayLength"] = 0;
+            m["FileName"] = "";
+            m["FileSize"] = "";
+            m["MediaId"] = "";
+            m["Url"] = "";
+            m["AppMsgType"] = 0;
+            m["StatusNotifyCode"] = 0;
+            m["StatusNotifyUserName"] = "";
+            JObject rec = new JObject();
+            foreach (string k in new string[] { "UserName", "NickName", "Province", "City", "Content", "Signature", "Alias", "Ticket" })
+                rec[k] = "";
+            foreach (string k in new string[] { "QQNum", "Scene", "VerifyFlag", "AttrStatus", "Sex", "OpCode" })
+                rec[k] = 0;
+            m["RecommendInfo"] = rec;
+            m["Ticket"] = "";
+            m["ImgHeight"] = 0;
+            m["ImgWidth"] = 0;
+            m["SubMsgType"] = 0;
+            m["NewMsgId"] = DateTime.Now.Ticks;
+            m["OriContent"] = "";
+            if (more != null)
+                more(m);
+            WXMsg msg = com.solvetec.crm.utils.WXMsgUtil.createMsgByJson(m);
+            msg.UIN = s.account.me.Uin;
+            msg.User_id = s.account.user_id;
+            return msg;
+        }
+
+        private static object scalar(string sql)
+        {
+            return Session.Scalar(sql);
+        }
+
+        // ---- J1 ----
+
         [Fact]
         public void J1QrLoginListsTheAccountAndItsContacts()
         {
@@ -29,19 +116,548 @@ namespace Crm.Tests
                 Assert.Single(accounts.Items);
                 Assert.Same(s.account.me, accounts.Items[0]);
                 Assert.Null(WeChatSession.OpenForm("frmLogin"));
-                Assert.Contains(s.friend("张三"), list(s, "FriendUserListForm", "listFriend").Items.Cast());
+                Assert.Contains(s.friend("张三"), items(list(s, "FriendUserListForm", "listFriend")));
             }
         }
-    }
 
-    static class ListExtensions
-    {
-        public static List<object> Cast(this ListBox.ObjectCollection items)
+        [Fact]
+        public void J1LoginIsRefusedWhenTheUinIsAssignedToAnotherUser()
         {
-            List<object> l = new List<object>();
-            foreach (object o in items)
-                l.Add(o);
-            return l;
+            using (WeChatSession s = WeChatSession.OpenWindow("890002", 2))
+            {
+                Form alert = null;
+                ((Button)s.find("ScanWeixinForm", "buttonAddWeixin")).PerformClick();
+                Assert.True(WeChatSession.Pump(() => WeChatSession.OpenForm("frmLogin") != null
+                    && ((PictureBox)WeChatSession.OpenForm("frmLogin").Controls.Find("pictureBoxQRCode", true)[0]).Image != null, 15));
+                Assert.NotNull(WeChatSession.Control("scan?uin=890002"));
+                Assert.True(WeChatSession.Pump(() => (alert = WeChatSession.OpenForm("ErrorAlertForm")) != null, 30), "no refusal shown");
+                Assert.Contains("不是分配给你使用的", text(alert, "labelText"));
+                onFormThread(alert, () => ((Button)alert.Controls.Find("button_OK", true)[0]).PerformClick());
+                Assert.True(WeChatSession.Pump(() => (bool)WeChatSession.field(s.window, "mbNewUserLogining") == false, 20));
+                Assert.Null(s.accountOf("890002"));
+                Assert.Empty(list(s, "ScanWeixinForm", "listAccount").Items);
+            }
+        }
+
+        [Fact]
+        public void J1UnassignedUinIsGivenToTheUserWithTheNumberTyped()
+        {
+            using (WeChatSession s = WeChatSession.OpenWindow("890003", 0))
+            {
+                ((Button)s.find("ScanWeixinForm", "buttonAddWeixin")).PerformClick();
+                Assert.True(WeChatSession.Pump(() => WeChatSession.OpenForm("frmLogin") != null
+                    && ((PictureBox)WeChatSession.OpenForm("frmLogin").Controls.Find("pictureBoxQRCode", true)[0]).Image != null, 15));
+                Assert.NotNull(WeChatSession.Control("scan?uin=890003"));
+                Form alert = null;
+                Assert.True(WeChatSession.Pump(() => (alert = WeChatSession.OpenForm("ErrorAlertForm")) != null, 30), "no offer shown");
+                Assert.Contains("是否自动分配给当前登录帐号", text(alert, "labelText"));
+                // an empty number is refused, then the typed one is kept
+                string refused = null;
+                onFormThread(alert, () => refused = Ui.Answer(() => ((Button)alert.Controls.Find("button_OK", true)[0]).PerformClick(), DialogResult.OK));
+                Assert.Equal("请输入微信号！", refused);
+                onFormThread(alert, () =>
+                {
+                    alert.Controls.Find("textBox_weixin_number", true)[0].Text = "kefu890003";
+                    ((Button)alert.Controls.Find("button_OK", true)[0]).PerformClick();
+                });
+                Assert.True(WeChatSession.Pump(() => s.accountOf("890003") != null, 30), "login did not go on");
+                Assert.Equal(1, Convert.ToInt32(scalar("select user_id from user_weixin where uin='890003'")));
+                Assert.Equal("kefu890003", scalar("select weixin_number from user_weixin where uin='890003'"));
+            }
+        }
+
+        [Fact]
+        public void J1SecondAccountIsListedAndF2SwitchesTheContacts()
+        {
+            using (WeChatSession s = WeChatSession.Open("890004"))
+            {
+                WeChatSession.Clean("890005");
+                scalar("insert into user_weixin(uin,nick_name,user_id,group_id) values('890005','客服890005',1,1)");
+                try
+                {
+                    string first = s.uin;
+                    s.uin = "890005";
+                    WXAccountService second = s.login();
+                    s.uin = first;
+                    Assert.NotNull(second);
+                    ListBox accounts = list(s, "ScanWeixinForm", "listAccount");
+                    Assert.Equal(2, accounts.Items.Count);
+                    ListBox friends = list(s, "FriendUserListForm", "listFriend");
+                    // the first account stays the current one
+                    Assert.Same(s.account, ((WXUser)friends.Items[0]).wxService);
+
+                    click(accounts, second.me);
+                    Assert.True(WeChatSession.Pump(() => friends.Items.Count > 0 && ((WXUser)friends.Items[0]).wxService == second, 10));
+
+                    MethodInfo keyDown = typeof(WeixinChatForm).GetMethod("WeixinChatForm_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                    keyDown.Invoke(s.window, new object[] { s.window, new KeyEventArgs(Keys.F2) });
+                    Assert.True(WeChatSession.Pump(() => friends.Items.Count > 0 && ((WXUser)friends.Items[0]).wxService == s.account, 10));
+                }
+                finally
+                {
+                    WeChatSession.Clean("890005");
+                }
+            }
+        }
+
+        // ---- J2 ----
+
+        [Fact]
+        public void J2ReceivedMessageCountsUnreadThenShowsInTheOpenChat()
+        {
+            using (WeChatSession s = WeChatSession.Open("890006"))
+            {
+                WXUser zhang = s.friend("张三");
+                Assert.NotNull(WeChatSession.Control("send?uin=890006&from=" + Uri.EscapeDataString("张三") + "&text=" + Uri.EscapeDataString("你好")));
+                Assert.True(WeChatSession.Pump(() => zhang.unReadMsgCount == 1, 30), "no unread count");
+                Assert.Equal(1, s.account.me.unReadMsgCount);
+                ListBox latest = list(s, "LastFriendUserListForm", "listFriend");
+                Assert.True(WeChatSession.Pump(() => latest.Items.Count > 0 && latest.Items[0] == zhang, 5));
+
+                // opening the chat clears the unread counts; the next message is shown in the chat
+                click(latest, zhang);
+                Assert.Equal(0, zhang.unReadMsgCount);
+                Assert.Equal(0, s.account.me.unReadMsgCount);
+                WebKit.WebKitBrowser page = (WebKit.WebKitBrowser)s.find("WChatBox", "webKitBrowser_msg");
+                Assert.NotNull(WeChatSession.Control("send?uin=890006&from=" + Uri.EscapeDataString("张三") + "&text=" + Uri.EscapeDataString("第二条")));
+                Assert.True(WeChatSession.Pump(() => page.ScriptCalls.Exists(c => c.Contains("第二条")), 30), "no bubble");
+                Assert.Equal(0, zhang.unReadMsgCount);
+            }
+        }
+
+        [Fact]
+        public void J2MessageOfAMutedGroupOfAnotherAccountLeavesTheCurrentAccountsCount()
+        {
+            using (WeChatSession s = WeChatSession.Open("890007"))
+            {
+                WXUser group = s.friend("客户交流群");
+                WXUser current = new WXUser();
+                current.UserName = "@other";
+                current.unReadMsgCount = 3;
+                // another account is the current one; the group is muted (Statues 0)
+                typeof(WeixinChatForm).GetField("mCurrentUser", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(s.window, current);
+                typeof(WXUser).GetProperty("Statues").SetValue(group, 0);
+                group.unReadMsgCount = 2;
+                s.account.me.unReadMsgCount = 2;
+                WXMsg m = message(s, group.UserName, s.account.me.UserName, 1, "群消息", null);
+                s.account.onNewMessage(m);
+                Assert.Equal(3, current.unReadMsgCount);
+                Assert.Equal(0, s.account.me.unReadMsgCount);
+                Assert.Equal(0, group.unReadMsgCount);
+            }
+        }
+
+        // ---- J8 ----
+
+        [Fact]
+        public void J8FriendRequestIsListedAndAcceptedFromTheAlert()
+        {
+            using (WeChatSession s = WeChatSession.Open("890008"))
+            {
+                Assert.NotNull(WeChatSession.Control("send?uin=890008&type=verify&from=" + Uri.EscapeDataString("赵六") + "&text=" + Uri.EscapeDataString("我是赵六")));
+                Form alert = null;
+                Assert.True(WeChatSession.Pump(() => (alert = WeChatSession.OpenForm("NewAddUserForm")) != null && alert.IsHandleCreated, 30), "no request alert");
+                ListView rows = null;
+                Assert.True(WeChatSession.Pump(() =>
+                {
+                    int n = 0;
+                    onFormThread(alert, () => { rows = (ListView)alert.Controls.Find("listViewRequest", true)[0]; n = rows.Items.Count; });
+                    return n == 1;
+                }, 10));
+                string nick = null;
+                onFormThread(alert, () => nick = rows.Items[0].SubItems[1].Text);
+                Assert.Equal("赵六", nick);
+                ListBox requests = list(s, "FriendAddRequestForm", "listRequest");
+                Assert.True(WeChatSession.Pump(() => requests.Items.Count == 1, 10));
+
+                onFormThread(alert, () => ((Button)alert.Controls.Find("buttonAccept", true)[0]).PerformClick());
+                Assert.True(WeChatSession.Pump(() => s.friend("赵六") != null, 30), "the friend was not added");
+                Assert.Contains("webwxverifyuser", WeChatSession.Control("sent?uin=890008"));
+                Assert.True(WeChatSession.Pump(() => alert.IsDisposed || !alert.Visible, 10), "the alert stayed open");
+                Assert.Equal(1, s.account.verifyMsgs[0].Is_Send);
+            }
+        }
+
+        // ---- J9 ----
+
+        private static void refreshAutoReply()
+        {
+            Type t = typeof(WeixinChatForm).Assembly.GetType("Wechat.WXForm.AutoReplyMsg");
+            object inst = t.GetMethod("GetInstance").Invoke(null, null);
+            t.GetMethod("RefreshConfig").Invoke(inst, null);
+        }
+
+        [Fact]
+        public void J9IdleAutoReplyAnswersAFriendButNotAGroupNorWhenBusy()
+        {
+            using (WeChatSession s = WeChatSession.Open("890009"))
+            {
+                scalar("delete from wx_setting where user_id=1");
+                scalar("insert into wx_setting(user_id,auto_time,auto_text) values(1,0,'我现在不在，稍后回复')");
+                try
+                {
+                    refreshAutoReply();
+                    Assert.NotNull(WeChatSession.Control("send?uin=890009&from=" + Uri.EscapeDataString("张三") + "&text=" + Uri.EscapeDataString("在吗")));
+                    Assert.True(WeChatSession.Pump(() => (WeChatSession.Control("sent?uin=890009") ?? "").Contains("我现在不在"), 30), "no auto reply");
+                    Assert.Contains(s.friend("张三").UserName, WeChatSession.Control("sent?uin=890009"));
+
+                    // a group gets no auto reply
+                    int before = JArray.Parse(WeChatSession.Control("sent?uin=890009")).Count;
+                    Assert.NotNull(WeChatSession.Control("send?uin=890009&from=" + Uri.EscapeDataString("客户交流群") + "&text=" + Uri.EscapeDataString("大家好")));
+                    WXUser group = s.friend("客户交流群");
+                    Assert.True(WeChatSession.Pump(() => group.GetLatestMsg() != null && group.GetLatestMsg().Msg.Contains("大家好"), 30));
+                    // the user worked a moment ago: five idle minutes are not reached
+                    scalar("update wx_setting set auto_time=5 where user_id=1");
+                    refreshAutoReply();
+                    Assert.NotNull(WeChatSession.Control("send?uin=890009&from=" + Uri.EscapeDataString("李四") + "&text=" + Uri.EscapeDataString("在吗")));
+                    WXUser li = s.friend("李四");
+                    Assert.True(WeChatSession.Pump(() => li.GetLatestMsg() != null, 30));
+                    WeChatSession.Pump(() => false, 2);
+                    Assert.Equal(before, JArray.Parse(WeChatSession.Control("sent?uin=890009")).Count);
+                }
+                finally
+                {
+                    scalar("delete from wx_setting where user_id=1");
+                    refreshAutoReply();
+                }
+            }
+        }
+    
+        // ---- J12 ----
+
+        private static TabControl findTabs(Control parent, string title)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                TabControl t = c as TabControl;
+                if (t != null)
+                    foreach (TabPage p in t.TabPages)
+                        if (p.Text == title)
+                            return t;
+                TabControl r = findTabs(c, title);
+                if (r != null)
+                    return r;
+            }
+            return null;
+        }
+
+        private static List<string> rows(ListView v, int column)
+        {
+            List<string> r = new List<string>();
+            foreach (ListViewItem i in v.Items)
+                r.Add(i.SubItems[column].Text);
+            return r;
+        }
+
+        [Fact]
+        public void J12CustomerAndStockPanesShowTheCurrentFriendsCustomer()
+        {
+            using (WeChatSession s = WeChatSession.Open("890012"))
+            {
+                scalar("insert into customer(customer_name,telephone,owner_uin,current_user_id,content) values('张三客户','13800001234','890012',1,'老客户')");
+                int cid = Convert.ToInt32(scalar("select max(customer_id) from customer where owner_uin='890012'"));
+                scalar("insert into customer_own_stock(customer_id,stock_code,cost_monet,stock_count,status,is_recommend) values(" + cid + ",'600519',12.5,300,0,1)");
+                try
+                {
+                    WXUser zhang = s.friend("张三");
+                    // the friend was matched to the customer (its phone was added from the chat)
+                    scalar("update weixin_rcontact set customer_id=" + cid + " where id=" + zhang.id);
+                    zhang.Customer_id = cid;
+
+                    click(list(s, "FriendUserListForm", "listFriend"), zhang);
+                    ListView detail = (ListView)s.find("CustomerDetailListForm", "listViewDetail");
+                    Assert.Contains("张三客户", rows(detail, 1));
+                    Assert.Contains("老客户", rows(detail, 1));
+
+                    TabControl tabs = findTabs(s.window, "持股荐股");
+                    tabs.SelectedIndex = 1;
+                    Application.DoEvents();
+                    ListView stock = (ListView)s.find("WXCustomerStockListForm", "listViewStock");
+                    Assert.Single(stock.Items);
+                    Assert.Equal("600519", stock.Items[0].SubItems[1].Text);
+                    Assert.Equal("老师", stock.Items[0].SubItems[5].Text);
+
+                    // a friend who is no customer: the panes say so
+                    tabs.SelectedIndex = 0;
+                    click(list(s, "FriendUserListForm", "listFriend"), s.friend("李四"));
+                    Assert.Empty(detail.Items);
+                    Assert.Equal("李四还不是客户", s.find("CustomerDetailListForm", "labelTip").Text);
+                }
+                finally
+                {
+                    scalar("delete from customer_own_stock where customer_id=" + cid);
+                }
+            }
+        }
+
+        // ---- J13 ----
+
+        [Fact]
+        public void J13MoneyTransferIsShownAndToldToTheAppointedUser()
+        {
+            scalar("update user_group set transfer_money_alter_to_user_id=2 where group_id=1");
+            scalar("delete from sms where to_user_id=2");
+            try
+            {
+                using (WeChatSession s = WeChatSession.Open("890013"))
+                {
+                    WXUser zhang = s.friend("张三");
+                    string xml = "<msg><appmsg><title>微信转账</title><des>收到转账100.00元</des><type>2000</type><wcpayinfo><paysubtype>1</paysubtype><feedesc>￥100.00</feedesc></wcpayinfo></appmsg></msg>";
+                    WXMsg m = message(s, zhang.UserName, s.account.me.UserName, 49, System.Security.SecurityElement.Escape(xml), j =>
+                    {
+                        j["AppMsgType"] = 2000;
+                        j["FileName"] = "微信转账";
+                    });
+                    s.account.onNewMessage(m);
+                    Form prompt = null;
+                    Assert.True(WeChatSession.Pump(() => (prompt = WeChatSession.OpenForm("PromptMessageWindow")) != null, 10), "no transfer alert");
+                    Assert.Equal("张三向你转账￥100.00。请在手机上收款。", prompt.Controls.Find("labelInfo", true)[0].Text);
+                    Assert.True(WeChatSession.Pump(() => Convert.ToInt32(scalar("select count(*) from sms where to_user_id=2 and content like '收到一笔￥100.00款项%'")) == 1, 10), "the appointed user was not told");
+                }
+            }
+            finally
+            {
+                scalar("update user_group set transfer_money_alter_to_user_id=0 where group_id=1");
+            }
+        }
+
+        [Fact]
+        public void J13SharedCardFromAFriendIsShownButNotFromAGroup()
+        {
+            using (WeChatSession s = WeChatSession.Open("890014"))
+            {
+                WXUser zhang = s.friend("张三");
+                Action<JObject> card = j =>
+                {
+                    JObject rec = (JObject)j["RecommendInfo"];
+                    rec["UserName"] = "@card0001";
+                    rec["NickName"] = "钱七";
+                    rec["Alias"] = "qianqi";
+                    rec["Province"] = "广东";
+                    rec["City"] = "广州";
+                };
+                s.account.onNewMessage(message(s, s.friend("客户交流群").UserName, s.account.me.UserName, 42, "", card));
+                WeChatSession.Pump(() => false, 1);
+                Assert.Null(WeChatSession.OpenForm("WeixinCardForm"));
+                s.account.onNewMessage(message(s, zhang.UserName, s.account.me.UserName, 42, "", card));
+                Form f = null;
+                Assert.True(WeChatSession.Pump(() => (f = WeChatSession.OpenForm("WeixinCardForm")) != null, 10), "no card alert");
+                Assert.Equal("共享名片提醒", f.Text);
+                Assert.Contains("钱七", f.Controls.Find("labelCard", true)[0].Text);
+                Assert.Contains("张三", f.Controls.Find("labelFrom", true)[0].Text);
+            }
+        }
+
+        [Fact]
+        public void J13LogoutAtTheServerRemovesTheAccountAndTellsTheUser()
+        {
+            using (WeChatSession s = WeChatSession.Open("890015"))
+            {
+                Assert.NotNull(WeChatSession.Control("logout?uin=890015"));
+                Form f = null;
+                Assert.True(WeChatSession.Pump(() => (f = WeChatSession.OpenForm("LogOutNotifyForm")) != null, 60), "no logout notice");
+                Assert.Contains(s.account.me.ShowName, f.Controls.Find("labelText", true)[0].Text);
+                Assert.Null(s.accountOf("890015"));
+                Assert.Empty(list(s, "ScanWeixinForm", "listAccount").Items);
+                Assert.Empty(list(s, "FriendUserListForm", "listFriend").Items);
+            }
+        }
+
+        [Fact]
+        public void J13UnreadMessagesFlashTheMainWindowUntilRead()
+        {
+            using (WeChatSession s = WeChatSession.Open("890016"))
+            {
+                string title = s.main.Text;
+                WXUser zhang = s.friend("张三");
+                Assert.NotNull(WeChatSession.Control("send?uin=890016&from=" + Uri.EscapeDataString("张三") + "&text=" + Uri.EscapeDataString("看消息")));
+                Assert.True(WeChatSession.Pump(() => s.main.Text.StartsWith("【新微信消息】"), 30), "no flash");
+                click(list(s, "LastFriendUserListForm", "listFriend"), zhang);
+                Assert.True(WeChatSession.Pump(() => s.main.Text == title, 10), "still flashing");
+                WeChatSession.Pump(() => false, 2);
+                Assert.Equal(title, s.main.Text);
+            }
+        }
+
+        // ---- J14 ----
+
+        [Fact]
+        public void J14CrmScreensOpenTheFriendsChatThroughTheMainWindow()
+        {
+            Assert.Null(Session.Login("admin", "admin"));
+            MainForm lone = new MainForm();
+            WeChatRunContext.getInstance().main_form = null;
+            Assert.Equal("您还没有登录微信，请先登录微信！", lone.gotoWechatPage(1));
+            Assert.Equal("您还没有登录微信，请先登录微信！", lone.gotoWechatPageByRcontactId(1));
+            lone.Dispose();
+
+            using (WeChatSession s = WeChatSession.Open("890017"))
+            {
+                scalar("insert into customer(customer_name,owner_uin) values('李四客户','890017')");
+                int cid = Convert.ToInt32(scalar("select max(customer_id) from customer where owner_uin='890017'"));
+                WXUser li = s.friend("李四");
+                scalar("update weixin_rcontact set customer_id=" + cid + " where id=" + li.id);
+                Wechat.WXForm.Controls.WChatBox box = (Wechat.WXForm.Controls.WChatBox)s.find("ChatUserListForm", "WChatBox")
+                    ?? findBox(s.window);
+
+                Assert.Null(RunContext.getInstance().application.gotoWechatPage(cid));
+                Assert.Same(li, box.FriendUser);
+                Assert.Null(RunContext.getInstance().application.gotoWechatPageByRcontactId(s.friend("王五").id));
+                Assert.Same(s.friend("王五"), box.FriendUser);
+                Assert.Equal("没有找到对应的微信联系人，无法执行指定的操作！", RunContext.getInstance().application.gotoWechatPage(cid + 100000));
+
+                // 微信聊天记录: the friend's history opens in its own window
+                RunContext.getInstance().application.showMoreHistoryMessage("890017", cid, 0);
+                Form history = null;
+                Assert.True(WeChatSession.Pump(() => (history = WeChatSession.OpenForm("WeChatHistoryListForm")) != null, 5));
+                Assert.True((bool)history.GetType().GetMethod("isSameUser").Invoke(history, new object[] { li.id, "890017" }));
+                history.Close();
+            }
+        }
+
+        private static Wechat.WXForm.Controls.WChatBox findBox(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                Wechat.WXForm.Controls.WChatBox b = c as Wechat.WXForm.Controls.WChatBox ?? findBox(c);
+                if (b != null)
+                    return b;
+            }
+            return null;
+        }
+
+        // ---- J15 ----
+
+        private static void answerStopWord(int is_agree, string advice, string uin)
+        {
+            MemoryStream body = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(body);
+            w.Write(2);
+            w.Write(1);
+            w.Write(0);
+            w.Write(is_agree);
+            byte[] a = Encoding.UTF8.GetBytes(advice);
+            w.Write(a.Length);
+            w.Write(a);
+            byte[] u = Encoding.UTF8.GetBytes(uin);
+            w.Write(u.Length);
+            w.Write(u);
+            byte[] b = body.ToArray();
+            using (NamedPipeClientStream pipe = new NamedPipeClientStream(".", "weixin_stopword_answer_pipe", PipeDirection.InOut))
+            {
+                pipe.Connect(5000);
+                pipe.Write(BitConverter.GetBytes(b.Length), 0, 4);
+                pipe.Write(b, 0, b.Length);
+                pipe.Flush();
+            }
+        }
+
+        [Fact]
+        public void J15SentStopWordIsReportedAndTheReviewAnswerShown()
+        {
+            scalar("delete from stop_word where title='微信转账词'");
+            scalar("insert into stop_word(title,back_word,split_group,filt_process_method,alert_text) values('微信转账词','转账',4,2,'#USER#发了：#CONTENT#')");
+            scalar("delete from system_setting where name='SEND_STOP_WORD_LIMIT'");
+            scalar("insert into system_setting(name,value) values('SEND_STOP_WORD_LIMIT','1')");
+            scalar("delete from sms where to_user_id=1 and content like '%发了：%'");
+            try
+            {
+                using (WeChatSession s = WeChatSession.Open("890018"))
+                {
+                    WXUser zhang = s.friend("张三");
+                    // a text the account sent from the phone comes back by the sync
+                    s.account.onNewMessage(message(s, s.account.me.UserName, zhang.UserName, 1, "先转账给我", null));
+                    s.account.onNewMessage(message(s, s.account.me.UserName, zhang.UserName, 1, "早上好", null));
+                    Assert.True(WeChatSession.Pump(() => Convert.ToInt32(scalar("select count(*) from sms where to_user_id=1 and content like '%发了：%'")) == 1, 10), "no stop-word notice");
+                    Assert.Equal("管理员发了：先转账给我", scalar("select content from sms where to_user_id=1 and content like '%发了：%'"));
+                    Assert.Single(s.account.me.stop_word_msg);
+
+                    answerStopWord(0, "不能让客户转账", "890018");
+                    Form f = null;
+                    Assert.True(WeChatSession.Pump(() => (f = WeChatSession.OpenForm("StopWordNotifyForm")) != null && f.IsHandleCreated, 10), "no review result");
+                    string[] row = null;
+                    Assert.True(WeChatSession.Pump(() =>
+                    {
+                        onFormThread(f, () =>
+                        {
+                            ListView v = (ListView)f.Controls.Find("listViewResult", true)[0];
+                            if (v.Items.Count > 0)
+                                row = new string[] { v.Items[0].SubItems[2].Text, v.Items[0].SubItems[3].Text, v.Items[0].SubItems[4].Text };
+                        });
+                        return row != null;
+                    }, 10));
+                    Assert.Equal(new string[] { "先转账给我", "拒绝", "不能让客户转账" }, row);
+                    Assert.Empty(s.account.me.stop_word_msg);
+                }
+            }
+            finally
+            {
+                Config.SEND_STOP_WORD_LIMIT = 0;
+                scalar("delete from system_setting where name='SEND_STOP_WORD_LIMIT'");
+                scalar("delete from stop_word where title='微信转账词'");
+            }
+        }
+
+        [Fact]
+        public void J15ReceivedPictureWithAQrCodeIsPointedOut()
+        {
+            using (WeChatSession s = WeChatSession.Open("890019"))
+            {
+                Config.IS_CHECK_QR_CODE_IN_IMAGE = true;
+                try
+                {
+                    ZXing.BarcodeWriter writer = new ZXing.BarcodeWriter();
+                    writer.Format = ZXing.BarcodeFormat.QR_CODE;
+                    writer.Options.Width = 300;
+                    writer.Options.Height = 300;
+                    byte[] png;
+                    using (Bitmap bmp = writer.Write("http://example.com/join"))
+                    using (MemoryStream ms = new MemoryStream())
+                    {
+                        bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                        png = ms.ToArray();
+                    }
+                    using (System.Net.WebClient wc = new System.Net.WebClient())
+                        wc.UploadData("http://127.0.0.1:" + WeChatSession.Port + "/control/send?uin=890019&type=image&from=" + Uri.EscapeDataString("张三"), png);
+                    Form f = null;
+                    Assert.True(WeChatSession.Pump(() => (f = WeChatSession.OpenForm("PromptMessageWindow")) != null, 30), "no QR alert");
+                    Assert.Equal("收到的图片中有二维码：http://example.com/join", f.Controls.Find("labelInfo", true)[0].Text);
+
+                    // a picture without a code is let through
+                    f.Close();
+                    Assert.NotNull(WeChatSession.Control("send?uin=890019&type=image&from=" + Uri.EscapeDataString("李四") + "&text=hello"));
+                    WXUser li = s.friend("李四");
+                    Assert.True(WeChatSession.Pump(() => li.GetLatestMsg() != null, 30));
+                    WeChatSession.Pump(() => false, 3);
+                    Assert.Null(WeChatSession.OpenForm("PromptMessageWindow"));
+                }
+                finally
+                {
+                    Config.IS_CHECK_QR_CODE_IN_IMAGE = false;
+                }
+            }
+        }
+
+        [Fact]
+        public void J15ScreenshotOfARegionIsSentToTheFriend()
+        {
+            using (WeChatSession s = WeChatSession.Open("890020"))
+            {
+                click(list(s, "FriendUserListForm", "listFriend"), s.friend("张三"));
+                ((Button)s.find("WChatBox", "button_capture")).PerformClick();
+                Form cap = null;
+                Assert.True(WeChatSession.Pump(() => (cap = WeChatSession.OpenForm("FormCaptureScreen")) != null, 10));
+                Type t = cap.GetType();
+                BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic;
+                t.GetMethod("OnMouseDown", f).Invoke(cap, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0) });
+                cap.Capture = true;
+                t.GetMethod("OnMouseMove", f).Invoke(cap, new object[] { new MouseEventArgs(MouseButtons.Left, 0, 300, 250, 0) });
+                cap.Capture = false;
+                t.GetMethod("OnMouseUp", f).Invoke(cap, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 300, 250, 0) });
+                ((Button)cap.Controls.Find("btnOk", true)[0]).PerformClick();
+                Assert.True(WeChatSession.Pump(() => cap.IsDisposed || !cap.Visible, 10), "the overlay stayed");
+                Assert.True(WeChatSession.Pump(() => (WeChatSession.Control("sent?uin=890020") ?? "").Contains("webwxsendmsgimg"), 30), "no picture sent");
+            }
         }
     }
 }

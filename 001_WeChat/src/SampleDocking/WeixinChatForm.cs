@@ -1144,6 +1144,7 @@ namespace SampleDocking
             aTimer.Elapsed += new System.Timers.ElapsedEventHandler(checkIcon);
             aTimer.AutoReset = true;
             aTimer.Enabled = true;
+            this.FormClosed += delegate { aTimer.Dispose(); };
         }
         private void checkIcon(Object source, System.Timers.ElapsedEventArgs e)
         {
@@ -1335,6 +1336,7 @@ namespace SampleDocking
             updateStatTimer.Elapsed += new System.Timers.ElapsedEventHandler(updateStatus);
             updateStatTimer.AutoReset = true;
             updateStatTimer.Enabled = true;
+            this.FormClosed += delegate { updateStatTimer.Dispose(); };
         }
         private void updateStatus(Object source, System.Timers.ElapsedEventArgs e)
         {
