@@ -146,7 +146,7 @@ namespace SampleDocking
 		}
         public void ActivateFavoriteForm()
         {
-            tabbedGroupsCommonWord.ActiveLeaf.TabControl.SelectedIndex = 3;
+            tabbedGroupsCommonWord.ActiveLeaf.TabControl.SelectedIndex = 4;
         }
 		public void onGetLatestContract(List<WXUser> latest, IWXAccountService was)
 		{

@@ -227,7 +227,9 @@ namespace SampleDocking
         public Form getMsgHistoryForm(int customerId, string uin)
         {
             Wechat.WXForm.WeChatHistoryListForm form = new Wechat.WXForm.WeChatHistoryListForm(getRcontactId(customerId), uin);
+            form.setMainUI(WeChatRunContext.getInstance().main_form);
             form.loadHistory(true);
+            form.showMoveMessage();
             return form;
         }
 
@@ -238,6 +240,7 @@ namespace SampleDocking
                 return;
             history.reset(getRcontactId(customerId), uin);
             history.loadHistory(true);
+            history.showMoveMessage();
         }
 
         /// <summary>
@@ -283,8 +286,10 @@ namespace SampleDocking
             }
             Wechat.WXForm.WeChatHistoryListForm form = new Wechat.WXForm.WeChatHistoryListForm(rcontact_id, uin);
             form.Text = "微信聊天记录";
+            form.setMainUI(WeChatRunContext.getInstance().main_form);
             form.Show();
             form.loadHistory(true);
+            form.showMoveMessage();
         }
 
         private Timer flashTimer = null;
