@@ -13,33 +13,22 @@ namespace Wechat.WXForm
     /// <summary>
     /// “客户信息”：当前聊天好友对应的CRM客户的资料，一项一行；只在这一页显示时才读库
     /// </summary>
-    public class CustomerDetailListForm : UserControl
+    public class CustomerDetailListForm : FriendCustomerPane
     {
-        private IWXMainUI mMainUI = null;
-        private Label labelTip;
         private ListView listViewDetail;
         private Button buttonOpen;
-        private WXUser mFriend = null;
-        private bool mbCurrentPageIsMe = false;
-        private bool mbLoaded = false;
         private CustomerInfo mCustomer = null;
 
-        public CustomerDetailListForm(IWXMainUI ui)
+        public CustomerDetailListForm(IWXMainUI ui) : base(ui)
         {
-            mMainUI = ui;
             InitializeComponent();
         }
 
         private void InitializeComponent()
         {
-            this.labelTip = new Label();
             this.listViewDetail = new ListView();
             this.buttonOpen = new Button();
             this.SuspendLayout();
-            this.labelTip.Dock = DockStyle.Top;
-            this.labelTip.Height = 22;
-            this.labelTip.Name = "labelTip";
-            this.labelTip.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.listViewDetail.Columns.Add("项目", 70);
             this.listViewDetail.Columns.Add("内容", 150);
             this.listViewDetail.Dock = DockStyle.Fill;
@@ -54,29 +43,7 @@ namespace Wechat.WXForm
             this.Controls.Add(this.listViewDetail);
             this.Controls.Add(this.labelTip);
             this.Controls.Add(this.buttonOpen);
-            this.Name = "CustomerDetailListForm";
             this.ResumeLayout(false);
-        }
-
-        /// <summary>
-        /// 换了聊天好友
-        /// </summary>
-        public void search(WXUser friend)
-        {
-            mFriend = friend;
-            mbLoaded = false;
-            if (mbCurrentPageIsMe)
-                load();
-        }
-
-        /// <summary>
-        /// bCurrentPageIsMe：这一页是不是正在显示
-        /// </summary>
-        public void loadHistory(bool bCurrentPageIsMe)
-        {
-            mbCurrentPageIsMe = bCurrentPageIsMe;
-            if (mbCurrentPageIsMe && !mbLoaded)
-                load();
         }
 
         private void addRow(string name, string value)
@@ -86,23 +53,15 @@ namespace Wechat.WXForm
             this.listViewDetail.Items.Add(item);
         }
 
-        private void load()
+        protected override void load(int customer_id)
         {
-            mbLoaded = true;
             mCustomer = null;
+            this.labelTip.Text = "";
             this.listViewDetail.Items.Clear();
             this.buttonOpen.Enabled = false;
-            if (mFriend == null)
-            {
-                this.labelTip.Text = "";
-                return;
-            }
             CustomerInfo info = new CustomerInfo();
-            if (mFriend.Customer_id <= 0 || new CustomerDB().get(mFriend.Customer_id, info) != 0)
-            {
-                this.labelTip.Text = mFriend.ShowName + "还不是客户";
+            if (customer_id <= 0 || new CustomerDB().get(customer_id, info) != 0)
                 return;
-            }
             mCustomer = info;
             CommonDataCache cache = CommonDataCache.getInstance();
             this.labelTip.Text = "客户：" + info.customer_name + "(ID:" + info.customer_id + ")";

@@ -3,60 +3,29 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using com.solvetec.crm.objs;
 using SampleDocking;
-using Wechat.WXForm.Controls;
 
 namespace Wechat.WXForm
 {
     /// <summary>
     /// “最近联系人”：当前微信号最近聊天的好友，有新消息的移到最上面；可按名称查找
     /// </summary>
-    public class LastFriendUserListForm : UserControl
+    public class LastFriendUserListForm : FriendListPane
     {
-        private IWXMainUI mMainUI = null;
-        private TextBox textBoxSearch;
-        private WChatList listFriend;
         //列表所属的微信号
         private WXUser mMe = null;
 
-        public LastFriendUserListForm(IWXMainUI ui)
+        public LastFriendUserListForm(IWXMainUI ui) : base(ui)
         {
-            mMainUI = ui;
-            InitializeComponent();
         }
 
-        private void InitializeComponent()
+        protected override void onSearch(string keyword)
         {
-            this.textBoxSearch = new TextBox();
-            this.listFriend = new WChatList();
-            this.SuspendLayout();
-            this.textBoxSearch.Dock = DockStyle.Top;
-            this.textBoxSearch.Name = "textBoxSearch";
-            this.textBoxSearch.TextChanged += new EventHandler(this.textBoxSearch_TextChanged);
-            this.listFriend.Dock = DockStyle.Fill;
-            this.listFriend.Name = "listFriend";
-            this.listFriend.UserChoosed += new Action<WXUser>(this.listFriend_UserChoosed);
-            this.Controls.Add(this.listFriend);
-            this.Controls.Add(this.textBoxSearch);
-            this.Name = "LastFriendUserListForm";
-            this.ResumeLayout(false);
-        }
-
-        private void runUI(Action a)
-        {
-            if (this.IsHandleCreated && this.InvokeRequired)
-                this.BeginInvoke(a);
-            else
-                a();
-        }
-
-        private void textBoxSearch_TextChanged(object sender, EventArgs e)
-        {
-            List<object> l = mMainUI.searchLatest(this.textBoxSearch.Text);
+            List<object> l = mMainUI.searchLatest(keyword);
             if (l != null)
                 this.listFriend.reset(l);
         }
 
-        private void listFriend_UserChoosed(WXUser u)
+        protected override void onChoose(WXUser u)
         {
             mMainUI.onChangeChatFriend(u, 0);
         }
@@ -128,16 +97,6 @@ namespace Wechat.WXForm
             this.listFriend.insertTop(u);
             this.listFriend.SelectedItem = u;
             this.listFriend.choose();
-        }
-
-        public void MoveToNextFriend(int keyUp)
-        {
-            this.listFriend.moveSelect(keyUp);
-        }
-
-        public void exit()
-        {
-            runUI(() => this.listFriend.Items.Clear());
         }
     }
 }

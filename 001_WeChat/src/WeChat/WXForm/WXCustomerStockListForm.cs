@@ -12,30 +12,19 @@ namespace Wechat.WXForm
     /// <summary>
     /// “持股荐股”：当前聊天好友对应客户的持股和推荐的股票；只在这一页显示时才读库
     /// </summary>
-    public class WXCustomerStockListForm : UserControl
+    public class WXCustomerStockListForm : FriendCustomerPane
     {
-        private IWXMainUI mMainUI = null;
-        private Label labelTip;
         private ListView listViewStock;
-        private WXUser mFriend = null;
-        private bool mbCurrentPageIsMe = false;
-        private bool mbLoaded = false;
 
-        public WXCustomerStockListForm(IWXMainUI ui)
+        public WXCustomerStockListForm(IWXMainUI ui) : base(ui)
         {
-            mMainUI = ui;
             InitializeComponent();
         }
 
         private void InitializeComponent()
         {
-            this.labelTip = new Label();
             this.listViewStock = new ListView();
             this.SuspendLayout();
-            this.labelTip.Dock = DockStyle.Top;
-            this.labelTip.Height = 22;
-            this.labelTip.Name = "labelTip";
-            this.labelTip.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.listViewStock.Columns.Add("股票名称", 70);
             this.listViewStock.Columns.Add("股票代码", 60);
             this.listViewStock.Columns.Add("成本价", 50);
@@ -48,36 +37,16 @@ namespace Wechat.WXForm
             this.listViewStock.View = View.Details;
             this.Controls.Add(this.listViewStock);
             this.Controls.Add(this.labelTip);
-            this.Name = "WXCustomerStockListForm";
             this.ResumeLayout(false);
         }
 
-        public void search(WXUser friend)
+        protected override void load(int customer_id)
         {
-            mFriend = friend;
-            mbLoaded = false;
-            if (mbCurrentPageIsMe)
-                load();
-        }
-
-        public void loadHistory(bool bCurrentPageIsMe)
-        {
-            mbCurrentPageIsMe = bCurrentPageIsMe;
-            if (mbCurrentPageIsMe && !mbLoaded)
-                load();
-        }
-
-        private void load()
-        {
-            mbLoaded = true;
             this.listViewStock.Items.Clear();
-            if (mFriend == null || mFriend.Customer_id <= 0)
-            {
-                this.labelTip.Text = mFriend == null ? "" : mFriend.ShowName + "还不是客户";
+            if (customer_id <= 0)
                 return;
-            }
             List<CustomerOwnStockInfo> list = new List<CustomerOwnStockInfo>();
-            new CustomerOwnStockDB().getList(list, mFriend.Customer_id);
+            new CustomerOwnStockDB().getList(list, customer_id);
             this.labelTip.Text = "共" + list.Count + "只股票";
             CommonDataCache cache = CommonDataCache.getInstance();
             string[] status_names = { "持股", "平仓" };
