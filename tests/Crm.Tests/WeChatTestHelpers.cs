@@ -63,8 +63,27 @@ namespace Crm.Tests
             return done();
         }
 
+        /// <summary>
+        /// The window loads its pages (ff.html, Favorites.html, image/…) from Application.StartupPath, which in a
+        /// test run is the test host's folder: the pages the program ships beside crm.exe are copied there (again when they changed).
+        /// </summary>
+        private static void copyPages()
+        {
+            string from = Path.Combine(Session.Root, "001_WeChat/res");
+            string to = Application.StartupPath.Replace('\\', '/');
+            foreach (string f in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(to, f.Substring(from.Length + 1));
+                if (File.Exists(target) && File.GetLastWriteTimeUtc(target) >= File.GetLastWriteTimeUtc(f))
+                    continue;
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(f, target, true);
+            }
+        }
+
         private static void startServer()
         {
+            copyPages();
             if (server != null && !server.HasExited && Control("state") != null)
                 return;
             string exe = Path.Combine(Session.Root, "stubs/wechat-server/bin/Debug/net48/wechat-server.exe");
