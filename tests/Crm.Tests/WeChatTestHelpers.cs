@@ -232,6 +232,22 @@ namespace Crm.Tests
             return null;
         }
 
+        /// <summary>
+        /// Runs an action on the thread of a form that another thread shows modally (an alert of the account's
+        /// thread); fails when that thread does not answer within 10 s.
+        /// </summary>
+        public static void OnFormThread(Form f, Action a)
+        {
+            if (!f.InvokeRequired)
+            {
+                a();
+                return;
+            }
+            IAsyncResult r = f.BeginInvoke(a);
+            Assert.True(Pump(() => r.IsCompleted, 10), f.GetType().Name + "'s thread does not answer");
+            f.EndInvoke(r);
+        }
+
         /// <summary>A private field of the program's object (the window's panes, flags…).</summary>
         public static object field(object o, string name)
         {
@@ -259,8 +275,15 @@ namespace Crm.Tests
                     if (ns.StartsWith("Wechat") || ns.StartsWith("WeChat"))
                         popups.Add(f);
                 }
+                // the alerts that run on threads of their own are closed on those threads
                 foreach (Form f in popups)
-                    f.Close();
+                {
+                    if (f.InvokeRequired)
+                        f.BeginInvoke(new Action(f.Close));
+                    else
+                        f.Close();
+                }
+                Pump(() => popups.TrueForAll(f => f.IsDisposed || !f.Visible), 5);
                 window.Close();
                 main.Close();
                 main.Dispose();

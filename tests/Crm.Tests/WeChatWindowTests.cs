@@ -43,19 +43,10 @@ namespace Crm.Tests
             Application.DoEvents();
         }
 
-        /// <summary>Runs an action on the thread of a form that another thread shows modally.</summary>
-        private static void onFormThread(Form f, Action a)
-        {
-            if (f.InvokeRequired)
-                f.Invoke(a);
-            else
-                a();
-        }
-
         private static string text(Form f, string name)
         {
             string t = null;
-            onFormThread(f, () => t = f.Controls.Find(name, true)[0].Text);
+            WeChatSession.OnFormThread(f, () => t = f.Controls.Find(name, true)[0].Text);
             return t;
         }
 
@@ -132,7 +123,7 @@ namespace Crm.Tests
                 Assert.NotNull(WeChatSession.Control("scan?uin=890002"));
                 Assert.True(WeChatSession.Pump(() => (alert = WeChatSession.OpenForm("ErrorAlertForm")) != null, 30), "no refusal shown");
                 Assert.Contains("不是分配给你使用的", text(alert, "labelText"));
-                onFormThread(alert, () => ((Button)alert.Controls.Find("button_OK", true)[0]).PerformClick());
+                WeChatSession.OnFormThread(alert, () => ((Button)alert.Controls.Find("button_OK", true)[0]).PerformClick());
                 Assert.True(WeChatSession.Pump(() => (bool)WeChatSession.field(s.window, "mbNewUserLogining") == false, 20));
                 Assert.Null(s.accountOf("890002"));
                 Assert.Empty(list(s, "ScanWeixinForm", "listAccount").Items);
@@ -153,9 +144,9 @@ namespace Crm.Tests
                 Assert.Contains("是否自动分配给当前登录帐号", text(alert, "labelText"));
                 // an empty number is refused, then the typed one is kept
                 string refused = null;
-                onFormThread(alert, () => refused = Ui.Answer(() => ((Button)alert.Controls.Find("button_OK", true)[0]).PerformClick(), DialogResult.OK));
+                WeChatSession.OnFormThread(alert, () => refused = Ui.Answer(() => ((Button)alert.Controls.Find("button_OK", true)[0]).PerformClick(), DialogResult.OK));
                 Assert.Equal("请输入微信号！", refused);
-                onFormThread(alert, () =>
+                WeChatSession.OnFormThread(alert, () =>
                 {
                     alert.Controls.Find("textBox_weixin_number", true)[0].Text = "kefu890003";
                     ((Button)alert.Controls.Find("button_OK", true)[0]).PerformClick();
@@ -261,16 +252,16 @@ namespace Crm.Tests
                 Assert.True(WeChatSession.Pump(() =>
                 {
                     int n = 0;
-                    onFormThread(alert, () => { rows = (ListView)alert.Controls.Find("listViewRequest", true)[0]; n = rows.Items.Count; });
+                    WeChatSession.OnFormThread(alert, () => { rows = (ListView)alert.Controls.Find("listViewRequest", true)[0]; n = rows.Items.Count; });
                     return n == 1;
                 }, 10));
                 string nick = null;
-                onFormThread(alert, () => nick = rows.Items[0].SubItems[1].Text);
+                WeChatSession.OnFormThread(alert, () => nick = rows.Items[0].SubItems[1].Text);
                 Assert.Equal("赵六", nick);
                 ListBox requests = list(s, "FriendAddRequestForm", "listRequest");
                 Assert.True(WeChatSession.Pump(() => requests.Items.Count == 1, 10));
 
-                onFormThread(alert, () => ((Button)alert.Controls.Find("buttonAccept", true)[0]).PerformClick());
+                WeChatSession.OnFormThread(alert, () => ((Button)alert.Controls.Find("buttonAccept", true)[0]).PerformClick());
                 Assert.True(WeChatSession.Pump(() => s.friend("赵六") != null, 30), "the friend was not added");
                 Assert.Contains("webwxverifyuser", WeChatSession.Control("sent?uin=890008"));
                 Assert.True(WeChatSession.Pump(() => alert.IsDisposed || !alert.Visible, 10), "the alert stayed open");
@@ -578,7 +569,7 @@ namespace Crm.Tests
                     string[] row = null;
                     Assert.True(WeChatSession.Pump(() =>
                     {
-                        onFormThread(f, () =>
+                        WeChatSession.OnFormThread(f, () =>
                         {
                             ListView v = (ListView)f.Controls.Find("listViewResult", true)[0];
                             if (v.Items.Count > 0)
