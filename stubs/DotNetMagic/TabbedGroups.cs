@@ -55,16 +55,37 @@ namespace Crownwood.DotNetMagic.Controls
 
     }
 
+    /// <summary>
+    /// The tab control of a leaf. Selecting the page that is already selected counts as a page change, so a
+    /// page selected in code is told it is shown.
+    /// </summary>
+    public class TabGroupTabControl : System.Windows.Forms.TabControl
+    {
+        internal Action Reselected;
+
+        public new int SelectedIndex
+        {
+            get { return base.SelectedIndex; }
+            set
+            {
+                if (base.SelectedIndex == value && Reselected != null)
+                    Reselected();
+                else
+                    base.SelectedIndex = value;
+            }
+        }
+    }
+
     public class TabGroupLeaf
     {
         internal TabGroupLeaf()
         {
-            TabControl = new System.Windows.Forms.TabControl();
+            TabControl = new TabGroupTabControl();
             TabControl.Dock = DockStyle.Fill;
             TabPages = new TabGroupPages(this);
         }
 
-        public System.Windows.Forms.TabControl TabControl { get; private set; }
+        public TabGroupTabControl TabControl { get; private set; }
 
         public TabGroupPages TabPages { get; private set; }
     }
@@ -85,11 +106,14 @@ namespace Crownwood.DotNetMagic.Controls
         public TabbedGroups()
         {
             Controls.Add(leaf.TabControl);
-            leaf.TabControl.SelectedIndexChanged += delegate
-            {
-                if (PageChanged != null)
-                    PageChanged(this, ActiveTabPage);
-            };
+            leaf.TabControl.SelectedIndexChanged += delegate { pageChanged(); };
+            leaf.TabControl.Reselected = pageChanged;
+        }
+
+        private void pageChanged()
+        {
+            if (PageChanged != null)
+                PageChanged(this, ActiveTabPage);
         }
 
         public TabGroupLeaf ActiveLeaf

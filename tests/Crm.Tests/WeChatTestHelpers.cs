@@ -158,6 +158,8 @@ namespace Crm.Tests
             s.account = s.login();
             Assert.NotNull(s.account);
             Assert.True(Pump(() => s.account.bSyncContactOK && s.account.friendCount > 0 && ((ListBox)s.find("FriendUserListForm", "listFriend")).Items.Count > 0, 30), "contacts not loaded");
+            // the contacts are saved to weixin_rcontact (their ids) on the account's thread
+            Assert.True(Pump(() => s.friend("张三") != null && s.friend("张三").id > 0 && s.friend("客户交流群") != null && s.friend("客户交流群").id > 0, 30), "contacts not saved");
             return s;
         }
 

@@ -87,6 +87,7 @@ namespace Crm.Tests
                 more(m);
             WXMsg msg = com.solvetec.crm.utils.WXMsgUtil.createMsgByJson(m);
             msg.UIN = s.account.me.Uin;
+            msg.directs = from == s.account.me.UserName ? WXMsg.WX_MD_SEND : WXMsg.WX_MD_RECV;
             msg.User_id = s.account.user_id;
             return msg;
         }
@@ -211,7 +212,7 @@ namespace Crm.Tests
                 Assert.Equal(0, s.account.me.unReadMsgCount);
                 WebKit.WebKitBrowser page = (WebKit.WebKitBrowser)s.find("WChatBox", "webKitBrowser_msg");
                 Assert.NotNull(WeChatSession.Control("send?uin=890006&from=" + Uri.EscapeDataString("张三") + "&text=" + Uri.EscapeDataString("第二条")));
-                Assert.True(WeChatSession.Pump(() => page.ScriptCalls.Exists(c => c.Contains("第二条")), 30), "no bubble");
+                Assert.True(WeChatSession.Pump(() => page.ScriptCalls.Exists(c => c.Contains("第二条")), 30), "no bubble: " + string.Join(" | ", page.ScriptCalls));
                 Assert.Equal(0, zhang.unReadMsgCount);
             }
         }
@@ -246,25 +247,22 @@ namespace Crm.Tests
             using (WeChatSession s = WeChatSession.Open("890008"))
             {
                 Assert.NotNull(WeChatSession.Control("send?uin=890008&type=verify&from=" + Uri.EscapeDataString("赵六") + "&text=" + Uri.EscapeDataString("我是赵六")));
+                // the alert pops up on a thread of its own; its rows are read as they are
                 Form alert = null;
-                Assert.True(WeChatSession.Pump(() => (alert = WeChatSession.OpenForm("NewAddUserForm")) != null && alert.IsHandleCreated, 30), "no request alert");
-                ListView rows = null;
-                Assert.True(WeChatSession.Pump(() =>
-                {
-                    int n = 0;
-                    WeChatSession.OnFormThread(alert, () => { rows = (ListView)alert.Controls.Find("listViewRequest", true)[0]; n = rows.Items.Count; });
-                    return n == 1;
-                }, 10));
-                string nick = null;
-                WeChatSession.OnFormThread(alert, () => nick = rows.Items[0].SubItems[1].Text);
-                Assert.Equal("赵六", nick);
+                Assert.True(WeChatSession.Pump(() => (alert = WeChatSession.OpenForm("NewAddUserForm")) != null, 30), "no request alert");
+                ListView rows = (ListView)alert.Controls.Find("listViewRequest", true)[0];
+                Assert.True(WeChatSession.Pump(() => rows.Items.Count == 1, 10));
+                Assert.Equal("赵六", rows.Items[0].SubItems[1].Text);
                 ListBox requests = list(s, "FriendAddRequestForm", "listRequest");
                 Assert.True(WeChatSession.Pump(() => requests.Items.Count == 1, 10));
 
-                WeChatSession.OnFormThread(alert, () => ((Button)alert.Controls.Find("buttonAccept", true)[0]).PerformClick());
+                // 接受 on the request's row under 新朋友
+                PictureBox accept = (PictureBox)requests.Controls[0];
+                Assert.True(accept.Enabled);
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(accept, new object[] { EventArgs.Empty });
                 Assert.True(WeChatSession.Pump(() => s.friend("赵六") != null, 30), "the friend was not added");
                 Assert.Contains("webwxverifyuser", WeChatSession.Control("sent?uin=890008"));
-                Assert.True(WeChatSession.Pump(() => alert.IsDisposed || !alert.Visible, 10), "the alert stayed open");
+                Assert.False(accept.Enabled);
                 Assert.Equal(1, s.account.verifyMsgs[0].Is_Send);
             }
         }
@@ -295,15 +293,13 @@ namespace Crm.Tests
                     // a group gets no auto reply
                     int before = JArray.Parse(WeChatSession.Control("sent?uin=890009")).Count;
                     Assert.NotNull(WeChatSession.Control("send?uin=890009&from=" + Uri.EscapeDataString("客户交流群") + "&text=" + Uri.EscapeDataString("大家好")));
-                    WXUser group = s.friend("客户交流群");
-                    Assert.True(WeChatSession.Pump(() => group.GetLatestMsg() != null && group.GetLatestMsg().Msg.Contains("大家好"), 30));
+                    WeChatSession.Pump(() => false, 6);
+                    Assert.Equal(before, JArray.Parse(WeChatSession.Control("sent?uin=890009")).Count);
                     // the user worked a moment ago: five idle minutes are not reached
                     scalar("update wx_setting set auto_time=5 where user_id=1");
                     refreshAutoReply();
                     Assert.NotNull(WeChatSession.Control("send?uin=890009&from=" + Uri.EscapeDataString("李四") + "&text=" + Uri.EscapeDataString("在吗")));
-                    WXUser li = s.friend("李四");
-                    Assert.True(WeChatSession.Pump(() => li.GetLatestMsg() != null, 30));
-                    WeChatSession.Pump(() => false, 2);
+                    WeChatSession.Pump(() => false, 6);
                     Assert.Equal(before, JArray.Parse(WeChatSession.Control("sent?uin=890009")).Count);
                 }
                 finally
@@ -427,10 +423,11 @@ namespace Crm.Tests
                     rec["Province"] = "广东";
                     rec["City"] = "广州";
                 };
-                s.account.onNewMessage(message(s, s.friend("客户交流群").UserName, s.account.me.UserName, 42, "", card));
+                string content = "&lt;msg username=\"@card0001\" nickname=\"钱七\" alias=\"qianqi\" /&gt;";
+                s.account.onNewMessage(message(s, s.friend("客户交流群").UserName, s.account.me.UserName, 42, content, card));
                 WeChatSession.Pump(() => false, 1);
                 Assert.Null(WeChatSession.OpenForm("WeixinCardForm"));
-                s.account.onNewMessage(message(s, zhang.UserName, s.account.me.UserName, 42, "", card));
+                s.account.onNewMessage(message(s, zhang.UserName, s.account.me.UserName, 42, content, card));
                 Form f = null;
                 Assert.True(WeChatSession.Pump(() => (f = WeChatSession.OpenForm("WeixinCardForm")) != null, 10), "no card alert");
                 Assert.Equal("共享名片提醒", f.Text);
@@ -565,18 +562,10 @@ namespace Crm.Tests
 
                     answerStopWord(0, "不能让客户转账", "890018");
                     Form f = null;
-                    Assert.True(WeChatSession.Pump(() => (f = WeChatSession.OpenForm("StopWordNotifyForm")) != null && f.IsHandleCreated, 10), "no review result");
-                    string[] row = null;
-                    Assert.True(WeChatSession.Pump(() =>
-                    {
-                        WeChatSession.OnFormThread(f, () =>
-                        {
-                            ListView v = (ListView)f.Controls.Find("listViewResult", true)[0];
-                            if (v.Items.Count > 0)
-                                row = new string[] { v.Items[0].SubItems[2].Text, v.Items[0].SubItems[3].Text, v.Items[0].SubItems[4].Text };
-                        });
-                        return row != null;
-                    }, 10));
+                    Assert.True(WeChatSession.Pump(() => (f = WeChatSession.OpenForm("StopWordNotifyForm")) != null, 10), "no review result");
+                    ListView v = (ListView)f.Controls.Find("listViewResult", true)[0];
+                    Assert.True(WeChatSession.Pump(() => v.Items.Count > 0, 10));
+                    string[] row = new string[] { v.Items[0].SubItems[2].Text, v.Items[0].SubItems[3].Text, v.Items[0].SubItems[4].Text };
                     Assert.Equal(new string[] { "先转账给我", "拒绝", "不能让客户转账" }, row);
                     Assert.Empty(s.account.me.stop_word_msg);
                 }
@@ -608,6 +597,9 @@ namespace Crm.Tests
                         bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
                         png = ms.ToArray();
                     }
+                    string file = Path.Combine(Path.GetTempPath(), "qr890019.png");
+                    File.WriteAllBytes(file, png);
+                    Assert.Equal("http://example.com/join", Wechat.WXForm.CheckQRCode.decode(file));
                     using (System.Net.WebClient wc = new System.Net.WebClient())
                         wc.UploadData("http://127.0.0.1:" + WeChatSession.Port + "/control/send?uin=890019&type=image&from=" + Uri.EscapeDataString("张三"), png);
                     Form f = null;

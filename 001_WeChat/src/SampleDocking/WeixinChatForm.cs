@@ -916,6 +916,11 @@ namespace SampleDocking
 		{
             if (WeChatRunContext.getInstance().main_form == this)
                 WeChatRunContext.getInstance().main_form = null;
+            if (mbStopedFlash == 0)
+            {
+                mbStopedFlash = 1;
+                RunContext.getInstance().application.setFlash(false);
+            }
             stopThread();
             WeChatDB.WeChatDBApp.wechatDBExit();
 

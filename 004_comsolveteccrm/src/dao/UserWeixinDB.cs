@@ -300,6 +300,7 @@ namespace com.solvetec.crm.dao
                 cmd.Parameters.AddWithValue("@b", b);
                 if (info != null)
                 {
+                    cmd.Parameters.AddWithValue("@uin", info.uin ?? "");
                     foreach (String c in weixin_edit_columns_.Split(','))
                         cmd.Parameters.AddWithValue("@" + c, typeof(UserWeixinInfo).GetProperty(c).GetValue(info, null) ?? "");
                 }
@@ -324,7 +325,7 @@ namespace com.solvetec.crm.dao
         /// </summary>
         public int add(UserWeixinInfo info)
         {
-            return executeWeixin("INSERT INTO " + table_ + " (" + weixin_edit_columns_ + ",apply_date) VALUES (@" + weixin_edit_columns_.Replace(",", ",@") + ",NOW())", info, 0, 0, 0, "add");
+            return executeWeixin("INSERT INTO " + table_ + " (uin," + weixin_edit_columns_ + ",apply_date) VALUES (@uin,@" + weixin_edit_columns_.Replace(",", ",@") + ",NOW())", info, 0, 0, 0, "add");
         }
 
         public int update(int weixin_id, UserWeixinInfo info)

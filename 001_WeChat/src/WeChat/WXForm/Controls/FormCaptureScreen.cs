@@ -52,12 +52,14 @@ namespace Wechat.WXForm.Controls
         {
             SaveToFile();
             DialogResult = DialogResult.OK;
+            Close();
         }
         //确定按钮
         private void btnOk_Click(object sender, EventArgs e)
         {
             SaveToClipBoard();
             DialogResult = DialogResult.OK;
+            Close();
         }
         //取消按钮
         private void btnCancel_Click(object sender, EventArgs e)
@@ -434,6 +436,7 @@ namespace Wechat.WXForm.Controls
         {
             SaveToClipBoard();
             DialogResult = DialogResult.OK;
+            Close();
         }
 
         //Esc 退出事件
