@@ -16,14 +16,15 @@ namespace Crm.Tests
 {
     /// <summary>
     /// The WeChat window (WeixinChatForm) opened as the program opens it, logged into one WeChat account of the
-    /// stand-in WeChat web server (stubs/wechat-server on WeChatSession.Port, started once for the test run):
+    /// stand-in WeChat web server (stubs/wechat-server on WeChatSession.Port, started once for the test run and ended with it):
     /// the uin is assigned to admin in 员工微信号, admin logs in, 微信 → 微信客服 opens the window, 添加微信号
     /// shows the QR code, the phone's scan is confirmed at the stand-in, and Open returns once the contacts are in
     /// the 联系人 pane. Dispose logs the account out, closes the window and deletes what the uin left in crmdb.
     /// </summary>
     public sealed class WeChatSession : IDisposable
     {
-        public const int Port = 9821;
+        /// <summary>The stand-in's port: a free one, so a stand-in left by another run is never answered.</summary>
+        public static readonly int Port = freePort();
         private static Process server = null;
 
         public MainForm main;
@@ -81,6 +82,15 @@ namespace Crm.Tests
             }
         }
 
+        private static int freePort()
+        {
+            System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
         private static void startServer()
         {
             copyPages();
@@ -89,20 +99,16 @@ namespace Crm.Tests
             string exe = Path.Combine(Session.Root, "stubs/wechat-server/bin/Debug/net48/wechat-server.exe");
             if (!File.Exists(exe))
                 Process.Start("dotnet", "build \"" + Path.Combine(Session.Root, "stubs/wechat-server/wechat-server.csproj") + "\" -nologo -v q").WaitForExit();
-            server = Session.StartStub("wechat-server", Port.ToString());
+            // the stand-in ends with the test run: a shell watches this process and stops it when the run is gone
+            int run = Process.GetCurrentProcess().Id;
+            ProcessStartInfo info = new ProcessStartInfo("bash", "-c \"mono '" + exe + "' " + Port + " & p=$!; while kill -0 " + run
+                + " 2>/dev/null && kill -0 $p 2>/dev/null; do sleep 1; done; kill $p 2>/dev/null\"");
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            server = Process.Start(info);
             // its request log is read off, so the stand-in never blocks on a full pipe
             server.OutputDataReceived += delegate { };
             server.BeginOutputReadLine();
-            AppDomain.CurrentDomain.ProcessExit += delegate
-            {
-                try
-                {
-                    server.Kill();
-                }
-                catch (Exception)
-                {
-                }
-            };
             for (int i = 0; i < 100 && Control("state") == null; i++)
                 Thread.Sleep(100);
         }
