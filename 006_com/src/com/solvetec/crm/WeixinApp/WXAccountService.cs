@@ -3245,7 +3245,8 @@ namespace com.solvetec.crm.WeixinApp
                 {
                     try
                     {
-                        mSelfIcon.Save(strImageFileName, System.Drawing.Imaging.ImageFormat.Png);
+                        // Through a stream, so the file name goes through the program's file layer.
+                        using (FileStream fs = File.Create(strImageFileName)) { mSelfIcon.Save(fs, System.Drawing.Imaging.ImageFormat.Png); }
                         me.headerImageFileName = strImageFileName;
                     }
                     catch (Exception e)

@@ -84,7 +84,7 @@ namespace com.solvetec.crm.utils
             String strPath = "";
             // Under Mono the process's main module is mono itself, so the program's own file is
             // taken from the application base folder.
-            String strFilePath = AppDomain.CurrentDomain.BaseDirectory.Replace('/', '\\') + "crm.exe";
+            String strFilePath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\').Replace('/', '\\') + "\\crm.exe";
 
             int index = strFilePath.LastIndexOf("\\");
             if (index > 0)
