@@ -93,26 +93,18 @@ namespace ChatCore.db
         /// </summary>
         public static int onAccountFirstLoginSave(Dictionary<string, WXUser> dAll)
         {
-            int ret = 0;
-            foreach (KeyValuePair<string, WXUser> p in dAll)
-            {
-                WXUser u = p.Value;
-                if (u.id > 0 || u.UserName == null || u.UserName.Length == 0)
-                {
-                    continue;
-                }
-                if (save(u) <= 0)
-                {
-                    ret = -1;
-                }
-            }
-            return ret;
+            return saveAll(dAll, false);
         }
 
         /// <summary>
         /// As onAccountFirstLoginSave; each friend also becomes a customer of the account's user.
         /// </summary>
         public static int onAccountFirstLoginSaveCustomer(Dictionary<string, WXUser> dAll)
+        {
+            return saveAll(dAll, true);
+        }
+
+        private static int saveAll(Dictionary<string, WXUser> dAll, bool asCustomers)
         {
             int ret = 0;
             foreach (KeyValuePair<string, WXUser> p in dAll)
@@ -122,7 +114,7 @@ namespace ChatCore.db
                 {
                     continue;
                 }
-                if (u.types == 1 && u.Customer_id <= 0)
+                if (asCustomers && u.types == 1 && u.Customer_id <= 0)
                 {
                     u.Customer_id = addCustomer(u, "");
                 }

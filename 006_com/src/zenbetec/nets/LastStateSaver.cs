@@ -23,24 +23,32 @@ namespace zenbetec.nets
             {
                 return;
             }
-            List<WeixinLastContactInfo> list = new List<WeixinLastContactInfo>();
             lock (was.lastFriend)
             {
-                foreach (WXUser u in was.lastFriend)
-                {
-                    if (u == null || u.id <= 0)
-                    {
-                        continue;
-                    }
-                    WeixinLastContactInfo info = new WeixinLastContactInfo();
-                    info.rcontact_id = u.id;
-                    info.sort_index = list.Count;
-                    info.unread_count = u.unReadMsgCount < 0 ? 0 : u.unReadMsgCount;
-                    info.last_draft = u.LastDraft == null ? "" : u.LastDraft.ToString();
-                    list.Add(info);
-                }
+                save(was.me.Uin, was.lastFriend);
             }
-            new WeixinLastContactDB().save(was.me.Uin, list);
+        }
+
+        /// <summary>
+        /// Stores the list, in its order, as the account's latest contacts.
+        /// </summary>
+        internal static void save(string uin, List<WXUser> lst)
+        {
+            List<WeixinLastContactInfo> list = new List<WeixinLastContactInfo>();
+            foreach (WXUser u in lst)
+            {
+                if (u == null || u.id <= 0)
+                {
+                    continue;
+                }
+                WeixinLastContactInfo info = new WeixinLastContactInfo();
+                info.rcontact_id = u.id;
+                info.sort_index = list.Count;
+                info.unread_count = u.unReadMsgCount < 0 ? 0 : u.unReadMsgCount;
+                info.last_draft = u.LastDraft == null ? "" : u.LastDraft.ToString();
+                list.Add(info);
+            }
+            new WeixinLastContactDB().save(uin, list);
         }
 
         public static List<WXUser> load(WXAccountService was)

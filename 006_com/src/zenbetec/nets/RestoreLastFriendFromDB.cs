@@ -13,31 +13,11 @@ namespace zenbetec.nets
     {
         public void updateLastFriend(List<WXUser> lst)
         {
-            if (lst == null || lst.Count == 0)
+            if (lst == null || lst.Count == 0 || lst[0].Owner_Uin == null || lst[0].Owner_Uin.Length == 0)
             {
                 return;
             }
-            string uin = null;
-            List<WeixinLastContactInfo> list = new List<WeixinLastContactInfo>();
-            foreach (WXUser u in lst)
-            {
-                if (u == null || u.id <= 0)
-                {
-                    continue;
-                }
-                uin = u.Owner_Uin;
-                WeixinLastContactInfo info = new WeixinLastContactInfo();
-                info.rcontact_id = u.id;
-                info.sort_index = list.Count;
-                info.unread_count = u.unReadMsgCount < 0 ? 0 : u.unReadMsgCount;
-                info.last_draft = u.LastDraft == null ? "" : u.LastDraft.ToString();
-                list.Add(info);
-            }
-            if (uin == null || uin.Length == 0)
-            {
-                return;
-            }
-            new WeixinLastContactDB().save(uin, list);
+            LastStateSaver.save(lst[0].Owner_Uin, lst);
         }
     }
 }
