@@ -11,6 +11,7 @@ using com.solvetec.crm.dao;
 using com.solvetec.crm.objs;
 using com.solvetec.crm.util;
 using com.solvetec.crm.WeixinApp;
+using Newtonsoft.Json.Linq;
 using SampleDocking;
 using Xunit;
 
@@ -137,6 +138,17 @@ namespace Crm.Tests
             {
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Whether the stand-in's CRM file server holds a file uploaded for this message id.
+        /// </summary>
+        public static bool Filed(string msgId)
+        {
+            foreach (JToken f in (JArray)JObject.Parse(Control("state"))["crm_files"])
+                if ((string)f["fields"]["msg_id"] == msgId)
+                    return true;
+            return false;
         }
 
         public static bool WaitFor(Func<bool> done, int seconds)
@@ -281,6 +293,12 @@ namespace Crm.Tests
                 DataGridView grid = Wx14.Grid(form, "dataGridView_Message");
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal("张三", grid.Rows[0].Cells["customer_nick_name"].Value);
+
+                // a picture in a later sync: fetched, saved and its file put on the CRM file server
+                string queued = Wx8.Control("send?uin=880003&type=image&from=" + Uri.EscapeDataString("张三") + "&text=I8");
+                string msgId = JObject.Parse(queued)["MsgId"].ToString();
+                Assert.True(Wx8.WaitFor(() => Convert.ToInt64(Session.Scalar("select count(*) from weixin_message where uin='880003' and msg_type=3 and msg_id='" + msgId + "'")) == 1, 20), "picture not saved");
+                Assert.True(Wx8.WaitFor(() => Wx8.Filed(msgId) && Session.Scalar("select id from weixin_document where uin='880003' and msg_id='" + msgId + "'") != null, 20), "picture not filed");
             }
             finally
             {

@@ -61,6 +61,18 @@ namespace com.solvetec.crm.WeixinApp
             return server + u.PathAndQuery;
         }
 
+        /// <summary>
+        /// The handler's settings can be made only before its first request, so the client is made
+        /// once.
+        /// </summary>
+        private void ensureClient()
+        {
+            if (mClient == null)
+            {
+                initClient();
+            }
+        }
+
         protected virtual void initClient()
         {
             if (mClient != null)
@@ -77,7 +89,7 @@ namespace com.solvetec.crm.WeixinApp
         /// </summary>
         public void initClientRefer(String referer)
         {
-            initClient();
+            ensureClient();
             mClient.DefaultRequestHeaders.Referrer = new Uri(referer);
         }
 
@@ -110,7 +122,7 @@ namespace com.solvetec.crm.WeixinApp
         {
             try
             {
-                initClient();
+                ensureClient();
                 using (HttpResponseMessage resp = mClient.GetAsync(url).Result)
                 {
                     if (!resp.IsSuccessStatusCode)
@@ -143,7 +155,7 @@ namespace com.solvetec.crm.WeixinApp
         {
             try
             {
-                initClient();
+                ensureClient();
                 StringContent content = new StringContent(strJsonParam == null ? "" : strJsonParam, Encoding.UTF8, "application/json");
                 using (HttpResponseMessage resp = mClient.PostAsync(url, content).Result)
                 {
