@@ -117,14 +117,25 @@ namespace Wechat.WXForm.Controls
             mFriend.LastDraft = s.Length > 0 ? s : null;
         }
 
+        // 换帐号时在帐号的线程上调用，界面的事放到界面线程做
         public void cleanButSaveLastDraft()
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action(cleanButSaveLastDraft));
+                return;
+            }
             saveDraft();
             clean();
         }
 
         public void clean()
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action(clean));
+                return;
+            }
             mWebUI.reset(null, null);
             mMe = null;
             mFriend = null;

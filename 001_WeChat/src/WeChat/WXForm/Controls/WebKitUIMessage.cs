@@ -129,7 +129,7 @@ namespace Wechat.WXForm.Controls
                 if (mMeHdrImageUri != null && mMeHdrImageUri.Length > 0)
                     return mMeHdrImageUri;
 
-                mMeHdrImageUri = new Uri(MeUser.headerImageFileName, UriKind.Absolute).AbsoluteUri;
+                mMeHdrImageUri = fileUri(MeUser.headerImageFileName);
                 return mMeHdrImageUri;
             }
         }
@@ -144,10 +144,19 @@ namespace Wechat.WXForm.Controls
                 if (mFriendHdrImageUri != null && mFriendHdrImageUri.Length > 0)
                     return mFriendHdrImageUri;
 
-                mFriendHdrImageUri = new Uri(FriendUser.headerImageFileName, UriKind.Absolute).AbsoluteUri;
+                mFriendHdrImageUri = fileUri(FriendUser.headerImageFileName);
                 return mFriendHdrImageUri;
                 
             }
+        }
+
+        // The media paths are built with backslashes (WXConfig); under Mono an absolute one reads
+        // "\work\app\media\...", which becomes a file URI once the separators are the system's.
+        private static string fileUri(String strFileName)
+        {
+            if (Path.DirectorySeparatorChar != '\\')
+                strFileName = strFileName.Replace('\\', Path.DirectorySeparatorChar);
+            return new Uri(strFileName, UriKind.Absolute).AbsoluteUri;
         }
 
         protected string localFileUri(String strFileName)
@@ -157,15 +166,15 @@ namespace Wechat.WXForm.Controls
 
             try
             {
-                // Only absolute local paths that have a drive separator become file URIs; relative
-                // names or paths that fail to parse give an empty string, which the page treats as
-                // having no file.
-                if (strFileName.IndexOf(":\\") < 0)
+                // Only absolute local paths that have a drive separator (under Mono: that begin with
+                // a separator) become file URIs; relative names or paths that fail to parse give an
+                // empty string, which the page treats as having no file.
+                if (strFileName.IndexOf(":\\") < 0 && !(Path.DirectorySeparatorChar == '/' && (strFileName[0] == '\\' || strFileName[0] == '/')))
                 {
                     return "";
                 }
 
-                string strImageUri = new Uri(strFileName, UriKind.Absolute).AbsoluteUri;
+                string strImageUri = fileUri(strFileName);
                 return strImageUri;
             }
             catch (Exception)
@@ -563,7 +572,7 @@ namespace Wechat.WXForm.Controls
 
                 String fn = "";
                 if(videoMsg.commonFileName != null && videoMsg.commonFileName.Length > 0)
-                    fn = new Uri(videoMsg.commonFileName, UriKind.Absolute).AbsoluteUri;
+                    fn = fileUri(videoMsg.commonFileName);
 
                 jo["commonFileName"] = fn;
                 jo["orgImageFileName"] = videoMsg.orgImageFileName;
