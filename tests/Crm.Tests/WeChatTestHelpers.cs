@@ -163,7 +163,9 @@ namespace Crm.Tests
             WeChatSession s = OpenWindow(uin, 1);
             s.account = s.login();
             Assert.NotNull(s.account);
-            Assert.True(Pump(() => s.account.bSyncContactOK && s.account.friendCount > 0 && ((ListBox)s.find("FriendUserListForm", "listFriend")).Items.Count > 0, 30), "contacts not loaded");
+            ListBox friends = (ListBox)s.find("FriendUserListForm", "listFriend");
+            Assert.True(Pump(() => s.account.bSyncContactOK && s.account.friendCount > 0 && friends.Items.Count > 0, 30),
+                "contacts not loaded: synced " + s.account.bSyncContactOK + ", " + s.account.friendCount + " friends, " + friends.Items.Count + " listed");
             // the contacts are saved to weixin_rcontact (their ids) on the account's thread
             Assert.True(Pump(() => s.friend("张三") != null && s.friend("张三").id > 0 && s.friend("客户交流群") != null && s.friend("客户交流群").id > 0, 30), "contacts not saved");
             return s;
@@ -292,6 +294,8 @@ namespace Crm.Tests
                         f.Close();
                 }
                 Pump(() => popups.TrueForAll(f => f.IsDisposed || !f.Visible), 5);
+                // hidden first: Mono's TabControl fails painting while its last page goes
+                main.Hide();
                 window.Close();
                 main.Close();
                 main.Dispose();
