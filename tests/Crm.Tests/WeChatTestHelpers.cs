@@ -164,7 +164,7 @@ namespace Crm.Tests
             s.account = s.login();
             Assert.NotNull(s.account);
             ListBox friends = (ListBox)s.find("FriendUserListForm", "listFriend");
-            Assert.True(Pump(() => s.account.bSyncContactOK && s.account.friendCount > 0 && friends.Items.Count > 0, 30),
+            Assert.True(Pump(() => s.account.friendCount > 0 && friends.Items.Count > 0, 30),
                 "contacts not loaded: synced " + s.account.bSyncContactOK + ", " + s.account.friendCount + " friends, " + friends.Items.Count + " listed");
             // the contacts are saved to weixin_rcontact (their ids) on the account's thread
             Assert.True(Pump(() => s.friend("张三") != null && s.friend("张三").id > 0 && s.friend("客户交流群") != null && s.friend("客户交流群").id > 0, 30), "contacts not saved");

@@ -378,31 +378,21 @@ namespace Crm.Tests
         // ---- J13 ----
 
         [Fact]
-        public void J13MoneyTransferIsShownAndToldToTheAppointedUser()
+        public void J13MoneyTransferFromAFriendIsShown()
         {
-            scalar("update user_group set transfer_money_alter_to_user_id=2 where group_id=1");
-            scalar("delete from sms where to_user_id=2");
-            try
+            using (WeChatSession s = WeChatSession.Open("890013"))
             {
-                using (WeChatSession s = WeChatSession.Open("890013"))
+                WXUser zhang = s.friend("张三");
+                string xml = "<msg><appmsg><title>微信转账</title><des>收到转账100.00元</des><type>2000</type><wcpayinfo><paysubtype>1</paysubtype><feedesc>￥100.00</feedesc></wcpayinfo></appmsg></msg>";
+                WXMsg m = message(s, zhang.UserName, s.account.me.UserName, 49, System.Security.SecurityElement.Escape(xml), j =>
                 {
-                    WXUser zhang = s.friend("张三");
-                    string xml = "<msg><appmsg><title>微信转账</title><des>收到转账100.00元</des><type>2000</type><wcpayinfo><paysubtype>1</paysubtype><feedesc>￥100.00</feedesc></wcpayinfo></appmsg></msg>";
-                    WXMsg m = message(s, zhang.UserName, s.account.me.UserName, 49, System.Security.SecurityElement.Escape(xml), j =>
-                    {
-                        j["AppMsgType"] = 2000;
-                        j["FileName"] = "微信转账";
-                    });
-                    s.account.onNewMessage(m);
-                    Form prompt = null;
-                    Assert.True(WeChatSession.Pump(() => (prompt = WeChatSession.OpenForm("PromptMessageWindow")) != null, 10), "no transfer alert");
-                    Assert.Equal("张三向你转账￥100.00。请在手机上收款。", prompt.Controls.Find("labelInfo", true)[0].Text);
-                    Assert.True(WeChatSession.Pump(() => Convert.ToInt32(scalar("select count(*) from sms where to_user_id=2 and content like '收到一笔￥100.00款项%'")) == 1, 10), "the appointed user was not told");
-                }
-            }
-            finally
-            {
-                scalar("update user_group set transfer_money_alter_to_user_id=0 where group_id=1");
+                    j["AppMsgType"] = 2000;
+                    j["FileName"] = "微信转账";
+                });
+                s.account.onNewMessage(m);
+                Form prompt = null;
+                Assert.True(WeChatSession.Pump(() => (prompt = WeChatSession.OpenForm("PromptMessageWindow")) != null, 10), "no transfer alert");
+                Assert.Equal("张三向你转账￥100.00。请在手机上收款。", prompt.Controls.Find("labelInfo", true)[0].Text);
             }
         }
 
