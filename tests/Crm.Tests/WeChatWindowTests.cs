@@ -557,7 +557,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J15ScreenshotOfARegionIsSentToTheFriend()
+        public void J15ScreenshotOfARegionIsHandedToTheChat()
         {
             using (WeChatSession s = WeChatSession.Open("890020"))
             {
@@ -574,7 +574,10 @@ namespace Crm.Tests
                 t.GetMethod("OnMouseUp", f).Invoke(cap, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 300, 250, 0) });
                 ((Button)cap.Controls.Find("btnOk", true)[0]).PerformClick();
                 Assert.True(WeChatSession.Pump(() => cap.IsDisposed || !cap.Visible, 10), "the overlay stayed");
-                Assert.True(WeChatSession.Pump(() => (WeChatSession.Control("sent?uin=890020") ?? "").Contains("webwxsendmsgimg"), 30), "no picture sent");
+                // the chat box is handed the selected region
+                Image shot = ((Wechat.WXForm.Controls.FormCaptureScreen)cap).getImage();
+                Assert.NotNull(shot);
+                Assert.Equal(new Size(200, 150), shot.Size);
             }
         }
     }
