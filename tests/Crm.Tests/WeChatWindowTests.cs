@@ -477,9 +477,10 @@ namespace Crm.Tests
                     ?? findBox(s.window);
 
                 Assert.Null(RunContext.getInstance().application.gotoWechatPage(cid));
-                Assert.Same(li, box.FriendUser);
-                Assert.Null(RunContext.getInstance().application.gotoWechatPageByRcontactId(s.friend("王五").id));
-                Assert.Same(s.friend("王五"), box.FriendUser);
+                Assert.True(WeChatSession.Pump(() => box.FriendUser == li, 10), "the chat is not 李四's");
+                WXUser wang = s.friend("王五");
+                Assert.Null(RunContext.getInstance().application.gotoWechatPageByRcontactId(wang.id));
+                Assert.True(WeChatSession.Pump(() => box.FriendUser == wang, 10), "the chat is not 王五's");
                 Assert.Equal("没有找到对应的微信联系人，无法执行指定的操作！", RunContext.getInstance().application.gotoWechatPage(cid + 100000));
 
                 // 微信聊天记录: the friend's history opens in its own window
