@@ -167,11 +167,17 @@ namespace Crm.Tests
         public static void PickFile(WeChatSession s, string dialogField, string file, Action trigger)
         {
             FileDialog d = (FileDialog)WeChatSession.field(Box(s), dialogField);
+            // the dialog opens on an empty folder: Mono's dialog makes thumbnails of the pictures in the folder it
+            // shows on a thread of its own and can hang when it closes while that thread still runs
+            string empty = Path.Combine(Path.GetTempPath(), "crm-pick-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(empty);
+            d.InitialDirectory = empty;
             Dialog("DialogForm", f =>
             {
                 ((ComboBox)WeChatSession.field(d, "fileNameComboBox")).Text = file;
                 ((Button)WeChatSession.field(d, "openSaveButton")).PerformClick();
             }, trigger);
+            Directory.Delete(empty);
         }
 
         public static object Db(string sql)

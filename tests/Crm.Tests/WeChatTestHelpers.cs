@@ -233,13 +233,18 @@ namespace Crm.Tests
             return null;
         }
 
-        /// <summary>An open top-level form of the given class name, or null.</summary>
+        /// <summary>An open top-level form of the given class name (a shown one first), or null.</summary>
         public static Form OpenForm(string className)
         {
+            Form hidden = null;
             foreach (Form f in Application.OpenForms)
                 if (f.GetType().Name == className && !f.IsDisposed)
-                    return f;
-            return null;
+                {
+                    if (f.Visible)
+                        return f;
+                    hidden = hidden ?? f;
+                }
+            return hidden;
         }
 
         /// <summary>
@@ -274,10 +279,18 @@ namespace Crm.Tests
         {
             try
             {
-                foreach (WXAccountService a in new List<WXAccountService>(window.GetUserList().Values))
+                List<WXAccountService> all = new List<WXAccountService>(window.GetUserList().Values);
+                if (account != null && !all.Contains(account))
+                    all.Add(account);
+                foreach (WXAccountService a in all)
                     a.stop();
-                if (account != null)
-                    account.stop();
+                // each account's thread ends its sync and its save and download queues before the rows are deleted,
+                // so nothing it still held is written into the next test's data
+                foreach (WXAccountService a in all)
+                {
+                    Thread t = (Thread)field(a, "mMainThread");
+                    Pump(() => t == null || !t.IsAlive, 15);
+                }
                 List<Form> popups = new List<Form>();
                 foreach (Form f in Application.OpenForms)
                 {

@@ -421,6 +421,8 @@ namespace Crm.Tests
                 Assert.Equal("共享名片提醒", f.Text);
                 Assert.Contains("钱七", f.Controls.Find("labelCard", true)[0].Text);
                 Assert.Contains("张三", f.Controls.Find("labelFrom", true)[0].Text);
+                ((Button)f.Controls.Find("buttonOK", true)[0]).PerformClick();
+                Assert.True(WeChatSession.Pump(() => f.IsDisposed, 5), "card alert stays after 知道了");
             }
         }
 

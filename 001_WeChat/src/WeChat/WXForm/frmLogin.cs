@@ -67,12 +67,13 @@ namespace Wechat.WXForm
 
         private void frmLogin_FormClosed(object sender, FormClosedEventArgs e)
         {
-            if (mAccount == null)
+            // a logged-in account goes on calling its listeners on its own thread, so the closed window stays one
+            // (it ignores them) rather than change the list under that thread
+            if (mAccount == null || mbLoginEnd)
                 return;
-            mAccount.removeListener(this);
             //没有登录完就关闭：取消这次登录
-            if (!mbLoginEnd)
-                mAccount.stop();
+            mAccount.removeListener(this);
+            mAccount.stop();
         }
 
         public void onGetQRCode(Image qrCodeImage, IWXAccountService was)
