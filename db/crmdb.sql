@@ -592,7 +592,7 @@ CREATE TABLE stock_trade (
   KEY idx_stock_trade_customer (customer_id)
 ) DEFAULT CHARSET=utf8mb4;
 
--- helper 3: 话术 (TelephoneKnowledgeDB / TelephoneKnowledgeKindDB), 推荐录音 (CallTelephoneRecommendDB), 客户提醒 (AlertDB)
+-- 话术 (TelephoneKnowledgeDB / TelephoneKnowledgeKindDB), 推荐录音 (CallTelephoneRecommendDB), 客户提醒 (AlertDB)
 CREATE TABLE IF NOT EXISTS telephone_knowledge_kind (
   kind_id INT AUTO_INCREMENT PRIMARY KEY,
   parent_id INT NOT NULL DEFAULT 0,
@@ -634,7 +634,7 @@ CREATE TABLE IF NOT EXISTS alert (
   KEY idx_alert_user (user_id)
 ) DEFAULT CHARSET=utf8mb4;
 
--- helper 1: the customer card (CustomerDetailForm2) and its tabs.
+-- the customer card (CustomerDetailForm2) and its tabs.
 -- Customers thrown into the shared pool / the invalid pool move whole into these copies of customer
 -- (CustomerDB.toShare/toTrash; set_is_share/set_is_trash make a CustomerDB read and write them).
 CREATE TABLE IF NOT EXISTS customer_share_pool LIKE customer;
@@ -853,7 +853,7 @@ CREATE TABLE IF NOT EXISTS weixin_message (
   KEY idx_weixin_message_msg_id (msg_id)
 ) DEFAULT CHARSET=utf8mb4;
 
--- [helper 4] Customers shared with colleagues (CustomerShareDB): user_id shares customer_id with
+-- Customers shared with colleagues (CustomerShareDB): user_id shares customer_id with
 -- to_user_id from begin_date to end_date with a note; one share action gives its rows one bill_sn.
 CREATE TABLE IF NOT EXISTS customer_share (
   share_id INT AUTO_INCREMENT PRIMARY KEY,
@@ -870,7 +870,7 @@ CREATE TABLE IF NOT EXISTS customer_share (
   KEY idx_customer_share_to_user (to_user_id)
 ) DEFAULT CHARSET=utf8mb4;
 
--- [helper 4] Common SMS phrases picked when writing a mobile SMS (CommonSmsDB); there is no
+-- Common SMS phrases picked when writing a mobile SMS (CommonSmsDB); there is no
 -- screen to maintain them, so a few are given. #REAL_NAME#, #MOBILE# etc. are filled in on insert.
 CREATE TABLE IF NOT EXISTS common_sms (
   sms_id INT AUTO_INCREMENT PRIMARY KEY,
@@ -899,7 +899,7 @@ CREATE TABLE IF NOT EXISTS mobile_card (
   notes VARCHAR(255) NOT NULL DEFAULT ''
 ) DEFAULT CHARSET=utf8mb4;
 
--- helper 7: privilege resources (PrivilegeResourceDB; PrivilegeResourceListForm).
+-- privilege resources (PrivilegeResourceDB; PrivilegeResourceListForm).
 -- parent_id: 0 = 菜单, -1 = 当前版本不使用, -2 = 其他; *_need flags describe who needs it.
 CREATE TABLE IF NOT EXISTS privilege_resource (
   resource_id INT NOT NULL PRIMARY KEY,
@@ -918,10 +918,10 @@ INSERT IGNORE INTO privilege_resource (resource_id, resource_name, parent_id, al
 (80, '设置角色权限', 40, 0, 1),
 (81, '设置个人权限', 40, 0, 1);
 
--- helper 8 (statistics): contact type of a WeChat friend (1 微信好友, 2 微信群, 3 公众号, 4 系统用户)
+-- contact type of a WeChat friend (1 微信好友, 2 微信群, 3 公众号, 4 系统用户)
 ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS rcontact_type INT NOT NULL DEFAULT 0;
 
--- helper 8 (statistics): friend requests received by the staff WeChat accounts (WxAddQuestHistoryDB);
+-- friend requests received by the staff WeChat accounts (WxAddQuestHistoryDB);
 -- uin the staff account, is_agree 0/1, sex 1/2
 CREATE TABLE IF NOT EXISTS wx_add_quest_history (
   id INT AUTO_INCREMENT PRIMARY KEY,
@@ -938,7 +938,7 @@ CREATE TABLE IF NOT EXISTS wx_add_quest_history (
   KEY idx_wx_add_quest_history_uin (uin)
 ) DEFAULT CHARSET=utf8mb4;
 
--- helper 7: WeChat group-send history (GroupSendHistoryDB; GroupSendDetailForm). One row per
+-- WeChat group-send history (GroupSendHistoryDB; GroupSendDetailForm). One row per
 -- group send from the account uin: the text, the contact ids sent to and those that failed.
 CREATE TABLE IF NOT EXISTS weixin_group_send_history (
   id INT AUTO_INCREMENT PRIMARY KEY,
@@ -953,7 +953,7 @@ CREATE TABLE IF NOT EXISTS weixin_group_send_history (
   KEY idx_weixin_group_send_history_uin (uin)
 ) DEFAULT CHARSET=utf8mb4;
 
--- helper 7: names of the staff/privilege admin functions checked by the admin screens.
+-- names of the staff/privilege admin functions checked by the admin screens.
 INSERT IGNORE INTO privilege_resource (resource_id, resource_name, parent_id, master_need) VALUES
 (3, '设置部门', 61, 1), (14, '删除员工', 61, 1), (15, '批量删除员工', 61, 1), (16, '修改员工', 61, 1),
 (17, '添加员工', 61, 1), (78, '查看员工权限', 61, 1), (586, '设置员工密码', 61, 1),
@@ -964,7 +964,7 @@ INSERT IGNORE INTO privilege_resource (resource_id, resource_name, parent_id, ma
 (2359, '员工手机重连', -2, 1), (2412, '操作员工手机', -2, 1),
 (2379, '添加员工等级', -2, 1), (2380, '修改员工等级', -2, 1), (2381, '删除员工等级', -2, 1);
 
--- helper 12: 客户状态变更记录、客户分配记录、每日分配汇总
+-- 客户状态变更记录、客户分配记录、每日分配汇总
 CREATE TABLE IF NOT EXISTS history_status (
   id INT AUTO_INCREMENT PRIMARY KEY,
   customer_id INT NOT NULL DEFAULT 0,
@@ -997,12 +997,12 @@ CREATE TABLE IF NOT EXISTS alloc_customer_everyday (
   KEY idx_alloc_customer_everyday_user (user_id)
 ) DEFAULT CHARSET=utf8mb4;
 
--- helper 12: 共享池界面（CustomerTrashListForm，资源185）的动作权限（PriviType）
+-- 共享池界面（CustomerTrashListForm，资源185）的动作权限（PriviType）
 INSERT IGNORE INTO privilege_resource (resource_id, resource_name, parent_id, master_need) VALUES
 (2601, '批量删除共享池客户', 185, 1), (2602, '批量重新分配共享池客户', 185, 1), (2603, '删除共享池客户回访', 185, 1),
 (2604, '查看共享池详情', 185, 1), (2605, '删除共享池客户录音记录', 185, 1), (2606, '查看30天内共享池客户电话', 185, 1);
 
--- helper 15 (WeChat data editors): greetings (GreetDB; type 0 目录 / 1 文本, parentid -1 = 初始目录, status 1 = 锁定)
+-- greetings (GreetDB; type 0 目录 / 1 文本, parentid -1 = 初始目录, status 1 = 锁定)
 CREATE TABLE IF NOT EXISTS greet (
   id INT AUTO_INCREMENT PRIMARY KEY,
   name VARCHAR(128) NOT NULL DEFAULT '',
@@ -1013,7 +1013,7 @@ CREATE TABLE IF NOT EXISTS greet (
   user_id INT NOT NULL DEFAULT 0
 ) DEFAULT CHARSET=utf8mb4;
 
--- helper 15: copywriting (CopyWriteDB); content is <xml><text>..</text><jpg>BASE64</jpg>..</xml>, status 0 编辑 / 1 完成
+-- copywriting (CopyWriteDB); content is <xml><text>..</text><jpg>BASE64</jpg>..</xml>, status 0 编辑 / 1 完成
 CREATE TABLE IF NOT EXISTS copy_write (
   id INT AUTO_INCREMENT PRIMARY KEY,
   title VARCHAR(255) NOT NULL DEFAULT '',
@@ -1024,7 +1024,7 @@ CREATE TABLE IF NOT EXISTS copy_write (
   create_time DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 
--- helper 15: document categories (DocumentKindDB; parent_id 0 = top level) and documents (DocumentDB)
+-- document categories (DocumentKindDB; parent_id 0 = top level) and documents (DocumentDB)
 CREATE TABLE IF NOT EXISTS document_kind (
   kind_id INT AUTO_INCREMENT PRIMARY KEY,
   kind_name VARCHAR(64) NOT NULL DEFAULT '',
@@ -1041,7 +1041,7 @@ CREATE TABLE IF NOT EXISTS document (
   create_time DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 
--- helper 15: friend materials (FriendMaterialDB; notes = title, label_list = customer property ids) and their photos (FriendPhotoDB)
+-- friend materials (FriendMaterialDB; notes = title, label_list = customer property ids) and their photos (FriendPhotoDB)
 CREATE TABLE IF NOT EXISTS friend_material (
   id INT AUTO_INCREMENT PRIMARY KEY,
   content TEXT NOT NULL DEFAULT '',
@@ -1060,7 +1060,7 @@ CREATE TABLE IF NOT EXISTS friend_photo (
   create_time DATETIME NULL
 ) DEFAULT CHARSET=utf8mb4;
 
--- helper 14: WeChat data screens (contacts, messages, money transfers, add requests, documents)
+-- WeChat data screens (contacts, messages, money transfers, add requests, documents)
 ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS rcontact_type INT NOT NULL DEFAULT 1;
 ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS qq_num VARCHAR(32) NOT NULL DEFAULT '';
 ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS province VARCHAR(64) NOT NULL DEFAULT '';
@@ -1116,4 +1116,136 @@ CREATE TABLE IF NOT EXISTS customer_status_change (
   status_id INT NOT NULL DEFAULT 0,
   next_status_id INT NOT NULL DEFAULT 0,
   KEY idx_customer_status_change_status (status_id)
+) DEFAULT CHARSET=utf8mb4;
+
+-- WeChat core (006_com): what the WeChat window's accounts store (ChatCore.db.DBObjTransfer).
+-- Contacts: is_effective 1 = in the friend list (0 deleted or blocked), is_black 1 = blocked, the WeChat
+-- AttrStatus/VerifyFlag, and the CRM province/city their WeChat province/city names stand for.
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS is_effective INT NOT NULL DEFAULT 1;
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS is_black INT NOT NULL DEFAULT 0;
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS attr_status VARCHAR(32) NOT NULL DEFAULT '0';
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS verify_flag INT NOT NULL DEFAULT 0;
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS province_id INT NOT NULL DEFAULT 0;
+ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS city_id INT NOT NULL DEFAULT 0;
+-- is_repeat 1 = the requester is already another account's customer (wx_customer_repeat)
+ALTER TABLE wx_add_quest_history ADD COLUMN IF NOT EXISTS is_repeat INT NOT NULL DEFAULT 0;
+
+-- Members of WeChat groups: uin the staff account, owner_rcontact_id the group in weixin_rcontact.
+CREATE TABLE IF NOT EXISTS weixin_group_members (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  uin VARCHAR(64) NOT NULL DEFAULT '',
+  owner_rcontact_id INT NOT NULL DEFAULT 0,
+  user_name VARCHAR(128) NOT NULL DEFAULT '',
+  member_uin VARCHAR(64) NOT NULL DEFAULT '',
+  nick_name VARCHAR(128) NOT NULL DEFAULT '',
+  display_name VARCHAR(128) NOT NULL DEFAULT '',
+  remark_name VARCHAR(128) NOT NULL DEFAULT '',
+  alias VARCHAR(64) NOT NULL DEFAULT '',
+  attr_status VARCHAR(32) NOT NULL DEFAULT '',
+  sex VARCHAR(8) NOT NULL DEFAULT '',
+  province VARCHAR(64) NOT NULL DEFAULT '',
+  city VARCHAR(64) NOT NULL DEFAULT '',
+  signature VARCHAR(255) NOT NULL DEFAULT '',
+  create_time DATETIME NULL,
+  KEY idx_weixin_group_members_group (owner_rcontact_id),
+  KEY idx_weixin_group_members_uin (uin)
+) DEFAULT CHARSET=utf8mb4;
+
+-- Friends a staff account lost or deleted and groups it left (rcontact_type 1 friend, 2 group).
+CREATE TABLE IF NOT EXISTS wx_delete_history (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  owner_uin VARCHAR(64) NOT NULL DEFAULT '',
+  rcontact_id INT NOT NULL DEFAULT 0,
+  user_name VARCHAR(128) NOT NULL DEFAULT '',
+  nick_name VARCHAR(128) NOT NULL DEFAULT '',
+  remark_name VARCHAR(128) NOT NULL DEFAULT '',
+  alias VARCHAR(64) NOT NULL DEFAULT '',
+  rcontact_type INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  create_time DATETIME NULL,
+  KEY idx_wx_delete_history_owner (owner_uin)
+) DEFAULT CHARSET=utf8mb4;
+
+-- Logins (directs 0) and logouts (directs 1) of the staff accounts; sync_number is the sync result at logout.
+CREATE TABLE IF NOT EXISTS weixin_login_history (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  uin VARCHAR(64) NOT NULL DEFAULT '',
+  nick_name VARCHAR(128) NOT NULL DEFAULT '',
+  user_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  directs INT NOT NULL DEFAULT 0,
+  way INT NOT NULL DEFAULT 0,
+  sync_number INT NOT NULL DEFAULT 0,
+  create_time DATETIME NULL,
+  KEY idx_weixin_login_history_uin (uin)
+) DEFAULT CHARSET=utf8mb4;
+
+-- A friend request from someone who is already a customer (exits_customer_id on the account exits_uin).
+CREATE TABLE IF NOT EXISTS wx_customer_repeat (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  uin VARCHAR(64) NOT NULL DEFAULT '',
+  user_name VARCHAR(128) NOT NULL DEFAULT '',
+  nick_name VARCHAR(128) NOT NULL DEFAULT '',
+  alias VARCHAR(64) NOT NULL DEFAULT '',
+  exits_customer_id INT NOT NULL DEFAULT 0,
+  exits_uin VARCHAR(64) NOT NULL DEFAULT '',
+  new_customer_id INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  group_id INT NOT NULL DEFAULT 0,
+  create_time DATETIME NULL,
+  KEY idx_wx_customer_repeat_uin (uin)
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS weixin_sync_error (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  uin VARCHAR(64) NOT NULL DEFAULT '',
+  content TEXT NULL,
+  create_time DATETIME NULL
+) DEFAULT CHARSET=utf8mb4;
+
+-- The latest-contact list of a staff account as it was at logout.
+CREATE TABLE IF NOT EXISTS weixin_last_contact (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  uin VARCHAR(64) NOT NULL DEFAULT '',
+  rcontact_id INT NOT NULL DEFAULT 0,
+  sort_index INT NOT NULL DEFAULT 0,
+  unread_count INT NOT NULL DEFAULT 0,
+  last_draft TEXT NULL,
+  KEY idx_weixin_last_contact_uin (uin)
+) DEFAULT CHARSET=utf8mb4;
+
+-- Messages a user keeps as favourites: content is the message JSON, remark the user's label.
+CREATE TABLE IF NOT EXISTS weixin_favourite (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  msg_id VARCHAR(64) NOT NULL DEFAULT '',
+  uin VARCHAR(64) NOT NULL DEFAULT '',
+  user_id INT NOT NULL DEFAULT 0,
+  remark VARCHAR(128) NOT NULL DEFAULT '',
+  content MEDIUMTEXT NULL,
+  create_time DATETIME NULL,
+  KEY idx_weixin_favourite_user (user_id)
+) DEFAULT CHARSET=utf8mb4;
+
+-- WeChat window settings of a user: auto reply auto_text after auto_time idle minutes (below 0: off).
+CREATE TABLE IF NOT EXISTS wx_setting (
+  user_id INT NOT NULL PRIMARY KEY,
+  auto_time INT NOT NULL DEFAULT -1,
+  auto_text VARCHAR(500) NOT NULL DEFAULT ''
+) DEFAULT CHARSET=utf8mb4;
+
+-- WeChat window: sends of a copywriting piece (SendCopyWriterForm, CopyWriteSendDB); read_weixin_id = weixin_rcontact.id
+CREATE TABLE IF NOT EXISTS copy_write_send (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  copy_writer_id INT NOT NULL DEFAULT 0,
+  copy_writer_title VARCHAR(255) NOT NULL DEFAULT '',
+  group_id INT NOT NULL DEFAULT 0,
+  user_id INT NOT NULL DEFAULT 0,
+  read_weixin_id INT NOT NULL DEFAULT 0,
+  read_weixin_name VARCHAR(128) NOT NULL DEFAULT '',
+  read_weixin_type INT NOT NULL DEFAULT 0,
+  send_weixin_uin VARCHAR(64) NOT NULL DEFAULT '',
+  send_weixin_name VARCHAR(128) NOT NULL DEFAULT '',
+  send_time DATETIME NULL,
+  KEY idx_copy_write_send_uin (send_weixin_uin, copy_writer_id)
 ) DEFAULT CHARSET=utf8mb4;

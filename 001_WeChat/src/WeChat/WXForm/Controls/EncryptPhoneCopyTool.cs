@@ -2,9 +2,8 @@ using System;
 using com.solvetec.crm.util;
 using System.Threading;
 using com.solvetec.crm.cache;
-using crm_form.Properties;
 
-namespace WeChat.WXForm.Controls
+namespace Wechat.WXForm.Controls
 {
     class EncryptPhoneCopyTool
     {
