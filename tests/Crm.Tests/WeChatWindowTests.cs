@@ -159,12 +159,12 @@ namespace Crm.Tests
         [Fact]
         public void J1SecondAccountIsListedAndF2SwitchesTheContacts()
         {
-            using (WeChatSession s = WeChatSession.Open("890004"))
+            try
             {
-                WeChatSession.Clean("890005");
-                scalar("insert into user_weixin(uin,nick_name,user_id,group_id) values('890005','客服890005',1,1)");
-                try
+                using (WeChatSession s = WeChatSession.Open("890004"))
                 {
+                    WeChatSession.Clean("890005");
+                    scalar("insert into user_weixin(uin,nick_name,user_id,group_id) values('890005','客服890005',1,1)");
                     string first = s.uin;
                     s.uin = "890005";
                     WXAccountService second = s.login();
@@ -183,10 +183,11 @@ namespace Crm.Tests
                     keyDown.Invoke(s.window, new object[] { s.window, new KeyEventArgs(Keys.F2) });
                     Assert.True(WeChatSession.Pump(() => friends.Items.Count > 0 && ((WXUser)friends.Items[0]).wxService == s.account, 10));
                 }
-                finally
-                {
-                    WeChatSession.Clean("890005");
-                }
+            }
+            finally
+            {
+                // after the session has ended both accounts' threads
+                WeChatSession.Clean("890005");
             }
         }
 
