@@ -273,7 +273,11 @@ namespace WeChat.NET.WXForm
             // Reuses the list created by reset so image indexes stay aligned with items.
             ImageList imgLst = listView_GROUP_MEMBERS.LargeImageList;
             if (imgLst == null || wu == null || wgmi == null) return 0;
-            addItem(imgLst, wgmi);
+            // the members come on the loading thread; the list is changed on its own thread
+            if (this.InvokeRequired)
+                this.Invoke(new Action(() => addItem(imgLst, wgmi)));
+            else
+                addItem(imgLst, wgmi);
             return 0;
         }
 
