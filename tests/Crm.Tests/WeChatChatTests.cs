@@ -395,6 +395,7 @@ namespace Crm.Tests
                 Assert.True(WeChatSession.Pump(() => tiles.Items.Count == 5, 20), "member tiles");
                 Assert.DoesNotContain("踢除群成员", tiles.Items[1].Text ?? "");
                 members.Close();
+                Form closed = members;
 
                 // a group the account creates (张三, 李四) is its own: the second tile kicks
                 Form create = (Form)Activator.CreateInstance(typeof(WChatBox).Assembly.GetType("Wechat.WXForm.Controls.AddGroupMemberForm"));
@@ -413,7 +414,7 @@ namespace Crm.Tests
                 s.window.onChangeChatFriend(mine, 1);
                 Assert.True(WeChatSession.Pump(() => box.FriendUser == mine, 10));
                 Chat.Click(Chat.Find<Label>(box, "label_title"));
-                Assert.True(WeChatSession.Pump(() => (members = WeChatSession.OpenForm("GroupMembersForm")) != null, 10));
+                Assert.True(WeChatSession.Pump(() => (members = WeChatSession.OpenForm("GroupMembersForm")) != null && members != closed, 10));
                 tiles = Chat.Find<ListView>(members, "listView_GROUP_MEMBERS");
                 Assert.True(WeChatSession.Pump(() => tiles.Items.Count == 5, 20), "member tiles");
                 string shown = null;
