@@ -382,7 +382,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J7AGroupOfAnotherOwnerHasNoKickTile()
+        public void J7OnlyTheGroupOwnerCanKick()
         {
             using (WeChatSession s = WeChatSession.Open("890703"))
             {
@@ -395,6 +395,39 @@ namespace Crm.Tests
                 Assert.True(WeChatSession.Pump(() => tiles.Items.Count == 5, 20), "member tiles");
                 Assert.DoesNotContain("踢除群成员", tiles.Items[1].Text ?? "");
                 members.Close();
+                Form closed = members;
+
+                // a group the account creates (张三, 李四) is its own: the second tile kicks
+                Form create = (Form)Activator.CreateInstance(typeof(WChatBox).Assembly.GetType("Wechat.WXForm.Controls.AddGroupMemberForm"));
+                create.GetType().GetMethod("reset", new Type[] { typeof(com.solvetec.crm.WeixinApp.IWXAccountService), typeof(WXUser), typeof(bool) })
+                    .Invoke(create, new object[] { s.account, s.friend("张三"), true });
+                create.Show();
+                ListBox all = Chat.Find<ListBox>(create, "listBox_ALL");
+                all.SelectedItem = s.friend("李四");
+                Chat.Find<Button>(create, "button_SELECTED_ONE").PerformClick();
+                Chat.Find<Button>(create, "buttonSend").PerformClick();
+                string room = (string)Chat.WaitSent(s, o => (string)o["endpoint"] == "webwxcreatechatroom")["ChatRoomName"];
+                WXUser mine = null;
+                Assert.True(WeChatSession.Pump(() => (mine = s.account.get(room)) != null && mine.groupMembers().members().Count == 3, 30), "created group");
+                Assert.Equal(1, mine.IsOwner);
+
+                s.window.onChangeChatFriend(mine, 1);
+                Assert.True(WeChatSession.Pump(() => box.FriendUser == mine, 10));
+                Chat.Click(Chat.Find<Label>(box, "label_title"));
+                Assert.True(WeChatSession.Pump(() => (members = WeChatSession.OpenForm("GroupMembersForm")) != null && members != closed, 10));
+                tiles = Chat.Find<ListView>(members, "listView_GROUP_MEMBERS");
+                Assert.True(WeChatSession.Pump(() => tiles.Items.Count == 5, 20), "member tiles " + tiles.Items.Count);
+                string shown = null;
+                Chat.Dialog("KickFriendMemberForm", f =>
+                {
+                    CheckedListBox l = Chat.Find<CheckedListBox>(f, "checkedListBox_members");
+                    Assert.Equal(2, l.Items.Count);
+                    l.SetItemChecked(l.Items[0].ToString() == "李四" ? 0 : 1, true);
+                    shown = Ui.Answer(() => Chat.Find<Button>(f, "button_kick").PerformClick(), DialogResult.OK);
+                }, () => Chat.ClickTile(tiles, 1, 1));
+                Assert.Equal("成功踢除1个成员，失败0个", shown);
+                JObject kick = Chat.WaitSent(s, o => (string)o["endpoint"] == "webwxupdatechatroom?fun=delmember");
+                Assert.Equal(s.friend("李四").UserName, (string)kick["DelMemberList"]);
             }
         }
 

@@ -93,7 +93,7 @@ namespace WeChat.NET.WXForm
             mThread = new Thread(new ThreadStart(delegate()
             {
                 if (u.wxService == null) return;
-                if (isNeedUpdateGroup())
+                // fetched even when the account has loaded the icons meanwhile: only the fetch adds the members here
                 {
                     WXAccountService wsp = u.wxService as WXAccountService;
                     List<WXUser> t = new List<WXUser>();
