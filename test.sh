@@ -6,7 +6,7 @@ export MONO_IOMAP=all
 ./db/setup.sh
 dotnet build Crm.csproj -nologo -v q
 for s in crm-server pipe-event wechat-server; do dotnet build stubs/$s/$s.csproj -nologo -v q; done
-out=$(mktemp)
-xvfb-run -a dotnet test tests/Crm.Tests/Crm.Tests.csproj -nologo | tee "$out"
-sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\).*/\2 passed, \1 failed/p' "$out" | tail -n 1
-rm -f "$out"
+for p in tests/Crm.Tests/Crm.Tests.csproj tests/Runner/Runner.csproj; do dotnet build $p -nologo -v q; done
+# tests/Runner, not vstest's host, so that an exception ending a thread of the program fails the test (Runner.cs);
+# an argument runs only the tests whose name holds it
+xvfb-run -a mono tests/Runner/bin/Debug/net48/Runner.exe tests/Crm.Tests/bin/Debug/net48/Crm.Tests.dll "$@"

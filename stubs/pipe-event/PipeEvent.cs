@@ -119,6 +119,14 @@ namespace PipeEventStub
                 S("content", ""),
                 S("warn_content", "the flagged words"),
                 S("uin", "")));
+            l.Add(new EventKind("stopword_answer", "weixin_stopword_answer_pipe", "StopWordReciverCheckThread",
+                "the reviewer's answer to a held WeChat message (WarnMessageAnswerInfo): opens StopWordNotifyForm in the WeChat window",
+                I("send_user_id", "the reviewer"),
+                I("reciver_user_id", "the user who asked"),
+                I("msg_id", "the held message's id"),
+                I("is_agree", "1 = agreed, other = refused"),
+                S("advice_content", ""),
+                S("uin", "the WeChat account that sent the message")));
             l.Add(new EventKind("import", "import_pipe", "CustomerImportCheckThread", "opens CustomerImportForm (the list forms write this pipe themselves)",
                 D("date_time", "default now")));
             l.Add(new EventKind("prepare", "prepare_pipe", "outside dialler",

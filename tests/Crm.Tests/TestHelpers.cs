@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -20,6 +21,36 @@ namespace Crm.Tests
     public static class Session
     {
         public static readonly string Root = findRoot();
+        private static readonly List<string> thread_faults = new List<string>();
+
+        /// <summary>
+        /// Records every exception that ends a thread of the program, where the program itself would end. The
+        /// faulting thread is then parked, so that the run goes on and the test that checks next fails. (Mono raises
+        /// the event only without legacyUnhandledExceptionPolicy, which vstest's .NET Framework host sets: test.sh
+        /// runs the xunit console runner.)
+        /// </summary>
+        static Session()
+        {
+            AppDomain.CurrentDomain.UnhandledException += (sender, e) =>
+            {
+                lock (thread_faults)
+                    thread_faults.Add(e.ExceptionObject.ToString());
+                System.Threading.Thread.CurrentThread.IsBackground = true;
+                System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
+            };
+        }
+
+        /// <summary>Fails when a thread of the program ended with an exception since the last check.</summary>
+        public static void AssertNoThreadFault()
+        {
+            string faults;
+            lock (thread_faults)
+            {
+                faults = string.Join("\n", thread_faults);
+                thread_faults.Clear();
+            }
+            Xunit.Assert.True(faults.Length == 0, "a thread of the program ended with an exception (the program would end):\n" + faults);
+        }
 
         private static string findRoot()
         {
@@ -32,6 +63,7 @@ namespace Crm.Tests
         /// <summary>Logs in through the login form as the program does; returns the refusal text, or null.</summary>
         public static string Login(string user, string password)
         {
+            AssertNoThreadFault();
             setStatic(typeof(RunContext), "instance", null);
             setStatic(typeof(CommonDataCache), "inst", null);
             if (LoginServlet.getInstance().CurrentDirectory == null)

@@ -214,8 +214,13 @@ namespace Crm.Tests
     /// WeChat window drives it, against the stand-in WeChat web server.
     /// </summary>
     [Collection("program")]
-    public class WeChatCoreTests : IClassFixture<WechatServerFixture>
+    public class WeChatCoreTests : IClassFixture<WechatServerFixture>, IDisposable
     {
+        public void Dispose()
+        {
+            Session.AssertNoThreadFault();
+        }
+
         private static WXUser friend(WXAccountService was, string nick)
         {
             List<object> all = new List<object>();

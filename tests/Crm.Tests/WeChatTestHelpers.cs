@@ -317,6 +317,7 @@ namespace Crm.Tests
             {
                 Clean(uin);
             }
+            Session.AssertNoThreadFault();
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
@@ -251,18 +252,19 @@ namespace Crm.Tests
                 ListBox requests = list(s, "FriendAddRequestForm", "listRequest");
                 Assert.True(WeChatSession.Pump(() => requests.Items.Count == 1, 10));
 
-                // 接受 on the request's row under 新朋友
+                // 接受 on the alert, modal on its own thread (it holds the other windows until it closes)
+                WeChatSession.OnFormThread(alert, () => ((Button)alert.Controls.Find("buttonAccept", true)[0]).PerformClick());
+                Assert.True(WeChatSession.Pump(() => s.friend("赵六") != null, 30), "the friend was not added");
+                Assert.Contains("webwxverifyuser", WeChatSession.Control("sent?uin=890008"));
+                Assert.True(WeChatSession.Pump(() => alert.IsDisposed || !alert.Visible, 10), "the alert stayed");
+                Assert.Equal(1, s.account.verifyMsgs[0].Is_Send);
+                // the row under 新朋友 is done too
                 PictureBox accept = null;
                 foreach (Control c in requests.Controls)
                     if (c is PictureBox)
                         accept = (PictureBox)c;
                 Assert.NotNull(accept);
-                Assert.True(accept.Enabled);
-                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(accept, new object[] { EventArgs.Empty });
-                Assert.True(WeChatSession.Pump(() => s.friend("赵六") != null, 30), "the friend was not added");
-                Assert.Contains("webwxverifyuser", WeChatSession.Control("sent?uin=890008"));
-                Assert.False(accept.Enabled);
-                Assert.Equal(1, s.account.verifyMsgs[0].Is_Send);
+                Assert.True(WeChatSession.Pump(() => !accept.Enabled, 10));
             }
         }
 
@@ -509,7 +511,7 @@ namespace Crm.Tests
         // ---- J15 ----
 
         [Fact]
-        public void J15SentStopWordIsReportedAndKeptForReview()
+        public void J15SentStopWordIsReportedHeldAndItsAnswerShown()
         {
             scalar("delete from stop_word where title='微信转账词'");
             scalar("insert into stop_word(title,back_word,split_group,filt_process_method,alert_text) values('微信转账词','转账',4,2,'#USER#发了：#CONTENT#')");
@@ -528,6 +530,24 @@ namespace Crm.Tests
                     Assert.Equal("管理员发了：先转账给我", scalar("select content from sms where to_user_id=1 and content like '%发了：%'"));
                     Assert.Single(s.account.me.stop_word_msg);
 
+                    // the reviewer's answer arrives through weixin_stopword_answer_pipe: the result pops up on a thread of its own
+                    WXMsg held = s.account.me.stop_word_msg[0];
+                    Process writer = Session.StartStub("pipe-event", "stopword_answer send_user_id=2 reciver_user_id=1 msg_id=" + held.db_id
+                        + " is_agree=0 advice_content=不能发 uin=890018");
+                    writer.WaitForExit(10000);
+                    Assert.Equal(0, writer.ExitCode);
+                    Form result = null;
+                    Assert.True(WeChatSession.Pump(() => (result = WeChatSession.OpenForm("StopWordNotifyForm")) != null && result.Visible, 10), "no answer pop-up");
+                    string row = null;
+                    WeChatSession.OnFormThread(result, () =>
+                    {
+                        ListViewItem item = ((ListView)result.Controls.Find("listViewResult", true)[0]).Items[0];
+                        row = item.SubItems[1].Text + "|" + item.SubItems[2].Text + "|" + item.SubItems[3].Text + "|" + item.SubItems[4].Text;
+                    });
+                    Assert.Equal("张三|先转账给我|拒绝|不能发", row);
+                    Assert.Empty(s.account.me.stop_word_msg);
+                    WeChatSession.OnFormThread(result, () => ((Button)result.Controls.Find("buttonOK", true)[0]).PerformClick());
+                    Assert.True(WeChatSession.Pump(() => result.IsDisposed || !result.Visible, 10), "the pop-up stayed");
                 }
             }
             finally

@@ -351,18 +351,18 @@ namespace SampleDocking
 		private void threadShowUserAdd()
 		{
 			Point ptDesign = new System.Drawing.Point(Screen.PrimaryScreen.WorkingArea.Width - mNewAddNotifyForm.Width, Screen.PrimaryScreen.WorkingArea.Height - mNewAddNotifyForm.Height);
+			mNewAddNotifyForm.TopLevel = true;
 			mNewAddNotifyForm.PointToScreen(ptDesign);
 			mNewAddNotifyForm.Location = ptDesign;
-			mNewAddNotifyForm.TopLevel = true;
 			mNewAddNotifyForm.ShowDialog();
 			mNewAddNotifyForm = null;
 		}
         private void threadShowNewStopWord()
         {
             Point ptDesign = new System.Drawing.Point(Screen.PrimaryScreen.WorkingArea.Width - mStopWordNotifyForm.Width, Screen.PrimaryScreen.WorkingArea.Height - mStopWordNotifyForm.Height);
+            mStopWordNotifyForm.TopLevel = true;
             mStopWordNotifyForm.PointToScreen(ptDesign);
             mStopWordNotifyForm.Location = ptDesign;
-            mStopWordNotifyForm.TopLevel = true;
             mStopWordNotifyForm.ShowDialog();
             mStopWordNotifyForm = null;
         }

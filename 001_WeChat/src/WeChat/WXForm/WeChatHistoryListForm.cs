@@ -278,7 +278,7 @@ namespace Wechat.WXForm
             {
                 if (this.mWebKitBrowser == null) return;
 
-                if (this.mWebKitBrowser.bWebPageLoadComplete)
+                if (this.mWebKitBrowser.bWebPageLoadComplete && this.IsHandleCreated)
                 {
                     if (a == null) a = new Action(()=>{ showPage();});
                     
