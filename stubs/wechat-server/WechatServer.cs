@@ -100,24 +100,50 @@ namespace WechatServerStub
             StreamWriter stdout = new StreamWriter(Console.OpenStandardOutput(), new UTF8Encoding(false));
             stdout.AutoFlush = true;
             Console.SetOut(stdout);
-            int port = 9801;
-            if (args.Length > 0 && (args[0] == "-h" || args[0] == "--help" || !int.TryParse(args[0], out port)))
+            // every port given serves the same state: the first the WeChat hosts, a second (90) the CRM file server
+            // that the program's downloads name (http://<host>:90/readweixin.php?id=)
+            List<int> ports = new List<int>();
+            foreach (string a in args)
             {
-                Console.WriteLine("usage: wechat-server [port]   (default 9801; serves http://127.0.0.1:<port>/)");
-                return args[0].StartsWith("-") ? 0 : 1;
+                int port;
+                if (a == "-h" || a == "--help" || !int.TryParse(a, out port))
+                {
+                    Console.WriteLine("usage: wechat-server [port ...]   (default 9801; serves http://127.0.0.1:<port>/ on each port)");
+                    return a.StartsWith("-") ? 0 : 1;
+                }
+                ports.Add(port);
             }
-            TcpListener listener;
-            try
+            if (ports.Count == 0)
+                ports.Add(9801);
+            List<TcpListener> listeners = new List<TcpListener>();
+            foreach (int port in ports)
             {
-                listener = new TcpListener(IPAddress.Loopback, port);
-                listener.Start();
+                try
+                {
+                    TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+                    listener.Start();
+                    listeners.Add(listener);
+                }
+                catch (Exception ex)
+                {
+                    say("cannot listen on 127.0.0.1:" + port + ": " + ex.Message);
+                    return 1;
+                }
+                say("wechat-server listening on http://127.0.0.1:" + port + "/");
             }
-            catch (Exception ex)
+            for (int i = 1; i < listeners.Count; i++)
             {
-                say("cannot listen on 127.0.0.1:" + port + ": " + ex.Message);
-                return 1;
+                TcpListener l = listeners[i];
+                Thread t = new Thread(() => accept(l));
+                t.IsBackground = true;
+                t.Start();
             }
-            say("wechat-server listening on http://127.0.0.1:" + port + "/");
+            accept(listeners[0]);
+            return 0;
+        }
+
+        private static void accept(TcpListener listener)
+        {
             while (true)
             {
                 TcpClient c = listener.AcceptTcpClient();
@@ -1115,7 +1141,7 @@ namespace WechatServerStub
         /// <summary>
         /// Queues a message from a friend or group (group: from the member given by member=, else the first
         /// member who is not the self user): text (default), image (a drawn picture, or the POST body), voice,
-        /// video or file (the POST body, or the text as a .txt file).
+        /// video or file (the POST body, or the text as a .txt file), money (a transfer of fee=) or card (the card of card=).
         /// </summary>
         private static HttpResp controlSend(Account a, HttpReq r)
         {
@@ -1201,8 +1227,36 @@ namespace WechatServerStub
                 m2["FileSize"] = media.data.Length.ToString();
                 m2["MediaId"] = media_id;
             }
+            else if (type == "money")
+            {
+                // a transfer from the friend (AppMsgType 2000; paysubtype 1: sent to you, feedesc the amount)
+                string fee = SecurityElementEscape(r.q["fee"] ?? "0.00");
+                m2 = State.newMessage(from.UserName, a.self.UserName, 49, prefix + State.escapedXml("<msg><appmsg appid=\"\" sdkver=\"\"><title>微信转账</title><des>收到转账"
+                    + fee + "元</des><type>2000</type><wcpayinfo><paysubtype>1</paysubtype><feedesc>￥" + fee + "</feedesc></wcpayinfo></appmsg></msg>"));
+                m2["AppMsgType"] = 2000;
+                m2["FileName"] = "微信转账";
+                media = null;
+            }
+            else if (type == "card")
+            {
+                // the card of the person named by card= (a contact of the account, or a new person); RecommendInfo is that person
+                string nick = r.q["card"];
+                if (string.IsNullOrEmpty(nick))
+                    return controlError("card missing");
+                Contact c = a.find(nick) ?? State.newUser(nick, State.pinyin(nick), r.q["alias"], 1, "广东", "广州", "");
+                m2 = State.newMessage(from.UserName, a.self.UserName, 42, prefix + State.escapedXml("<msg username=\"" + c.UserName + "\" nickname=\""
+                    + SecurityElementEscape(nick) + "\" alias=\"" + c.Alias + "\" province=\"" + c.Province + "\" city=\"" + c.City + "\" sex=\"" + c.Sex + "\" />"));
+                JObject rec = (JObject)m2["RecommendInfo"];
+                rec["UserName"] = c.UserName;
+                rec["NickName"] = nick;
+                rec["Alias"] = c.Alias;
+                rec["Province"] = c.Province;
+                rec["City"] = c.City;
+                rec["Sex"] = c.Sex;
+                media = null;
+            }
             else
-                return controlError("type is text, image, voice, video, file or verify");
+                return controlError("type is text, image, voice, video, file, money, card or verify");
             if (media != null)
                 State.msg_media[(string)m2["MsgId"]] = media;
             a.inbox.Add(m2);

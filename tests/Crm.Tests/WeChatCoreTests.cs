@@ -18,7 +18,7 @@ using Xunit;
 namespace Crm.Tests
 {
     /// <summary>
-    /// The WeChat web server stand-in (stubs/wechat-server) on its own port for the WeChat core tests;
+    /// The WeChat web server stand-in (stubs/wechat-server) on its own port (and on 90) for the WeChat core tests;
     /// wx_server in the session's Config.cfg points the client at it.
     /// </summary>
     public class WechatServerFixture : IDisposable
@@ -34,7 +34,8 @@ namespace Crm.Tests
             {
                 Process.Start("dotnet", "build \"" + Path.Combine(Session.Root, "stubs/wechat-server/wechat-server.csproj") + "\" -nologo -v q").WaitForExit();
             }
-            server = Session.StartStub("wechat-server", Port.ToString());
+            // 90: the CRM file server that the program's downloads name
+            server = Session.StartStub("wechat-server", Port + " 90");
             // Its request log is read off, so the stand-in never blocks on a full pipe.
             server.OutputDataReceived += (sender, e) => { if (e.Data != null) lock (log) log.Add(e.Data); };
             server.BeginOutputReadLine();
@@ -315,6 +316,51 @@ namespace Crm.Tests
         }
 
         [Fact]
+        public void WeChatReceivedPictureIsDownloadedFromTheMessageList()
+        {
+            Wx8Listener l = new Wx8Listener();
+            WXAccountService was = Wx8.Start("880008", 1, l);
+            MessageListForm form = null;
+            try
+            {
+                Assert.Equal(0, l.loginError);
+                Assert.True(Wx8.WaitFor(() => friend(was, "张三") != null && friend(was, "张三").id > 0, 20), "contacts not saved");
+                string msgId = JObject.Parse(Wx8.Control("send?uin=880008&type=image&from=" + Uri.EscapeDataString("张三") + "&text=I3"))["MsgId"].ToString();
+                string doc = "select id from weixin_document where uin='880008' and msg_id='" + msgId + "'";
+                Assert.True(Wx8.WaitFor(() => Wx8.Filed(msgId) && Session.Scalar(doc) != null, 20), "picture not filed");
+                byte[] uploaded;
+                using (WebClient wc = new WebClient())
+                    uploaded = wc.DownloadData("http://127.0.0.1:" + WechatServerFixture.Port + "/readweixin.php?id=" + Session.Scalar(doc));
+                string file = Path.Combine(RunContext.getInstance().CurrentDirectory, "document", "" + Session.Scalar("select file_name from weixin_document where id=(" + doc + ")"));
+                File.Delete(file);
+
+                // 微信聊天记录: 下载 on the picture's row fetches it from the CRM file server (port 90 of the document's server_ip)
+                form = Sms.Show(() => new MessageListForm());
+                DataGridView grid = Wx14.Grid(form, "dataGridView_Message");
+                int row = -1;
+                for (int i = 0; i < grid.Rows.Count; i++)
+                    if (((WeixinMessageInfo)grid.Rows[i].DataBoundItem).msg_id == msgId)
+                        row = i;
+                Assert.True(row >= 0, "the picture is not listed");
+                Sms.Select(grid, row);
+                ((ToolStripMenuItem)Admin.Field(form, "DownToolStripMenuItem")).PerformClick();
+                Assert.True(Wx8.WaitFor(() => File.Exists(file) && new FileInfo(file).Length == uploaded.Length, 20), "not downloaded");
+                Assert.Equal(uploaded, File.ReadAllBytes(file));
+                // the download thread says where the file is
+                Form said = null;
+                Assert.True(WeChatSession.Pump(() => (said = WeChatSession.OpenForm("CrmMessageBoxForm")) != null, 10));
+                WeChatSession.OnFormThread(said, () => said.DialogResult = DialogResult.OK);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                was.stop();
+                Wx8.Clean("880008");
+            }
+        }
+
+        [Fact]
         public void WeChatSentTextReachesTheServerAndIsSaved()
         {
             Wx8Listener l = new Wx8Listener();
@@ -382,7 +428,8 @@ namespace Crm.Tests
                 Assert.Contains("webwxsendmsgimg", sent);
                 Assert.Contains(msg.MsgId, sent);
                 Assert.True(Wx8.WaitFor(() => Convert.ToInt64(Session.Scalar("select count(*) from weixin_message where uin='880007' and msg_type=3 and msg_id='" + msg.MsgId + "'")) == 1, 20), "image not saved");
-                Assert.True(Wx8.WaitFor(() => Session.Scalar("select id from weixin_document where uin='880007' and msg_id='" + msg.MsgId + "'") != null, 20), "image not filed");
+                // the row is written before the upload ends
+                Assert.True(Wx8.WaitFor(() => Wx8.Filed(msg.MsgId) && Session.Scalar("select id from weixin_document where uin='880007' and msg_id='" + msg.MsgId + "'") != null, 20), "image not filed");
                 int doc = Convert.ToInt32(Session.Scalar("select id from weixin_document where uin='880007' and msg_id='" + msg.MsgId + "'"));
                 using (WebClient wc = new WebClient())
                 {

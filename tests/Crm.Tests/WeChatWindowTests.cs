@@ -385,14 +385,7 @@ namespace Crm.Tests
         {
             using (WeChatSession s = WeChatSession.Open("890013"))
             {
-                WXUser zhang = s.friend("张三");
-                string xml = "<msg><appmsg><title>微信转账</title><des>收到转账100.00元</des><type>2000</type><wcpayinfo><paysubtype>1</paysubtype><feedesc>￥100.00</feedesc></wcpayinfo></appmsg></msg>";
-                WXMsg m = message(s, zhang.UserName, s.account.me.UserName, 49, System.Security.SecurityElement.Escape(xml), j =>
-                {
-                    j["AppMsgType"] = 2000;
-                    j["FileName"] = "微信转账";
-                });
-                s.account.onNewMessage(m);
+                Assert.NotNull(WeChatSession.Control("send?uin=890013&type=money&fee=100.00&from=" + Uri.EscapeDataString("张三")));
                 Form prompt = null;
                 Assert.True(WeChatSession.Pump(() => (prompt = WeChatSession.OpenForm("PromptMessageWindow")) != null, 10), "no transfer alert");
                 Assert.Equal("张三向你转账￥100.00。请在手机上收款。", prompt.Controls.Find("labelInfo", true)[0].Text);
@@ -404,21 +397,13 @@ namespace Crm.Tests
         {
             using (WeChatSession s = WeChatSession.Open("890014"))
             {
-                WXUser zhang = s.friend("张三");
-                Action<JObject> card = j =>
-                {
-                    JObject rec = (JObject)j["RecommendInfo"];
-                    rec["UserName"] = "@card0001";
-                    rec["NickName"] = "钱七";
-                    rec["Alias"] = "qianqi";
-                    rec["Province"] = "广东";
-                    rec["City"] = "广州";
-                };
-                string content = "&lt;msg username=\"@card0001\" nickname=\"钱七\" alias=\"qianqi\" /&gt;";
-                s.account.onNewMessage(message(s, s.friend("客户交流群").UserName, s.account.me.UserName, 42, content, card));
+                string card = "&type=card&card=" + Uri.EscapeDataString("钱七") + "&alias=qianqi&from=";
+                Assert.NotNull(WeChatSession.Control("send?uin=890014" + card + Uri.EscapeDataString("客户交流群")));
+                // the group's card is received (its message is saved) without an alert
+                Assert.True(WeChatSession.Pump(() => Convert.ToInt32(scalar("select count(*) from weixin_message where uin='890014' and msg_type=42")) == 1, 30), "the group's card was not received");
                 WeChatSession.Pump(() => false, 1);
                 Assert.Null(WeChatSession.OpenForm("WeixinCardForm"));
-                s.account.onNewMessage(message(s, zhang.UserName, s.account.me.UserName, 42, content, card));
+                Assert.NotNull(WeChatSession.Control("send?uin=890014" + card + Uri.EscapeDataString("张三")));
                 Form f = null;
                 Assert.True(WeChatSession.Pump(() => (f = WeChatSession.OpenForm("WeixinCardForm")) != null, 10), "no card alert");
                 Assert.Equal("共享名片提醒", f.Text);
