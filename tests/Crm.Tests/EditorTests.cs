@@ -163,6 +163,9 @@ namespace Crm.Tests
                 Admin.Find<TextBox>(t, "textBoxEditText").Text = "第一段";
                 Admin.Find<Button>(t, "buttonEnter").PerformClick();
             });
+            // 确认 and the content panel are inside the dialog, where a user sees and presses them
+            Assert.True(f.ClientRectangle.Contains(Admin.Find<Button>(f, "CopyWriteButton_Enter").Bounds), "确认 is outside the dialog");
+            Assert.True(f.ClientRectangle.Contains(Admin.Find<TableLayoutPanel>(f, "tableLayoutPanel_content").Bounds), "the content is cut off");
             Admin.Click(f, "CopyWriteButton_Enter", DialogResult.OK);
             Assert.Equal(DialogResult.OK, f.DialogResult);
             int id = Editor.Id("select id from copy_write where title='h15文案' and status=0");

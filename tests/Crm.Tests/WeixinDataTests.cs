@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.Windows.Forms;
 using SampleDocking;
@@ -73,6 +75,12 @@ namespace Crm.Tests
                 Assert.Equal("W14联系人", grid.Rows[0].Cells["nick_name"].Value);
                 Assert.Equal("微信好友", grid.Rows[0].Cells["rcontact_type_name"].Value);
                 Assert.Equal("W14张先生", grid.Rows[0].Cells["customer_name"].Value);
+                // only the columns the screen sets up are shown
+                List<string> shown = new List<string>();
+                foreach (DataGridViewColumn c in grid.Columns)
+                    if (c.Visible)
+                        shown.Add(c.HeaderText);
+                Assert.Equal(new string[] { "编号", "昵称", "备注名", "类型", "归属微信昵称", "归属微信号", "客户名", "归属人", "创建时间" }.OrderBy(h => h), shown.OrderBy(h => h));
             }
             finally
             {

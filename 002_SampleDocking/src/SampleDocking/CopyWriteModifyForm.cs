@@ -487,7 +487,7 @@ namespace SampleDocking
             this.AutoScaleMode = AutoScaleMode.None;
             this.BackColor = Color.FromArgb(239, 239, 242);
             this.CancelButton = this.CopyWriteButton_Cancel;
-            this.ClientSize = new Size(546, 312);
+            this.ClientSize = new Size(575, 428);
             this.ControlBox = false;
             this.Controls.Add(this.dateTimePickerEndtime);
             this.Controls.Add(this.label1);

@@ -1,12 +1,16 @@
+using System.ComponentModel;
+
 namespace com.solvetec.crm.bean
 {
     /// <summary>
-    /// 微信联系人（weixin_rcontact）一行；alloc_*、customer_name、rcontact_type_name 为显示用
+    /// 微信联系人（weixin_rcontact）一行；alloc_*、customer_name、rcontact_type_name 为显示用。
+    /// 联系人列表不显示的成员（微信客户端用）标为 Browsable(false)，不生成表格列
     /// </summary>
     public class WeixinRcontactInfo
     {
         public int id { get; set; }
         public string owner_uin { get; set; } = "";
+        [Browsable(false)]
         public string uin { get; set; } = "";
         public string user_name { get; set; } = "";
         public string nick_name { get; set; } = "";
@@ -38,11 +42,14 @@ namespace com.solvetec.crm.bean
         public string customer_name { get; set; } = "";
         public string alloc_user_name { get; set; } = "";
 
-        //微信客户端保存：1 在好友列表中 0 已删除或拉黑，is_black 1 被拉黑，客户的属性
+        //微信客户端保存：1 在好友列表中 0 已删除或拉黑，客户的属性
+        [Browsable(false)]
         public int is_effective { get; set; }
-        public int is_black { get; set; }
+        [Browsable(false)]
         public int province_id { get; set; }
+        [Browsable(false)]
         public int city_id { get; set; }
+        [Browsable(false)]
         public int property_id { get; set; }
     }
 }
