@@ -1140,23 +1140,28 @@ namespace WechatServerStub
 
         /// <summary>
         /// Queues a message from a friend or group (group: from the member given by member=, else the first
-        /// member who is not the self user): text (default), image (a drawn picture, or the POST body), voice,
-        /// video or file (the POST body, or the text as a .txt file), money (a transfer of fee=) or card (the card of card=).
+        /// member who is not the self user), or with to= in place of from= one the account sent to them from its
+        /// phone: text (default), image (a drawn picture, or the POST body), voice, video or file (the POST body,
+        /// or the text as a .txt file), money (a transfer of fee=; paysubtype=3&amp;transferid= its collection)
+        /// or card (the card of card=).
         /// </summary>
         private static HttpResp controlSend(Account a, HttpReq r)
         {
             if (r.q["type"] == "verify")
                 return controlVerify(a, r);
-            Contact from = a.find(r.q["from"]);
-            if (from == null)
+            bool sent = r.q["to"] != null;
+            Contact friend = a.find(sent ? r.q["to"] : r.q["from"]);
+            if (friend == null)
                 return controlError("no such friend or group");
+            // the direction: from the friend to the account, or from the account's phone to the friend
+            string sender = sent ? a.self.UserName : friend.UserName, receiver = sent ? friend.UserName : a.self.UserName;
             string text = r.q["text"] ?? "";
             string type = r.q["type"] ?? "text";
             string prefix = "";
-            if (from.isGroup)
+            if (friend.isGroup && !sent)
             {
                 Contact member = null;
-                foreach (Contact m in from.Members)
+                foreach (Contact m in friend.Members)
                     if (m != a.self && (r.q["member"] == null || m.UserName == r.q["member"] || m.NickName == r.q["member"]))
                     {
                         member = m;
@@ -1168,10 +1173,11 @@ namespace WechatServerStub
             }
             byte[] body = r.body.Length > 0 ? r.body : null;
             JObject m2;
+            string transferid = null;
             Media media = new Media();
             if (type == "text")
             {
-                m2 = State.newMessage(from.UserName, a.self.UserName, 1, prefix + text.Replace("\n", "<br/>"));
+                m2 = State.newMessage(sender, receiver, 1, prefix + text.Replace("\n", "<br/>"));
                 media = null;
             }
             else if (type == "image")
@@ -1182,7 +1188,7 @@ namespace WechatServerStub
                 media.thumb = State.thumbnail(media.data, out w, out h);
                 if (media.thumb == null)
                     return controlError("the body is no picture");
-                m2 = State.newMessage(from.UserName, a.self.UserName, 3, prefix + State.escapedXml("<msg><img length=\"" + media.data.Length
+                m2 = State.newMessage(sender, receiver, 3, prefix + State.escapedXml("<msg><img length=\"" + media.data.Length
                     + "\" cdnthumbwidth=\"" + w + "\" cdnthumbheight=\"" + h + "\" md5=\"" + State.md5(media.data) + "\"/></msg>"));
                 m2["ImgWidth"] = w;
                 m2["ImgHeight"] = h;
@@ -1197,7 +1203,7 @@ namespace WechatServerStub
                 if (type == "voice")
                 {
                     media.type = "audio/mpeg";
-                    m2 = State.newMessage(from.UserName, a.self.UserName, 34, prefix + State.escapedXml("<msg><voicemsg length=\""
+                    m2 = State.newMessage(sender, receiver, 34, prefix + State.escapedXml("<msg><voicemsg length=\""
                         + body.Length + "\" voicelength=\"" + seconds * 1000 + "\"/></msg>"));
                     m2["VoiceLength"] = seconds * 1000;
                 }
@@ -1205,7 +1211,7 @@ namespace WechatServerStub
                 {
                     media.type = "video/mp4";
                     media.thumb = State.pictureJpeg(text.Length > 0 ? text : "video", 120, 90);
-                    m2 = State.newMessage(from.UserName, a.self.UserName, 43, prefix + State.escapedXml("<msg><videomsg length=\""
+                    m2 = State.newMessage(sender, receiver, 43, prefix + State.escapedXml("<msg><videomsg length=\""
                         + body.Length + "\" playlength=\"" + seconds + "\" cdnthumbwidth=\"120\" cdnthumbheight=\"90\"/></msg>"));
                     m2["PlayLength"] = seconds;
                     m2["ImgWidth"] = 120;
@@ -1219,7 +1225,7 @@ namespace WechatServerStub
                 string media_id = "@crypt_" + State.hex(8) + "_" + State.hex(64);
                 State.uploads[media_id] = media;
                 string ext = Path.GetExtension(media.name).TrimStart('.');
-                m2 = State.newMessage(from.UserName, a.self.UserName, 49, prefix + State.escapedXml("<msg><appmsg appid=\"\" sdkver=\"0\"><title>"
+                m2 = State.newMessage(sender, receiver, 49, prefix + State.escapedXml("<msg><appmsg appid=\"\" sdkver=\"0\"><title>"
                     + SecurityElementEscape(media.name) + "</title><des></des><type>6</type><appattach><totallen>" + media.data.Length
                     + "</totallen><attachid>" + media_id + "</attachid><fileext>" + ext + "</fileext></appattach></appmsg></msg>"));
                 m2["AppMsgType"] = 6;
@@ -1229,10 +1235,17 @@ namespace WechatServerStub
             }
             else if (type == "money")
             {
-                // a transfer from the friend (AppMsgType 2000; paysubtype 1: sent to you, feedesc the amount)
+                // a transfer (AppMsgType 2000; paysubtype 1: a transfer made, feedesc the amount; 3: the transfer of
+                // transferid= collected), its transfer and transaction ids, begin and end as Unix seconds
                 string fee = SecurityElementEscape(r.q["fee"] ?? "0.00");
-                m2 = State.newMessage(from.UserName, a.self.UserName, 49, prefix + State.escapedXml("<msg><appmsg appid=\"\" sdkver=\"\"><title>微信转账</title><des>收到转账"
-                    + fee + "元</des><type>2000</type><wcpayinfo><paysubtype>1</paysubtype><feedesc>￥" + fee + "</feedesc></wcpayinfo></appmsg></msg>"));
+                string paysubtype = r.q["paysubtype"] ?? "1";
+                transferid = r.q["transferid"] ?? "1000050001" + State.hex(8);
+                long now = State.unixTime();
+                m2 = State.newMessage(sender, receiver, 49, prefix + State.escapedXml("<msg><appmsg appid=\"\" sdkver=\"\"><title>微信转账</title><des>"
+                    + (paysubtype == "3" ? "已收钱" : "收到转账") + fee + "元</des><type>2000</type><wcpayinfo><paysubtype>" + SecurityElementEscape(paysubtype)
+                    + "</paysubtype><feedesc>￥" + fee + "</feedesc><transcationid>" + State.hex(28) + "</transcationid><transferid>" + SecurityElementEscape(transferid)
+                    + "</transferid><invalidtime>" + (now + 86400) + "</invalidtime><begintransfertime>" + now + "</begintransfertime><pay_memo>"
+                    + SecurityElementEscape(text) + "</pay_memo></wcpayinfo></appmsg></msg>"));
                 m2["AppMsgType"] = 2000;
                 m2["FileName"] = "微信转账";
                 media = null;
@@ -1244,7 +1257,7 @@ namespace WechatServerStub
                 if (string.IsNullOrEmpty(nick))
                     return controlError("card missing");
                 Contact c = a.find(nick) ?? State.newUser(nick, State.pinyin(nick), r.q["alias"], 1, "广东", "广州", "");
-                m2 = State.newMessage(from.UserName, a.self.UserName, 42, prefix + State.escapedXml("<msg username=\"" + c.UserName + "\" nickname=\""
+                m2 = State.newMessage(sender, receiver, 42, prefix + State.escapedXml("<msg username=\"" + c.UserName + "\" nickname=\""
                     + SecurityElementEscape(nick) + "\" alias=\"" + c.Alias + "\" province=\"" + c.Province + "\" city=\"" + c.City + "\" sex=\"" + c.Sex + "\" />"));
                 JObject rec = (JObject)m2["RecommendInfo"];
                 rec["UserName"] = c.UserName;
@@ -1263,8 +1276,10 @@ namespace WechatServerStub
             JObject j = new JObject();
             j["ret"] = 0;
             j["MsgId"] = m2["MsgId"];
-            j["FromUserName"] = from.UserName;
-            return HttpResp.json(j, "queued MsgId=" + m2["MsgId"] + " from " + from.NickName);
+            j["FromUserName"] = sender;
+            if (transferid != null)
+                j["transferid"] = transferid;
+            return HttpResp.json(j, "queued MsgId=" + m2["MsgId"] + (sent ? " to " : " from ") + friend.NickName);
         }
 
         /// <summary>

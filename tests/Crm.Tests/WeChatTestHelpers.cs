@@ -32,15 +32,19 @@ namespace Crm.Tests
         public WXAccountService account;
         public string uin;
 
-        /// <summary>A control request to the stand-in (scan?uin=, send?uin=&amp;from=&amp;text=, sent?uin=, …); its answer, or null.</summary>
-        public static string Control(string what)
+        /// <summary>
+        /// A control request to the stand-in (scan?uin=, send?uin=&amp;from=&amp;text=, sent?uin=, …), with a body
+        /// POSTed (a picture); its answer, or null.
+        /// </summary>
+        public static string Control(string what, byte[] body = null)
         {
             try
             {
                 using (WebClient wc = new WebClient())
                 {
                     wc.Encoding = System.Text.Encoding.UTF8;
-                    return wc.DownloadString("http://127.0.0.1:" + Port + "/control/" + what);
+                    string url = "http://127.0.0.1:" + Port + "/control/" + what;
+                    return body == null ? wc.DownloadString(url) : System.Text.Encoding.UTF8.GetString(wc.UploadData(url, body));
                 }
             }
             catch (WebException)
@@ -120,6 +124,7 @@ namespace Crm.Tests
                 Session.Scalar("delete from " + t + " where uin='" + uin + "'");
             Session.Scalar("delete from customer where owner_uin='" + uin + "'");
             Session.Scalar("delete from weixin_rcontact where owner_uin='" + uin + "'");
+            Session.Scalar("delete from weixin_money where owner_uin='" + uin + "'");
         }
 
         /// <summary>

@@ -380,15 +380,56 @@ namespace Crm.Tests
 
         // ---- J13 ----
 
+        /// <summary>The transfer alert that shows next: its text, after it is closed.</summary>
+        private static string transferAlert()
+        {
+            Form prompt = null;
+            Assert.True(WeChatSession.Pump(() => (prompt = WeChatSession.OpenForm("PromptMessageWindow")) != null, 30), "no transfer alert");
+            string info = prompt.Controls.Find("labelInfo", true)[0].Text;
+            prompt.Close();
+            return info;
+        }
+
+        /// <summary>微信转账 searched for the account's own nick name: contact|amount|方向|是否已收款|收取时间 set, newest first.</summary>
+        private static List<string> moneyRows(string uin)
+        {
+            WeixinMoneyListForm form = Sms.Show(() => new WeixinMoneyListForm());
+            try
+            {
+                Sms.Search(form, "textBoxMe", "客服" + uin);
+                List<string> r = new List<string>();
+                foreach (DataGridViewRow row in Wx14.Grid(form, "dataGridView_WeixinMoney").Rows)
+                    r.Add(row.Cells["rcontact_name"].Value + "|" + row.Cells["feedesc"].Value + "|" + row.Cells["direct_name"].Value + "|"
+                        + row.Cells["is_sign_name"].Value + "|" + (Convert.ToString(row.Cells["sign_date"].Value) != "" ? "收取时间" : ""));
+                return r;
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
         [Fact]
-        public void J13MoneyTransferFromAFriendIsShown()
+        public void J13TransferIsAlertedAndListedInWeixinMoneyUntilCollected()
         {
             using (WeChatSession s = WeChatSession.Open("890013"))
             {
-                Assert.NotNull(WeChatSession.Control("send?uin=890013&type=money&fee=100.00&from=" + Uri.EscapeDataString("张三")));
-                Form prompt = null;
-                Assert.True(WeChatSession.Pump(() => (prompt = WeChatSession.OpenForm("PromptMessageWindow")) != null, 10), "no transfer alert");
-                Assert.Equal("张三向你转账￥100.00。请在手机上收款。", prompt.Controls.Find("labelInfo", true)[0].Text);
+                JObject sent = JObject.Parse(WeChatSession.Control("send?uin=890013&type=money&fee=88.50&from=" + Uri.EscapeDataString("张三")));
+                Assert.Equal("张三向你转账￥88.50。请在手机上收款。", transferAlert());
+                Assert.True(WeChatSession.Pump(() => Convert.ToInt32(scalar("select count(*) from weixin_money where owner_uin='890013'")) == 1, 30), "the transfer was not stored");
+                Assert.Equal(new List<string> { "张三|88.50|客户=>|未收款|", "本页合计|88.50|||" }, moneyRows("890013"));
+
+                // collected on the phone: the transfer of that transferid is marked
+                Assert.NotNull(WeChatSession.Control("send?uin=890013&type=money&fee=88.50&paysubtype=3&transferid=" + sent["transferid"] + "&to=" + Uri.EscapeDataString("张三")));
+                Assert.Equal("你已在手机上收款，收到好友张三转账￥88.50。", transferAlert());
+                Assert.True(WeChatSession.Pump(() => Convert.ToInt32(scalar("select count(*) from weixin_money where owner_uin='890013' and is_sign=1")) == 1, 30), "not collected");
+                Assert.Equal("张三|88.50|客户=>|已收款|收取时间", moneyRows("890013")[0]);
+
+                // a transfer the account made on its phone
+                Assert.NotNull(WeChatSession.Control("send?uin=890013&type=money&fee=20.00&to=" + Uri.EscapeDataString("李四")));
+                Assert.Equal("我向好友李四转账￥20.00。", transferAlert());
+                Assert.True(WeChatSession.Pump(() => Convert.ToInt32(scalar("select count(*) from weixin_money where owner_uin='890013'")) == 2, 30), "the transfer made was not stored");
+                Assert.Equal("李四|20.00|员工=>|未收款|", moneyRows("890013")[0]);
             }
         }
 
@@ -507,16 +548,16 @@ namespace Crm.Tests
             {
                 using (WeChatSession s = WeChatSession.Open("890018"))
                 {
-                    WXUser zhang = s.friend("张三");
-                    // a text the account sent from the phone comes back by the sync
-                    s.account.onNewMessage(message(s, s.account.me.UserName, zhang.UserName, 1, "先转账给我", null));
-                    s.account.onNewMessage(message(s, s.account.me.UserName, zhang.UserName, 1, "早上好", null));
-                    Assert.True(WeChatSession.Pump(() => Convert.ToInt32(scalar("select count(*) from sms where to_user_id=1 and content like '%发了：%'")) == 1, 10), "no stop-word notice");
+                    // texts the account sent from the phone come back by the sync, in order
+                    foreach (string text in new string[] { "早上好", "先转账给我" })
+                        Assert.NotNull(WeChatSession.Control("send?uin=890018&to=" + Uri.EscapeDataString("张三") + "&text=" + Uri.EscapeDataString(text)));
+                    Assert.True(WeChatSession.Pump(() => Convert.ToInt32(scalar("select count(*) from sms where to_user_id=1 and content like '%发了：%'")) == 1, 30), "no stop-word notice");
                     Assert.Equal("管理员发了：先转账给我", scalar("select content from sms where to_user_id=1 and content like '%发了：%'"));
                     Assert.Single(s.account.me.stop_word_msg);
 
                     // the reviewer's answer arrives through weixin_stopword_answer_pipe: the result pops up on a thread of its own
                     WXMsg held = s.account.me.stop_word_msg[0];
+                    Assert.True(WeChatSession.Pump(() => held.db_id > 0, 30), "the held message was not saved");
                     Process writer = Session.StartStub("pipe-event", "stopword_answer send_user_id=2 reciver_user_id=1 msg_id=" + held.db_id
                         + " is_agree=0 advice_content=不能发 uin=890018");
                     writer.WaitForExit(10000);
@@ -543,26 +584,55 @@ namespace Crm.Tests
             }
         }
 
+        private static byte[] png(Bitmap bmp)
+        {
+            using (bmp)
+            using (MemoryStream ms = new MemoryStream())
+            {
+                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                return ms.ToArray();
+            }
+        }
+
         [Fact]
-        public void J15QrCodeInAPictureIsReadAndAPlainPictureIsNot()
+        public void J15QrCodeInAPictureSentFromThePhoneIsReportedAndAPlainPictureIsNot()
         {
             ZXing.BarcodeWriter writer = new ZXing.BarcodeWriter();
             writer.Format = ZXing.BarcodeFormat.QR_CODE;
             writer.Options.Width = 300;
             writer.Options.Height = 300;
-            string file = Path.Combine(Path.GetTempPath(), "qr890019.png");
-            using (Bitmap bmp = writer.Write("http://example.com/join"))
-                bmp.Save(file, System.Drawing.Imaging.ImageFormat.Png);
-            Assert.Equal("http://example.com/join", Wechat.WXForm.CheckQRCode.decode(file));
-            string plain = Path.Combine(Path.GetTempPath(), "plain890019.png");
-            using (Bitmap bmp = new Bitmap(200, 100))
-            using (Graphics g = Graphics.FromImage(bmp))
+            Bitmap plain = new Bitmap(200, 100);
+            using (Graphics g = Graphics.FromImage(plain))
             {
                 g.Clear(Color.White);
                 g.DrawString("hello", SystemFonts.DefaultFont, Brushes.Black, 10, 10);
-                bmp.Save(plain, System.Drawing.Imaging.ImageFormat.Png);
             }
-            Assert.Null(Wechat.WXForm.CheckQRCode.decode(plain));
+            Config.IS_CHECK_QR_CODE_IN_IMAGE = true;
+            try
+            {
+                using (WeChatSession s = WeChatSession.Open("890019"))
+                {
+                    // the pictures are checked in the order they were sent: the plain one before the code
+                    string to = "send?uin=890019&type=image&to=" + Uri.EscapeDataString("张三");
+                    Assert.NotNull(WeChatSession.Control(to, png(plain)));
+                    Assert.NotNull(WeChatSession.Control(to, png(writer.Write("http://example.com/join"))));
+                    Form prompt = null;
+                    Assert.True(WeChatSession.Pump(() => (prompt = WeChatSession.OpenForm("PromptMessageWindow")) != null, 30), "no QR-code alert");
+                    Assert.Equal("图片含有二维码", prompt.Controls.Find("labelTitle", true)[0].Text);
+                    Assert.Equal("好友：张三", prompt.Controls.Find("labelFriend", true)[0].Text);
+                    Assert.Equal("发给好友的图片中有二维码：http://example.com/join", prompt.Controls.Find("labelInfo", true)[0].Text);
+                    WeChatSession.Pump(() => false, 1);
+                    int alerts = 0;
+                    foreach (Form f in Application.OpenForms)
+                        if (f is WeChat.NET.WXForm.PromptMessageWindow && !f.IsDisposed)
+                            alerts++;
+                    Assert.Equal(1, alerts);
+                }
+            }
+            finally
+            {
+                Config.IS_CHECK_QR_CODE_IN_IMAGE = false;
+            }
         }
 
         [Fact]

@@ -188,6 +188,33 @@ namespace com.solvetec.crm.dao
         }
 
         /// <summary>
+        /// 记下一笔转账（paysubtype 1）；invalidtime、begintransfertime为转账消息里的Unix秒数；
+        /// 该员工微信的这条消息msgid已有记录时不再记，成功返回0
+        /// </summary>
+        public int addTransfer(WeixinMoneyInfo info)
+        {
+            int ret = WeixinDBExec.execute("WeixinMoneyDB.addTransfer", "INSERT INTO " + table_ + " (msgid,owner_uin,rcontact_id,directs,feedesc,paysubtype,transactionid,transferid,"
+                + "pay_memo,invalidtime,begintransfertime,url,action,is_sign,trans_date,create_time,user_id,group_id) SELECT @msgid,@owner_uin,@rcontact_id,@directs,@feedesc,"
+                + "@paysubtype,@transactionid,@transferid,@pay_memo,FROM_UNIXTIME(NULLIF(@invalidtime,'')),FROM_UNIXTIME(NULLIF(@begintransfertime,'')),@url,@action,0,"
+                + "@trans_date,NOW(),@user_id,@group_id FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM " + table_ + " WHERE msgid=@msgid AND owner_uin=@owner_uin)",
+                "@msgid", info.msgid, "@owner_uin", info.owner_uin, "@rcontact_id", info.rcontact_id, "@directs", info.directs, "@feedesc", info.feedesc,
+                "@paysubtype", info.paysubtype, "@transactionid", info.transactionid, "@transferid", info.transferid, "@pay_memo", info.pay_memo,
+                "@invalidtime", info.invalidtime, "@begintransfertime", info.begintransfertime, "@url", info.url, "@action", info.action,
+                "@trans_date", info.trans_date, "@user_id", info.user_id, "@group_id", info.group_id);
+            return ret < 0 ? -1 : 0;
+        }
+
+        /// <summary>
+        /// 员工微信owner_uin的转账transferid已收款（paysubtype 3），sign_date为收款时间，成功返回0
+        /// </summary>
+        public int updateSign(string transferid, string owner_uin, string sign_date)
+        {
+            int ret = WeixinDBExec.execute("WeixinMoneyDB.updateSign", "UPDATE " + table_ + " SET is_sign=1,sign_date=@sign_date WHERE transferid=@transferid AND transferid<>'' AND owner_uin=@owner_uin",
+                "@sign_date", sign_date, "@transferid", transferid, "@owner_uin", owner_uin);
+            return ret < 0 ? -1 : 0;
+        }
+
+        /// <summary>
         /// 员工微信owner_uin的红包消息msgid的金额；还没有记录时记下一条（好友为客户customer_id在该微信上的联系人），成功返回0
         /// </summary>
         public int updatePacketMoney(double money, int customer_id, string msgid, string owner_uin)

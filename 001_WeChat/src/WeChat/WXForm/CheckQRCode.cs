@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Threading;
 using com.solvetec.crm.objs;
+using com.solvetec.crm.utils;
 using com.solvetec.crm.WeixinApp;
 using SampleDocking;
 using ZXing;
@@ -10,8 +11,8 @@ using ZXing;
 namespace Wechat.WXForm
 {
     /// <summary>
-    /// 收到的图片里有没有二维码（Config.IS_CHECK_QR_CODE_IN_IMAGE）：下载好的原图排队，后台线程逐张识别，
-    /// 识别出二维码时在微信窗口弹出提醒
+    /// 员工微信发出的图片里有没有二维码（Config.IS_CHECK_QR_CODE_IN_IMAGE，BaseDownloadImageMessage只交来directs为0的图片）：
+    /// 下载好的原图排队，后台线程逐张识别，识别出二维码时在微信窗口弹出提醒
     /// </summary>
     public static class CheckQRCode
     {
@@ -42,7 +43,9 @@ namespace Wechat.WXForm
         {
             try
             {
-                using (Bitmap bmp = new Bitmap(fileName))
+                // read through the file (the program's paths are Windows paths, which Bitmap(name) does not take under Mono)
+                using (Image img = WXMediaUtil.FromFile(fileName))
+                using (Bitmap bmp = new Bitmap(img))
                 {
                     BarcodeReader reader = new BarcodeReader();
                     reader.Options.PossibleFormats = new List<BarcodeFormat> { BarcodeFormat.QR_CODE };
@@ -86,13 +89,13 @@ namespace Wechat.WXForm
                 if (a.me != null && a.me.Uin == msg.UIN)
                     was = a;
             }
-            WXUser friend = was == null ? null : was.get(msg.From);
-            string friendName = friend == null ? msg.From : friend.ShowName;
+            WXUser friend = was == null ? null : was.get(msg.To);
+            string friendName = friend == null ? msg.To : friend.ShowName;
             string ownerName = was == null ? msg.UIN : was.me.ShowName;
             form.BeginInvoke(new Action(() =>
             {
                 WeChat.NET.WXForm.PromptMessageWindow f = new WeChat.NET.WXForm.PromptMessageWindow();
-                f.reset(friendName, ownerName, msg.Time.ToString("yyyy-MM-dd HH:mm:ss"), "收到的图片中有二维码：" + text, "图片含有二维码");
+                f.reset(friendName, ownerName, msg.Time.ToString("yyyy-MM-dd HH:mm:ss"), "发给好友的图片中有二维码：" + text, "图片含有二维码");
                 f.Show();
             }));
         }

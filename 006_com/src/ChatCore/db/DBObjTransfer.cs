@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using com.solvetec.crm.bean;
 using com.solvetec.crm.dao;
 using com.solvetec.crm.objs;
@@ -424,7 +425,52 @@ namespace ChatCore.db
                 return -1;
             }
             msg.db_id = id;
+            saveTransferMoney(msg as WXMsgDoc);
             return 0;
+        }
+
+        /// <summary>
+        /// A transfer message is kept in weixin_money too (微信转账): paysubtype 1 is a transfer made
+        /// (directs 0 by the account, 1 by the friend), paysubtype 3 marks the transfer of the same
+        /// transferid collected at the message's time.
+        /// </summary>
+        private static void saveTransferMoney(WXMsgDoc doc)
+        {
+            WXTransferMoneyInfo t = doc == null ? null : doc.getTransMoneyInfo();
+            if (t == null)
+            {
+                return;
+            }
+            string time = doc.Time.ToString("yyyy-MM-dd HH:mm:ss");
+            if (t.paysubtype == "3")
+            {
+                new WeixinMoneyDB().updateSign(t.transferid, doc.UIN, time);
+                return;
+            }
+            if (t.paysubtype != "1")
+            {
+                return;
+            }
+            WeixinMoneyInfo info = new WeixinMoneyInfo();
+            info.msgid = doc.MsgId;
+            info.owner_uin = doc.UIN;
+            info.rcontact_id = doc.Rcontact_id;
+            info.directs = doc.directs;
+            decimal fee = 0;
+            decimal.TryParse((t.feedesc ?? "").TrimStart('￥'), NumberStyles.Number, CultureInfo.InvariantCulture, out fee);
+            info.feedesc = fee;
+            info.paysubtype = t.paysubtype;
+            info.transactionid = t.transcationid;
+            info.transferid = t.transferid;
+            info.pay_memo = t.pay_memo;
+            info.invalidtime = t.invalidtime;
+            info.begintransfertime = t.begintransfertime;
+            info.url = t.url;
+            info.action = t.action;
+            info.trans_date = time;
+            info.user_id = doc.User_id;
+            info.group_id = doc.Group_id;
+            new WeixinMoneyDB().addTransfer(info);
         }
 
         public static WXMsg getMsgByUinMsgId(string msgId, string uin)
