@@ -113,8 +113,9 @@ namespace SampleDocking
                 comboBoxWxUser.Items.Add(new ListItem(key.Key, key.Value));
             }
             // Setting index 0 raises SelectedIndexChanged, which fills the friend list. With no
-            // accounts the combo box is empty and this assignment throws.
-            comboBoxWxUser.SelectedIndex = 0;
+            // accounts the combo box is empty and no index is set.
+            if (comboBoxWxUser.Items.Count > 0)
+                comboBoxWxUser.SelectedIndex = 0;
         }
 
         private void button_yes_Click(object sender, EventArgs e)
@@ -279,7 +280,10 @@ namespace SampleDocking
                     // change the shared template in msgList.
                     WXMsg msg = CloneMsg(msgList[n]);
                     if (msg == null)
+                    {
+                        ok = false;
                         break;
+                    }
                     //消息发送目标
                     msg.Rcontact_id = user.id;
                     msg.To = user.UserName;
@@ -340,6 +344,7 @@ namespace SampleDocking
         private void comboBoxWxUser_SelectedIndexChanged(object sender, EventArgs e)
         {
             this.textBox_search_key.Text = "";
+            this.listBox_select_friend.Items.Clear();
             SetFriendList();
         }
 
