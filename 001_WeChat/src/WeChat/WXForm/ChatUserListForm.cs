@@ -248,20 +248,22 @@ namespace Wechat.WXForm
                              CustomerRepeatSelectMethodForm f = new CustomerRepeatSelectMethodForm(customerId, friend.id, true, tel);
                              f.Text = "合并客户";
 
-                             if (f.ShowDialog() == DialogResult.OK)
+                             if (f.ShowDialog() != DialogResult.OK)
                              {
-                                 // Only an OK result skips the direct update. A cancelled dialog
-                                 // falls through to updateTel with the duplicate number.
-                                 isMerge = 1;
-                             }break;
+                                 // A cancelled dialog ends the method without storing the
+                                 // duplicate number.
+                                 return;
+                             }
+                             isMerge = 1; break;
                         case 2:
                              CustomerRepeatSelectMethodForm fo = new CustomerRepeatSelectMethodForm(customerId, friend.id, false, tel);
                              fo.Text = "关联客户";
 
-                             if (fo.ShowDialog() == DialogResult.OK)
+                             if (fo.ShowDialog() != DialogResult.OK)
                              {
-                                 isMerge = 1;
-                             }break;
+                                 return;
+                             }
+                             isMerge = 1; break;
                         default:
                                 isMerge = 1;
                                 CrmMessageBox.Show("电话号码已存在!", "提醒窗口", MessageBoxButtons.OK);
