@@ -47,6 +47,11 @@ namespace Wechat.WXForm.Controls
 
         public void onChangeAccount(WXUser user)
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke((Action)(() => onChangeAccount(user)));
+                return;
+            }
             // Old rows are cleared before the new account is stored, so clear never runs against
             // the incoming account's requests.
             clear();
