@@ -166,7 +166,8 @@ namespace Wechat.WXForm.Controls
             int nTotal = wxSolr.getTotalCount(mFriendUserID, mOwnerUin);
             if (nTotal == 0) return -1;
             // Rounds up the same way as countPerPage: 11 records at 5 per page give 3 pages.
-            // mTotalCount is not set here, so totalCount stays 0.
+            // mTotalCount keeps the total so totalCount and countPerPage can use it.
+            mTotalCount = nTotal;
             mTotalPage = nTotal/mCountPerPage;//计算总页数
             if (nTotal%mCountPerPage > 0) mTotalPage++;
 
