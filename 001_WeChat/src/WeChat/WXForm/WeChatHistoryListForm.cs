@@ -306,10 +306,6 @@ namespace Wechat.WXForm
 
             System.Threading.Thread th = new System.Threading.Thread(new System.Threading.ThreadStart(() =>
             {
-                this.pictureBoxMoreMsg.Visible = false;
-                this.panel_more_msg_pic.Visible = false;
-                this.panel_PAGE_BOTTOM.Visible = false;
-                this.panel_webkit_history.Dock = DockStyle.Fill;
                 this.showOneMessage(msgInfo);
             }));
 
@@ -325,12 +321,12 @@ namespace Wechat.WXForm
 
                 if (this.mWebKitBrowser.bWebPageLoadComplete)
                 {
-                    this.pictureBoxMoreMsg.Visible = false;
-                    this.panel_more_msg_pic.Visible = false;
-                    this.panel_PAGE_BOTTOM.Visible = false;
-                    this.panel_webkit_history.Dock = DockStyle.Fill;
                     this.BeginInvoke(new Action(() =>
                     {
+                        this.pictureBoxMoreMsg.Visible = false;
+                        this.panel_more_msg_pic.Visible = false;
+                        this.panel_PAGE_BOTTOM.Visible = false;
+                        this.panel_webkit_history.Dock = DockStyle.Fill;
                         this.mWebKitBrowser.showSpecialOneMessage(msg);
                     }));
                     return;
