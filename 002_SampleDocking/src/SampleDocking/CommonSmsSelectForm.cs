@@ -45,6 +45,7 @@ namespace SampleDocking
         /// </summary>
         public void search()
         {
+            dataGridView_CommonSms.DataSource = null;
             if (list == null) list = new List<CommonSmsInfo>();
             else                list.Clear();
             String content = searchBox.Text;
