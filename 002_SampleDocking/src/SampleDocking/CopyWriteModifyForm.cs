@@ -177,8 +177,9 @@ namespace SampleDocking
         /// </summary>
         private void ReadXml(string xml)
         {
-            // Any failure while loading or decoding stops reading silently, so rows added before
-            // the failure stay shown and the rest of the content is not displayed.
+            // Any failure while decoding stops reading silently, so rows added before the failure
+            // stay shown and the rest of the content is not displayed; content that cannot be
+            // loaded is reported and the content is reset to an empty root.
             try
             {
                 // With no resolver, LoadXml does not fetch external DTDs or entities referenced by
@@ -207,6 +208,11 @@ namespace SampleDocking
             }
             catch (Exception)
             {
+                if (mXmlelem == null || mXmlelem.ParentNode != mXmldoc)
+                {
+                    ClearContent();
+                    CrmMessageBox.Show("内容不能正常显示", "显示出错");
+                }
 
             }
         }
