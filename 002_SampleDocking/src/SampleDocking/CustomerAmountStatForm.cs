@@ -657,6 +657,7 @@ namespace SampleDocking
                     {
                         total += user_count[-1];
                         items[num - 1] = user_count[-1].ToString();
+                        items_info[num - 1] = (user_count[-1] + Convert.ToInt32(items_info[num - 1])).ToString();
                     }
                     else
                     {
