@@ -531,9 +531,9 @@ namespace SampleDocking
             }
             else
             {
-                // Without the status check, channel one is always used, even if only channel two
-                // is bound.
-                mb.add(RunContext.getInstance().user_cannel_id_one);//channel_id座席
+                // Without the status check, channel one is used when it is bound, otherwise
+                // channel two.
+                mb.add(RunContext.getInstance().user_cannel_id_one >= 0 ? RunContext.getInstance().user_cannel_id_one : RunContext.getInstance().user_cannel_id_two);//channel_id座席
             }
 
 
