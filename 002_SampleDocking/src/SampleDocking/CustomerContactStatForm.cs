@@ -487,6 +487,10 @@ namespace SampleDocking
         #region 客户详情--详细菜单点击事件
         private void DetailToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (!CommonDataCache.getInstance().hasPrivi(424))
+            {
+                return;
+            }
             // The row index maps straight into list, because the grid is bound to list without
             // sorting or filtering in between.
             DataGridViewRow dr = dataGridView_Customer.CurrentRow;
