@@ -798,7 +798,7 @@ namespace SampleDocking
             }
             else
             {
-                block.add(RunContext.getInstance().user_cannel_id_one);
+                block.add(RunContext.getInstance().user_cannel_id_one >= 0 ? RunContext.getInstance().user_cannel_id_one : RunContext.getInstance().user_cannel_id_two);
             }
             block.add(RunContext.getInstance().group.group_id);
            
@@ -816,20 +816,23 @@ namespace SampleDocking
             catch (System.Exception e)
             {
                 // On a send failure the code reconnects and pauses 500 ms, then tries once more.
-                // The retry still uses the client reference read before reconnect(), and any error
-                // from it is dropped. call_telephone_map is only updated when the first attempt
-                // succeeds.
+                // The retry uses the client reference read after reconnect(), and an error from
+                // it ends the dial with -1. call_telephone_map is only updated when the first
+                // attempt succeeds.
                 RunContext.getInstance().reconnect();
                 Thread.Sleep(500);
+                client = RunContext.getInstance().client;
                 try {
                     NetTools.send(client, head.toBytes(), 20);
                     NetTools.send(client, block.toBytes(), (int)head.body_size);
                 }catch(System.Exception e2)
                 {
+                    return -1;
                 }
             }
-            // The call-out counter goes up whenever the dial path reaches this point, whether or
-            // not either send succeeded. Customer id 0 means no loaded record and is not counted.
+            // The call-out counter goes up whenever the dial path reaches this point, which
+            // happens only when one of the sends succeeded. Customer id 0 means no loaded record
+            // and is not counted.
             if (customer_id > 0)
                 db.addCallOutTimes(customer_id);
             return 0;
