@@ -478,23 +478,22 @@ namespace SampleDocking
             catch (Exception ex)
             {
                 // On a send failure the client reconnects, waits half a second and resends the
-                // whole message once. A second failure is swallowed, so the dial request can be
-                // lost without any message to the user.
+                // whole message once. A second failure ends the dial with -1.
                 RunContext.getInstance().reconnect();
                 Thread.Sleep(500);
+                sc = RunContext.getInstance().client;
                 try
                 {
-                    // This resend passes the same `sc` that was read before reconnect() ran.
+                    // This resend passes the `sc` read again after reconnect() ran.
                     NetTools.send(sc, head.toBytes(), 20);
                     NetTools.send(sc, mb.toBytes(), (int)head.body_size);
                 }
                 catch (Exception exx)
                 {
-
+                    return -1;
                 }
             }
-            // The call-out counter is bumped whatever the send result was, including when both
-            // sends failed.
+            // The call-out counter is bumped when one of the sends succeeded.
             if (customer_id > 0)
             {
                 db.addCallOutTimes(this.customer_id);
