@@ -684,8 +684,8 @@ namespace SampleDocking
                         // back to the importing user and their group.
                         if (!RunContext.getInstance().is_manager || ((customer.user_name != null && !customer.user_name.Equals("")) || (customer.real_name != null && !customer.real_name.Equals(""))))
                         {
-                            //非管理员创建客户时，有分配字段
-                            if (!RunContext.getInstance().is_manager && RunContext.getInstance().role.is_to_no_alloc_when_create == 0)
+                            //创建客户时，有分配字段
+                            if (RunContext.getInstance().is_manager || RunContext.getInstance().role.is_to_no_alloc_when_create == 0)
                             {
                                 if (customer.user_name != null && !customer.user_name.Equals(""))
                                 {
