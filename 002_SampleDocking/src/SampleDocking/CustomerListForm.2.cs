@@ -280,10 +280,11 @@ namespace SampleDocking
             {
                 cache.getStockLst(textBox_stock.Text, stock_list);
                 // A stock filter that resolves to no stocks would otherwise reach the query with
-                // an empty list. Returning here shows an empty result instead, and the grid keeps
-                // whatever it showed before because its data source is not cleared on this path.
+                // an empty list. Returning here shows an empty result instead, and the grid is
+                // unbound first so it shows no rows.
                 if (stock_list.Count == 0)
                 {
+                    dataGridView_Customer.DataSource = null;
 
                     if (!checkBoxStat.Checked)
                     {
