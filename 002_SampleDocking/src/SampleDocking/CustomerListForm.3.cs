@@ -776,6 +776,8 @@ namespace SampleDocking
                     }
                     catch (Exception exp)
                     {
+                        CrmMessageBox.Show("导出失败：" + exp.Message, "提醒窗口", MessageBoxButtons.OK);
+                        return;
                     }
                     break;
                 case 1:
@@ -796,6 +798,8 @@ namespace SampleDocking
                     }
                     catch (Exception exp)
                     {
+                        CrmMessageBox.Show("导出失败：" + exp.Message, "提醒窗口", MessageBoxButtons.OK);
+                        return;
                     }
                     linfo.describe += this.list.Count + "个客户";
                     break;
@@ -894,6 +898,8 @@ namespace SampleDocking
                     }
                     catch (Exception exp)
                     {
+                        CrmMessageBox.Show("导出失败：" + exp.Message, "提醒窗口", MessageBoxButtons.OK);
+                        return;
                     }
                     break;
                 case 3:
@@ -927,6 +933,8 @@ namespace SampleDocking
                     }
                     catch (Exception exp)
                     {
+                        CrmMessageBox.Show("导出失败：" + exp.Message, "提醒窗口", MessageBoxButtons.OK);
+                        return;
                     }
                     break;
             }
