@@ -202,6 +202,8 @@ namespace SampleDocking
                             }
                             catch (Exception exp)
                             {
+                                MessageBox.Show(exp.Message);
+                                return;
                             }
                             break;
                         case 1://当前搜索页
@@ -226,6 +228,8 @@ namespace SampleDocking
                             }
                             catch (Exception exp)
                             {
+                                MessageBox.Show(exp.Message);
+                                return;
                             }
                             break;
                         case 2: //当前搜索的全部记录
@@ -303,7 +307,7 @@ namespace SampleDocking
                                 // Ceiling division. With count 45 and ps 20: 45/20 = 2, and the
                                 // remainder 5 adds one page, so 3 pages. This also overwrites the
                                 // form's total_page field. If ps is 0, this throws and the catch
-                                // below hides it, so the file is saved with only the header.
+                                // below shows the error, so no file is saved.
                                 total_page = count / ps;
                                 if ((count % ps) > 0)
                                 {
@@ -326,6 +330,8 @@ namespace SampleDocking
                             }
                             catch (Exception exp)
                             {
+                                MessageBox.Show(exp.Message);
+                                return;
                             }
                             break;
                         case 3: // 全部客户记录
@@ -359,6 +365,8 @@ namespace SampleDocking
                             }
                             catch (Exception exp)
                             {
+                                MessageBox.Show(exp.Message);
+                                return;
                             }
                             break;
                     }
