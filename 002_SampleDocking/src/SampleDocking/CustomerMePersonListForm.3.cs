@@ -307,7 +307,7 @@ namespace SampleDocking
             // current page number.
             if ((p) > (total_page - 1))
             {
-                p = total_page - 1;
+                p = Math.Max(total_page - 1, 0);
             }
             this.toolTotalCount.Text = "共:" + countMy + "个客户";
             this.toolTotalPage.Text = (p + 1) + "/" + total_page + "页";
