@@ -618,6 +618,7 @@ namespace SampleDocking
                             }
                             catch (Exception ex)
                             {
+                                throw;
                             }
                         }
                         break;
@@ -644,6 +645,7 @@ namespace SampleDocking
                         }
                         catch (Exception ex)
                         {
+                            throw;
                         }
                         break;
                     //全部搜索
@@ -710,6 +712,7 @@ namespace SampleDocking
                         }
                         catch (Exception ex)
                         {
+                            throw;
                         }
                         break;
                     //全部资料
@@ -739,6 +742,7 @@ namespace SampleDocking
                         }
                         catch (Exception ex)
                         {
+                            throw;
                         }
                         break;
                 }
