@@ -107,6 +107,7 @@ namespace SampleDocking
             // Pulls p back to the last page when a new search returns fewer pages than before. For
             // example, p = 4 with 3 pages becomes p = 2.
             if (p > total_page - 1) p = total_page - 1;
+            if (p < 0) p = 0;
 
             // Unbinding before rebinding makes the grid rebuild its rows and columns for the
             // new list assigned below.
