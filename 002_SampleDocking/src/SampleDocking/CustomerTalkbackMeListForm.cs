@@ -197,7 +197,7 @@ namespace SampleDocking
             DataGridViewRow curr_row = dataGridView_CustomerTalkback.CurrentRow;
             if (curr_row == null)
                 return;
-            if (!cache.hasPrivi(1128))
+            if (!cache.hasPrivi(115))
             {
                 return;
             }
@@ -206,7 +206,7 @@ namespace SampleDocking
             try
             {
                 string curr_cell_name = dataGridView_CustomerTalkback.CurrentCell.OwningColumn.DataPropertyName;
-                if (curr_cell_name.Equals("customer_name"))
+                if (curr_cell_name.Equals("customer_name") && cache.hasPrivi(1128))
                 {
                     List<int> idList = new List<int>();
                     if (info.customer_id > 0)
