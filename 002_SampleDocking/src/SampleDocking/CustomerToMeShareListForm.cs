@@ -91,6 +91,7 @@ namespace SampleDocking
             if (Tools.IsNumber(textBoxTelephone.Text) && !cache.hasPrivi(1306) && textBoxTelephone.Text.Length < Config.TELEPHONE_SEARCH_LOWER_LEGNTH && (Tools.getTelephoneKind(textBoxTelephone.Text) == TelephoneKind.INVALID))
             {
                 CrmMessageBox.Show("输入的电话号码非法", "提醒窗口", MessageBoxButtons.OK);
+                dataGridView_CustomerShare.DataSource = null;
                 return;
             }
 
