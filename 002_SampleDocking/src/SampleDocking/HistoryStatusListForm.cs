@@ -122,7 +122,7 @@ namespace SampleDocking
             // If SelectedValue cannot be converted, TargetId stays -1, the same as "no filter".
             try
             {
-                TargetId = Convert.ToInt32(comboBoxPropertyId.SelectedValue);
+                TargetId = Convert.ToInt32(comboBoxPropertyId.SelectedValue ?? -1);
             }
             catch (Exception)
             {
@@ -130,7 +130,7 @@ namespace SampleDocking
             int JOINVERSIONid = -1;
             try
             {
-                JOINVERSIONid = Convert.ToInt32(comboBoxJOINVERSION.SelectedValue);
+                JOINVERSIONid = Convert.ToInt32(comboBoxJOINVERSION.SelectedValue ?? -1);
             }
             catch (Exception)
             {
@@ -297,12 +297,12 @@ namespace SampleDocking
         }
 
         /// <summary>
-        /// Gives rows alternating colours: even rows grey, odd rows AliceBlue. The loop assumes the
-        /// grid has exactly as many rows as list.
+        /// Gives rows alternating colours: even rows grey, odd rows AliceBlue. The loop stops at
+        /// whichever of list and the grid rows is shorter.
         /// </summary>
         private void dataGridView_HistoryStatus_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
         {
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < list.Count && i < dataGridView_HistoryStatus.Rows.Count; i++)
             {
                 if (i % 2 == 0)
                 {
