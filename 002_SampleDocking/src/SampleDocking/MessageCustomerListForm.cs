@@ -234,8 +234,8 @@ namespace SampleDocking
 				group_list.Add(info);
 			}
 			// Key 0 holds the top-level groups. If no group has parent 0, such as when the limit
-			// leaves out the root departments, the lookup yields null and the loop throws.
-			if (map != null && map.Count > 0)
+			// leaves out the root departments, no groups are added beyond the placeholder.
+			if (map != null && map.Count > 0 && map.ContainsKey(0))
 			{
 				List<UserGroupInfo> list = (List<UserGroupInfo>)map[0];
 				// j is never changed, so every top-level group starts at indent level 0.
