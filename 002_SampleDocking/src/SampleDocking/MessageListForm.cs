@@ -233,11 +233,14 @@ namespace SampleDocking
             WeixinMessageSolrDAO messageSolrDao = WeixinMessageSolrDAO.getInst();
             int get_rcontact_id = rcontact_id;
             string get_owner_wx = customer_wx;
+            if (p < 0)
+            {
+                p = 0;
+            }
             int cur_page = p;
             int count = ps;
-            // The query always runs with the old value of p, and p is only clamped after the count
-            // comes back. If p was past the end, the rows shown belong to the out-of-range page
-            // while the labels show the clamped one.
+            // A negative p is raised to 0 before the query. A p past the end is only clamped after
+            // the count comes back, and the search then runs again on the clamped page.
             total = messageSolrDao.search_weixin(group_list, user_id, search_text, get_rcontact_id, get_owner_wx, 
                                                 owner_uin_list, -1, dateTimeBegin.Value, dateTimeEnd.Value, list, msg_status, msg_type, directs,
                                                 count, cur_page);
@@ -251,11 +254,19 @@ namespace SampleDocking
             }
             // Pulls the page index back when the result set shrank below the current page, for
             // example after a delete or a new filter. When total is 0, total_page is 0 and p
-            // becomes -1, so the label still shows page 0 of 0. The next search then passes -1 as
-            // cur_page unless a click handler resets p first.
+            // stays at 0.
             if (p > (total_page - 1))
             {
                 p = total_page - 1;
+                if (p >= 0)
+                {
+                    search();
+                    return;
+                }
+            }
+            if (p < 0)
+            {
+                p = 0;
             }
             // The grid is unbound before the counters change and before the early returns. This
             // way a search that finds nothing also clears the rows of the previous page.
@@ -920,7 +931,7 @@ namespace SampleDocking
                 try
                 {
                     // The typed page is one-based and p is zero-based. Out-of-range values are
-                    // only corrected by the clamp inside search, after the query has run.
+                    // corrected by the clamps inside search.
                     p = Convert.ToInt32(toolStripTextBox_page.Text) - 1;
                 }
                 catch (Exception)
