@@ -194,7 +194,15 @@ namespace SampleDocking
             // a larger page size leaves the requested page past the end, so the label and the page
             // box show a page that exists.
             if (p > total_page - 1)
+            {
                 p = total_page - 1;
+                if (p >= 0)
+                {
+                    tmp.Clear();
+                    list.Clear();
+                    count = dao.search_weixin(tmp, user_id, word, rcontact_id, mphone, uins, -1, dateTimeBegin.Value, dateTimeEnd.Value, list, status, msg_type, directs, ps, p);
+                }
+            }
 
             // The grid is unbound before the labels are refreshed, so an empty result leaves no
             // stale rows from the previous query on screen.
