@@ -459,7 +459,7 @@ namespace SampleDocking
         /// </summary>
         private void dataGridView_MobileRecvSms_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
         {
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < list.Count && i < this.dataGridView_MobileRecvSms.Rows.Count; i++)
             {
                 if (i % 2 == 0)
                 {
