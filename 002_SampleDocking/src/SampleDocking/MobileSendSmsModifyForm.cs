@@ -278,7 +278,7 @@ namespace SampleDocking
 						sms_info.to_user_id = RunContext.getInstance().user.user_id;
 						sms_info.content = temp_stop_word_info.alert_text
                                 .Replace("#USER#", RunContext.getInstance().user.real_name)
-                                .Replace("#TELEPHONE#", info.org_telephone)
+                                .Replace("#TELEPHONE#", MobileSendSmsTextBox_org_telephone.Text)
                                 .Replace("#CONTENT#", MobileSendSmsTextBox_content.Text);
 						sms_info.bill_sn = sms_db.getBillSN ();
 						sms_db.add (sms_info);
