@@ -345,6 +345,10 @@ namespace SampleDocking
         /// </summary>
         private void DetailToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (!cache.hasPrivi(2372))
+            {
+                return;
+            }
             // 模式窗口打开
             DataGridViewRow row = dataGridView_Rcontact.CurrentRow;
             if (row == null)
