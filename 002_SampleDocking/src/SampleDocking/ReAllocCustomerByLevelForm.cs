@@ -575,6 +575,11 @@ namespace SampleDocking
                 CrmMessageBox.Show("没有选择工号", "提醒窗口");
                 return;
             }
+            if (alloc_list_map.ContainsKey(0))
+            {
+                CrmMessageBox.Show("所列工号的分配比例都为0，无法分配", "提醒窗口");
+                return;
+            }
             CustomerAllocHistoryDB dao = new CustomerAllocHistoryDB();
 
             AllocCustomerEverydayDB dao2 = new AllocCustomerEverydayDB();
