@@ -186,10 +186,10 @@ namespace SampleDocking
             {
                 s.send_user = cache.getUserRealName(s.from_user_id);
                 s.recv_user = cache.getUserRealName(s.to_user_id);
-                // Only a match after the first character counts, because IndexOf returns 0 for
-                // content that starts with the tag. Matching content is replaced in the shared
+                // A match anywhere counts, including at position 0 for content that starts with
+                // the tag. Matching content is replaced in the shared
                 // list, so the grid shows the notice instead of the markup.
-                if (s.content.IndexOf("<HTML>") > 0 || s.content.IndexOf("<!DOCTYPE PUBLIC") > 0)
+                if (s.content.IndexOf("<HTML>") >= 0 || s.content.IndexOf("<!DOCTYPE PUBLIC") >= 0)
                     s.content = "此内容是HTML格式，请双击打开";
             }
             dataGridView_Sms.DataSource = list;
@@ -472,6 +472,7 @@ namespace SampleDocking
                     // A page number beyond the range is clamped by search() against total_page;
                     // the value entered here is one-based.
                     p = Convert.ToInt32(toolStripTextBox_page.Text) - 1;
+                    if (p < 0) p = 0;
                 }
                 catch (Exception)
                 {
