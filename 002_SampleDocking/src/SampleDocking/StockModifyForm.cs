@@ -109,8 +109,9 @@ namespace SampleDocking
                 stock.note = StockTextBox_note.Text;
                 dao.update(id, stock);
             }
-            // The confirm button's DialogResult is OK, but it is reset to None on each click, so a
-            // failed check keeps the dialog open; Close only runs after a save.
+            // The confirm button sets no DialogResult (Mono ends a modal dialog as soon as one is
+            // set), so a failed check keeps the dialog open; OK and Close only follow a save.
+            DialogResult = DialogResult.OK;
             Close();
         }
 
@@ -198,7 +199,7 @@ namespace SampleDocking
             // StockButton_Enter
             // 
             StockButton_Enter.BackColor = Color.FromArgb(42, 86, 155);
-            StockButton_Enter.DialogResult = DialogResult.OK;
+            StockButton_Enter.DialogResult = DialogResult.None;
             StockButton_Enter.FlatStyle = FlatStyle.Popup;
             StockButton_Enter.ForeColor = Color.White;
             StockButton_Enter.ImageAlign = ContentAlignment.MiddleLeft;
