@@ -835,7 +835,7 @@ namespace SampleDocking
 				{
 					// The typed page number is 1-based and p is 0-based. search() caps a value
 					// that is too large, but it does not raise a value below zero.
-					this.p = Convert.ToInt32(this.toolStripTextBox_page.Text) - 1;
+					this.p = Math.Max(0, Convert.ToInt32(this.toolStripTextBox_page.Text) - 1);
 				}
 				catch (Exception)
 				{
