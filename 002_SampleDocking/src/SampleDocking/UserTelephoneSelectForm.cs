@@ -251,7 +251,7 @@ namespace SampleDocking
             this.ContactButton_Cancel.BackColor = System.Drawing.Color.FromArgb(42, 86, 155);
             this.ContactButton_Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.ContactButton_Cancel.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-            this.ContactButton_Cancel.ForeColor = System.Drawing.Color.FromArgb(42, 86, 155);
+            this.ContactButton_Cancel.ForeColor = System.Drawing.Color.White;
             this.ContactButton_Cancel.Location = new System.Drawing.Point(137, 290);
             this.ContactButton_Cancel.Name = "ContactButton_Cancel";
             this.ContactButton_Cancel.Size = new System.Drawing.Size(75, 23);
