@@ -287,9 +287,9 @@ namespace SampleDocking
             info.group_id = 0;
             info.group_name = "-部门-";
             this.group_list.Add(info);
-            // Reads the root list under key 0. If the map has entries but none with parent 0, the
-            // cast yields null and the foreach throws.
-            if (map != null && map.Count > 0)
+            // Reads the root list under key 0. If no group has parent 0, only the placeholder row
+            // is shown.
+            if (map != null && map.ContainsKey(0))
             {
                 List<UserGroupInfo> list = (List<UserGroupInfo>)this.map[0];
                 // i is never increased, so every root is added at level 0 and the indent comes
