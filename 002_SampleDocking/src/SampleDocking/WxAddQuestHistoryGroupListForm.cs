@@ -53,6 +53,7 @@ namespace SampleDocking
             }
             else
             {
+                this.dataGridView_WxAddQuestHistory.DataSource = null;
                 list.Clear();
             }
 
