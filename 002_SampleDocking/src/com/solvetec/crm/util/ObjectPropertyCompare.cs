@@ -33,11 +33,13 @@ namespace com.solvetec.crm.util
             object propertyValueOfY = y.GetType().GetProperty(property.Name).GetValue(y, null);
 
             
-            // A null on either side returns 1, even when both are null, and the direction below is
+            // A null sorts after any value and equals another null, and the direction below is
             // not applied to it.
             if (propertyValueOfX == null || propertyValueOfY == null)
             {
-                return 1;
+                if (propertyValueOfX == null && propertyValueOfY == null)
+                    return 0;
+                return propertyValueOfX == null ? 1 : -1;
             }
 
             int returnValue;
