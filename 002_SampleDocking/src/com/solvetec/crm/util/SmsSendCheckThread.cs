@@ -62,7 +62,8 @@ namespace com.solvetec.crm.util
                 info.name = mb.getCSharpUtf8String();
                 // Notices arriving while the window is open are added to it instead of opening
                 // another.
-                if (form == null)
+                SampleDocking.SendMobileSmsAlertForm current = form;
+                if (current == null)
                 {
                     form = new SampleDocking.SendMobileSmsAlertForm();
                     form.add(info);
@@ -72,7 +73,7 @@ namespace com.solvetec.crm.util
                 }
                 else
                 {
-                    form.add(info);
+                    current.add(info);
                 }
                 NamePipe.DisconnectNamedPipe(hPipe);
             }
