@@ -18,6 +18,8 @@ namespace com.solvetec.crm.util
         private static Thread mSendThread = null;
         public static void add(WarnMessageAnswerInfo msg)
         {
+            lock (mQueue)
+            {
             mQueue.Enqueue(msg);
             // The sender thread starts on the first answer and then runs for the life of the
             // process.
@@ -31,6 +33,7 @@ namespace com.solvetec.crm.util
                 mSendThread.IsBackground = true;
                 mSendThread.Start();
             }
+            }
         }
 
         private static void send()
@@ -40,12 +43,19 @@ namespace com.solvetec.crm.util
                 try
                 {
                     // An empty queue is polled every two seconds.
-                    if (mQueue.Count == 0)
+                    WarnMessageAnswerInfo msg = null;
+                    lock (mQueue)
+                    {
+                        if (mQueue.Count > 0)
+                        {
+                            msg = mQueue.Dequeue();
+                        }
+                    }
+                    if (msg == null)
                     {
                         Thread.Sleep(2000);
                         continue;
                     }
-                    WarnMessageAnswerInfo msg = mQueue.Dequeue();
 
 
                     EventHead head = new EventHead();
