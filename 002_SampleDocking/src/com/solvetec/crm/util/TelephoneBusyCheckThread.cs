@@ -120,7 +120,8 @@ namespace com.solvetec.crm.util
 
                     }
                 }
-                if (form == null)
+                SampleDocking.TelephoneBusyCallForm current = form;
+                if (current == null)
                 {
                     form = new SampleDocking.TelephoneBusyCallForm();
                     form.add(info);
@@ -130,7 +131,7 @@ namespace com.solvetec.crm.util
                 }
                 else
                 {
-                    form.add(info);
+                    current.add(info);
                 }
                 NamePipe.DisconnectNamedPipe(hPipe);
             }
