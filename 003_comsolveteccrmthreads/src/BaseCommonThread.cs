@@ -72,11 +72,12 @@ namespace com.solvetec.crm.threads
             public  void stop()
             {
 
-                // When not running, still marks the queue exited; that flag is never cleared, so a
-                // later start() gets a worker whose pop() only returns default values.
+                // When no worker was ever started, the queue is left untouched; its exited flag is
+                // never cleared, so marking it here would break a later start().
                 if (mbStop != 0 || mThread == null)
                 {
-                    mWaitLst.exit();
+                    if (mThread != null)
+                        mWaitLst.exit();
                     return;
                 }
 
