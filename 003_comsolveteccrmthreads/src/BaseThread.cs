@@ -215,10 +215,13 @@ namespace com.solvetec.crm.threads
 
             lock (mObj)
             {
-                // After exit() every pop returns the default value even if items remain, letting
+                // After exit() the next pop returns the default value even if items remain, letting
                 // the loop see the stop flag.
                 if (mbDisposed)
+                {
+                    mbDisposed = false;
                     return val;
+                }
                 val = get();
             }
 
@@ -239,7 +242,7 @@ namespace com.solvetec.crm.threads
 
         public void exit()
         {
-            // Never reset, so this list cannot be restarted.
+            // Cleared by the next pop, so this list can be restarted.
             mbDisposed = true;
             mEvt.Set();
         }
