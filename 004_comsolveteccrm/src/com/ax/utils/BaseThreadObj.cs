@@ -8,7 +8,7 @@ namespace com.ax.utils
     public class BaseThreadObj
     {
         private Thread mThread = null;
-        private int mbRun = 0;
+        private volatile int mbRun = 0;
 
         public BaseThreadObj()
         {
@@ -21,6 +21,7 @@ namespace com.ax.utils
             if (mThread != null)
                 return;
             mThread = new Thread(new ThreadStart(threadMain));
+            mThread.IsBackground = true;
             mbRun = 1;
             mThread.Start();
         }
