@@ -78,6 +78,7 @@ namespace com.solvetec.crm.net
             catch (System.Exception ex)
             {
                 System.Console.WriteLine("SendCallback:=>ERROR " + ex.Message);
+                sendDone.Set();
             }
         }
         public static void send(Socket s, int command_id)
@@ -111,11 +112,23 @@ namespace com.solvetec.crm.net
 	        sendDone.WaitOne();
         }
 
+        private static void recvFull(Socket s, byte[] buf, int len)
+        {
+            int got = 0;
+            while (got < len)
+            {
+                int n = s.Receive(buf, got, len - got, System.Net.Sockets.SocketFlags.None);
+                if (n == 0)
+                    throw new SocketException((int)SocketError.ConnectionReset);
+                got += n;
+            }
+        }
+
         /*接受int*/
         public static int recvInt(Socket s)
         {
             byte[] bytes = new byte[4]; 
-	        s.Receive(bytes, 4, System.Net.Sockets.SocketFlags.None);
+	        recvFull(s, bytes, 4);
 	        int i = System.BitConverter.ToInt32(bytes,0); 
 	        return i;
         }
@@ -149,7 +162,7 @@ namespace com.solvetec.crm.net
                 if (len > 0)
                 {
                     byte[] buf = new byte[len];
-                    s.Receive(buf, len, System.Net.Sockets.SocketFlags.None);
+                    recvFull(s, buf, len);
                     if (len > 1)
                     {
                         ASCIIEncoding encoding = new ASCIIEncoding();
