@@ -56,7 +56,7 @@ namespace com.solvetec.crm.util
             lock (this){
                 // A new connection is created only while fewer than nine exist; after that the
                 // caller blocks until releaseConnection pulses.
-                if (pool.Count == 0) {
+                while (pool.Count == 0) {
                     if (current_Size < POOL_MAX_SIZE) {
                         conn = createConnection();
                         current_Size++;
@@ -65,7 +65,7 @@ namespace com.solvetec.crm.util
                         try
                         {
                             // Wait gives up the lock and takes it again once woken; the stack is
-                            // not checked again after waking before the Pop.
+                            // checked again after waking before the Pop.
                             Monitor.Wait(this);
                         }
                         catch (Exception e)
