@@ -203,7 +203,7 @@ namespace com.solvetec.crm.util
             // parsing does not look for.
             pool_ = "server= " + server_ip + ";database=" + db_name + 
                    ";uid=" + db_user + ";pwd=" + db_pwd + 
-                   ";pooling=true;MySqlConnection lifetime=0;min pool size = " +
+                   ";pooling=true;Connection lifetime=0;min pool size = " +
                         min_pool_size + ";max pool size=" + max_pool_size;
         }
 
