@@ -103,7 +103,7 @@ namespace com.solvetec.crm.util
             {
                 // Output starts by emptying the table, so running the script replaces the table's
                 // contents instead of merging with them.
-                result_str.Append("TRUNCATE TABLE `" + table + "`;\n");
+                result_str.Append("TRUNCATE TABLE " + quote_table_name(table) + ";\n");
                 conn = InitServlet.getMySqlConnection();
                 string selectExecSql = "SELECT * FROM " + quote_table_name(table);
                 MySqlCommand cmd = new MySqlCommand(selectExecSql, conn);
@@ -112,7 +112,7 @@ namespace com.solvetec.crm.util
                 {
                     // REPLACE overwrites a row with the same key rather than failing as a
                     // duplicate.
-                    string insert_str = "REPLACE INTO `"+ table + "` values(";
+                    string insert_str = "REPLACE INTO " + quote_table_name(table) + " values(";
                     //循环列
                     string[] vals = new string[dr.FieldCount];
                     for (int i = 0; i < dr.FieldCount; i++)
@@ -154,6 +154,7 @@ namespace com.solvetec.crm.util
             catch (Exception ex)
             {
                 ret = DBError.DB_SQL_EXEC_ERROR;
+                result_str.Length = 0;
             }
             finally
             {
@@ -178,7 +179,7 @@ namespace com.solvetec.crm.util
                 }
             }
 
-            // On failure this returns whatever text was built before the error, and never an error
+            // On failure this returns an empty string, and never an error
             // code.
             return result_str.ToString();
         }
