@@ -24,17 +24,17 @@ namespace com.solvetec.crm.util
             strOutput = strOutput.Replace("&amp;", "&");
             strOutput = strOutput.Replace("<", "<");
             strOutput = strOutput.Replace(">", ">");
-            strOutput = strOutput.Replace("<script(?:.|\\s)*?</script>", "");
-            strOutput = strOutput.Replace("<SCRIPT(?:.|\\s)*?</SCRIPT>", "");
+            strOutput = Regex.Replace(strOutput, "<script(?:.|\\s)*?</script>", "");
+            strOutput = Regex.Replace(strOutput, "<SCRIPT(?:.|\\s)*?</SCRIPT>", "");
 
-            strOutput = strOutput.Replace("<STYLE(?:.|\\s)*?</STYLE>", "");
-            strOutput = strOutput.Replace("<style(?:.|\\s)*?</style>", "");
+            strOutput = Regex.Replace(strOutput, "<STYLE(?:.|\\s)*?</STYLE>", "");
+            strOutput = Regex.Replace(strOutput, "<style(?:.|\\s)*?</style>", "");
 
-            strOutput = strOutput.Replace("<br(.)*?>", "\n");
-            strOutput = strOutput.Replace("<BR(.)*?>", "\n");
-            strOutput = strOutput.Replace("<[^>]*>", "");
+            strOutput = Regex.Replace(strOutput, "<br(.)*?>", "\n");
+            strOutput = Regex.Replace(strOutput, "<BR(.)*?>", "\n");
+            strOutput = Regex.Replace(strOutput, "<[^>]*>", "");
 
-            strOutput = strOutput.Replace("&nbsp;", "");
+            strOutput = strOutput.Replace("&nbsp;", " ");
 
 
             return strOutput;
