@@ -98,7 +98,7 @@ namespace fileutils
                     fs.Close();
                 }
 
-                if (fileclass == "255216" || fileclass == "7173" || fileclass == "13780" || fileclass == "6677")
+                if (fileclass == "255216" || fileclass == "7173" || fileclass == "13780" || fileclass == "6677" || fileclass == "7373" || fileclass == "7777" || fileclass == "00")
                 {
                     return true;
                 }
