@@ -62,9 +62,8 @@ namespace ChatCore.db
             }
             else
             {
-                // Dictionary.Add throws ArgumentException if this alias is already cached for the
-                // owner.
-                mOwnerDic[UserId].Add(u.Alias, u);
+                // A contact whose alias is already cached for the owner replaces the cached entry.
+                mOwnerDic[UserId][u.Alias] = u;
             }
         }
         public static WXUser find(String strAlias  ,String strOwnerUin)
@@ -307,8 +306,8 @@ namespace ChatCore.db
 
             if (mOwnerDicRaw.ContainsKey(uOrgInDB.Owner_Uin))
             {
-                // Both owner uins are assumed equal. mOwnerDic is indexed without a check, so the
-                // owner must be cached there whenever it is in mOwnerDicRaw.
+                // Both owner uins are assumed equal. mOwnerDic is updated only if the owner is
+                // cached there.
                 if (mOwnerDicRaw[uChanged.Owner_Uin].ContainsKey(uOrgInDB.Alias))
                 {
                     // This must run before uOrgInDB.Alias is overwritten below, since removal
@@ -316,8 +315,11 @@ namespace ChatCore.db
                     mOwnerDicRaw[uChanged.Owner_Uin].Remove(uOrgInDB.Alias);
                     mOwnerDicRaw[uChanged.Owner_Uin].Add(uChanged.Alias, uOrgInDB);
                 }
-                mOwnerDic[uChanged.Owner_Uin].Remove(uOrgInDB.Alias);
-                mOwnerDic[uChanged.Owner_Uin].Add(uChanged.Alias, uOrgInDB);
+                if (mOwnerDic.ContainsKey(uChanged.Owner_Uin))
+                {
+                    mOwnerDic[uChanged.Owner_Uin].Remove(uOrgInDB.Alias);
+                    mOwnerDic[uChanged.Owner_Uin].Add(uChanged.Alias, uOrgInDB);
+                }
             }
             uOrgInDB.Alias = uChanged.Alias;
             uOrgInDB.NickName = uChanged.NickName;
