@@ -388,6 +388,12 @@ namespace ChatCore.db
             }
 
             dSaveUser = BaseOwnerFriends.getFriends(mMe.Uin); //获取已保存的联系人
+            if (dSaveUser == null)
+            {
+                mMe.wxService.postImageMessage(this);
+                delay(2000);
+                return;
+            }
             dAliasDirFromOrgUserName = constructUniqAlias(mDic); //重新整理一个联系人的列表，带有唯一MAP
             onInitWXHeaderImage(dAliasDirFromOrgUserName); //为联系人初始化图片信息
             saveAll2(); //联系人与数据库保存进行匹配
@@ -571,7 +577,7 @@ namespace ChatCore.db
                 }
                 if (u.UserName[0] == '@') continue;
 
-                if (dalias.ContainsKey(u.Alias))
+                if (dalias.ContainsKey(String.IsNullOrEmpty(u.Alias) ? u.UserName : u.Alias))
                 {
                     Console.WriteLine("genHasDefaultAliasKey =>same FATE");
                     continue;
@@ -704,7 +710,7 @@ namespace ChatCore.db
 
                 int iScore = 0;
 
-                if (lst[i].attr_status != "0" && lst[i].attr_status == findUser.attr_status)
+                if (!String.IsNullOrEmpty(lst[i].attr_status) && lst[i].attr_status != "0" && lst[i].attr_status == findUser.attr_status)
                 {
                     iScore += 3;
                 }
