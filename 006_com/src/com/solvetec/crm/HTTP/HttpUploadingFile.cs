@@ -41,7 +41,7 @@ namespace com.solvetec.crm.HTTP
             this.fieldName = fieldName;
             // Reads the whole file into memory here. FileMode.Open throws if the path does not
             // exist, and the file must fit in one byte array.
-            using (FileStream fs = new FileStream(fileName, FileMode.Open))
+            using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             {
                 byte[] bytes = new byte[fs.Length];
                 fs.Read(bytes, 0, bytes.Length);
