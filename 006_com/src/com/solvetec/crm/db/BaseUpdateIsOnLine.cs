@@ -15,20 +15,24 @@ namespace com.solvetec.crm.db
         private static Queue<List<String>> mQueue = new Queue<List<String>>();
         private static Thread mThread = null;
         private static bool mbStop = false;
+        private static readonly object mLock = new object();
 
         public static void add(List<String> uinList)
         {
-            if (mQueue == null)
+            lock (mLock)
             {
-                mQueue = new Queue<List<string>>();
-            }
-            mQueue.Enqueue(uinList);
-            if (mThread == null)
-            {
-                mThread = new Thread(() => run());
-                mThread.IsBackground = true;
-                mThread.Name = "UpdateWeixinOnline";
-                mThread.Start();
+                if (mQueue == null)
+                {
+                    mQueue = new Queue<List<string>>();
+                }
+                mQueue.Enqueue(uinList);
+                if (mThread == null)
+                {
+                    mThread = new Thread(() => run());
+                    mThread.IsBackground = true;
+                    mThread.Name = "UpdateWeixinOnline";
+                    mThread.Start();
+                }
             }
         }
 
@@ -43,13 +47,22 @@ namespace com.solvetec.crm.db
                 // Exceptions are swallowed so a failed batch does not end the worker.
                 try
                 {
-                    if (mQueue.Count == 0)
+                    List<String> uinList = null;
+                    bool bEmpty;
+                    lock (mLock)
+                    {
+                        bEmpty = mQueue.Count == 0;
+                        if (!bEmpty)
+                        {
+                            uinList = mQueue.Dequeue();
+                        }
+                    }
+                    if (bEmpty)
                     {
                         // An empty queue is polled every 3 seconds.
                         Thread.Sleep(3000);
                         continue;
                     }
-                    List<String> uinList = mQueue.Dequeue();
                     if (uinList == null || uinList.Count == 0)
                     {
                         continue;
@@ -64,8 +77,11 @@ namespace com.solvetec.crm.db
 
         public static void clean()
         {
-            mQueue = null;
-            mThread = null;
+            lock (mLock)
+            {
+                mQueue = null;
+                mThread = null;
+            }
         }
 
         public static void exit()
