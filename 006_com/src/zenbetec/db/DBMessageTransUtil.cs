@@ -257,6 +257,9 @@ namespace zenbetec.db
                 // A direct cast is used here, so a Type that does not match the class throws
                 // InvalidCastException instead of producing null.
                 WXMsgVideo o = (WXMsgVideo)msg;
+                info.media_id = o.MediaId;
+                info.file_name = o.FileName;
+                info.file_size = o.FileSize;
                 info.voice_length = o.VoiceLength;
                 info.play_length = o.PlayLength;
                 info.img_height = o.ImgHeight;
