@@ -337,11 +337,18 @@ namespace Crm.Tests
         public void EditorStock_CodeMustBeSixDigits()
         {
             Assert.Null(Session.Login("admin", "admin"));
-            StockModifyForm f = Admin.Show(new StockModifyForm());
-            Admin.Find<TextBox>(f, "StockTextBox_stock_id").Text = "9150";
-            Admin.Find<TextBox>(f, "StockTextBox_stock_name").Text = "短码";
-            string said = Admin.Click(f, "StockButton_Enter", DialogResult.OK);
-            f.Close();
+            string said = null;
+            // shown as the menu shows it: after a refused code the dialog is still open for the Abort sent later
+            Editor.WithDialog<StockModifyForm>(() => Assert.Equal(DialogResult.Abort, new StockModifyForm().ShowDialog()), f =>
+            {
+                Admin.Find<TextBox>(f, "StockTextBox_stock_id").Text = "9150";
+                Admin.Find<TextBox>(f, "StockTextBox_stock_name").Text = "短码";
+                said = Admin.Click(f, "StockButton_Enter", DialogResult.OK);
+                Timer later = new Timer();
+                later.Interval = 300;
+                later.Tick += delegate { later.Stop(); f.DialogResult = DialogResult.Abort; };
+                later.Start();
+            });
             Assert.Contains("6位数", said);
             Assert.Equal(0, Admin.Count("select count(*) from stock where stock_name='短码'"));
         }

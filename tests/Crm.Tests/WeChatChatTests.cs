@@ -474,8 +474,13 @@ namespace Crm.Tests
                     Chat.Dialog("AddTelForm", f => Chat.Find<Button>(f, "buttonCANCEL").PerformClick(), () => Chat.Menu(s, 7, m));
                     Assert.Equal(before, linked());
 
-                    // 关联: the friend goes to the old customer
+                    // a cancelled 关联 stores the number nowhere
                     RunContext.getInstance().role.is_merge_when_customer_repeat = 2;
+                    Chat.Dialog("CustomerRepeatSelectMethodForm", r => Chat.Find<Button>(r, "buttonCANCEL").PerformClick(),
+                        () => Chat.Dialog("AddTelForm", pick, () => Chat.Menu(s, 7, m)));
+                    Assert.Equal(1, Convert.ToInt32(Chat.Db("select count(*) from customer where telephone='13912340002'")));
+
+                    // 关联: the friend goes to the old customer
                     Chat.Dialog("CustomerRepeatSelectMethodForm", r =>
                     {
                         Assert.Equal("关联客户", r.Text);
