@@ -68,6 +68,7 @@ namespace SampleDocking
 				return;
 			}
 			mAge = age;
+			this.DialogResult = DialogResult.OK;
 		}
 
 		public int getAge()
@@ -112,7 +113,7 @@ namespace SampleDocking
 			// buttonSure
 			// 
 			this.buttonSure.BackColor = Color.FromArgb(42, 86, 155);
-			this.buttonSure.DialogResult = DialogResult.OK;
+			this.buttonSure.DialogResult = DialogResult.None;
 			this.buttonSure.FlatStyle = FlatStyle.Popup;
 			this.buttonSure.ForeColor = Color.White;
 			this.buttonSure.Location = new Point(26, 62);
