@@ -102,6 +102,7 @@ namespace SampleDocking
 				userLogDB2 = null;
 				userLogInfo2 = null;
 			}
+			this.DialogResult = DialogResult.OK;
 			base.Close();
 		}
 
@@ -134,7 +135,7 @@ namespace SampleDocking
 			this.label1.TabIndex = 0;
 			this.label1.Text = "微信号：";
 			this.buttonEnter.BackColor = Color.FromArgb(42, 86, 155);
-			this.buttonEnter.DialogResult = DialogResult.OK;
+			this.buttonEnter.DialogResult = DialogResult.None;
 			this.buttonEnter.FlatStyle = FlatStyle.Popup;
 			this.buttonEnter.ForeColor = Color.White;
 			this.buttonEnter.ImageAlign = ContentAlignment.MiddleLeft;

@@ -118,6 +118,7 @@ namespace SampleDocking
 				    userLogDB2 = null;
 				    userLogInfo2 = null;
 				}
+			    this.DialogResult = DialogResult.OK;
 			    base.Close();
             }
 		}
@@ -151,7 +152,7 @@ namespace SampleDocking
 			this.label1.TabIndex = 0;
 			this.label1.Text = "资金量：";
 			this.buttonEnter.BackColor = Color.FromArgb(42, 86, 155);
-			this.buttonEnter.DialogResult = DialogResult.OK;
+			this.buttonEnter.DialogResult = DialogResult.None;
 			this.buttonEnter.FlatStyle = FlatStyle.Popup;
 			this.buttonEnter.ForeColor = Color.White;
 			this.buttonEnter.ImageAlign = ContentAlignment.MiddleLeft;
