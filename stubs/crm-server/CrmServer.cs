@@ -353,7 +353,7 @@ namespace CrmServerStub
                 {
                     case DAIL_EVENT:
                         {
-                            // CustomerDetailForm2.3/2.5, CustomerCallForm, TelephoneBusyCallForm, MobileMyRecvSmsListForm
+                            // CustomerDetailForm2 (HistoryAndDial, StatusSmsWeixin), CustomerCallForm, TelephoneBusyCallForm, MobileMyRecvSmsListForm
                             int len = r.getInt();
                             string telephone = r.getAscii();
                             int user_id = r.getInt();
@@ -400,7 +400,7 @@ namespace CrmServerStub
                         }
                     case FILE_DELETE_EVENT:
                         {
-                            // CustomerDetailForm2.4, CallTelphoneMyGroupListForm
+                            // CustomerDetailForm2.Edit, CallTelphoneMyGroupListForm
                             int len = r.getInt();
                             string file_name = r.getAscii();
                             return "FILE_DELETE_EVENT file_name=" + quote(file_name) + lengthNote(len, body) + tail(r);
@@ -437,8 +437,8 @@ namespace CrmServerStub
         }
 
         /// <summary>
-        /// Phone-helper frames (8001 from CustomerDetailForm2.5, EventType.COMMAND_WEIXIN_ADD_CONTACT_REQ from
-        /// CustomerMePersonListForm.6) share one layout: len, device_id (ASCII), cmd, then for cmd 2 / 5
+        /// Phone-helper frames (8001 from CustomerDetailForm2.StatusSmsWeixin, EventType.COMMAND_WEIXIN_ADD_CONTACT_REQ from
+        /// CustomerMePersonListForm.Menus) share one layout: len, device_id (ASCII), cmd, then for cmd 2 / 5
         /// customer_id and a UTF-8 vCard / telephone.
         /// </summary>
         private static string decodeAdb(byte[] body)
