@@ -9,7 +9,7 @@ using Xunit;
 namespace Crm.Tests
 {
     /// <summary>
-    /// The mobile SMS screens (jobs G3–G7, G12, G13): sent and received SMS lists, filter words and the
+    /// The mobile SMS screens: sent and received SMS lists, filter words and the
     /// SIM card picker. Rows are seeded with contents starting "H6" and removed afterwards.
     /// </summary>
     public static class Sms

@@ -10,7 +10,7 @@ using Xunit;
 namespace Crm.Tests
 {
     /// <summary>
-    /// The statistic screens (jobs H1–H7). Rows are seeded with names starting "H8" and
+    /// The statistic screens. Rows are seeded with names starting "H8" and
     /// removed afterwards; every count is checked against the same count taken straight from the database.
     /// </summary>
     public static class Stat

@@ -207,7 +207,7 @@ namespace Crm.Tests
     public class WeChatChatTests
     {
         [Fact]
-        public void J3SendTextImageAndFileFromTheChatBox()
+        public void SendTextImageAndFileFromTheChatBox()
         {
             using (WeChatSession s = WeChatSession.Open("890301"))
             {
@@ -234,7 +234,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J3EmptyTextIsNotSentAndDraftsStayWithTheirFriend()
+        public void EmptyTextIsNotSentAndDraftsStayWithTheirFriend()
         {
             using (WeChatSession s = WeChatSession.Open("890302"))
             {
@@ -256,7 +256,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J4MessageMenuRelaysCopiesAndRevokes()
+        public void MessageMenuRelaysCopiesAndRevokes()
         {
             using (WeChatSession s = WeChatSession.Open("890401"))
             {
@@ -298,7 +298,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J7GroupMembersInviteAndRename()
+        public void GroupMembersInviteAndRename()
         {
             using (WeChatSession s = WeChatSession.Open("890701"))
             {
@@ -341,7 +341,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J7FriendRemarkAndGroupMemberInfo()
+        public void FriendRemarkAndGroupMemberInfo()
         {
             using (WeChatSession s = WeChatSession.Open("890702"))
             {
@@ -382,7 +382,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J7OnlyTheGroupOwnerCanKick()
+        public void OnlyTheGroupOwnerCanKick()
         {
             using (WeChatSession s = WeChatSession.Open("890703"))
             {
@@ -432,7 +432,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J12PhoneFromChatGoesToTheFriendsCustomer()
+        public void PhoneFromChatGoesToTheFriendsCustomer()
         {
             using (WeChatSession s = WeChatSession.Open("891201"))
             {
@@ -449,7 +449,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J12PhoneOfAnotherCustomerFollowsTheRoleSetting()
+        public void PhoneOfAnotherCustomerFollowsTheRoleSetting()
         {
             using (WeChatSession s = WeChatSession.Open("891202"))
             {

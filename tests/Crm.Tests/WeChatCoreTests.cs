@@ -39,7 +39,7 @@ namespace Crm.Tests
             // Its request log is read off, so the stand-in never blocks on a full pipe.
             server.OutputDataReceived += (sender, e) => { if (e.Data != null) lock (log) log.Add(e.Data); };
             server.BeginOutputReadLine();
-            for (int i = 0; i < 100 && Wx8.Control("state") == null; i++)
+            for (int i = 0; i < 100 && WeChatStandIn.Control("state") == null; i++)
                 Thread.Sleep(100);
         }
 
@@ -60,7 +60,7 @@ namespace Crm.Tests
     /// user is known, refuses the login when the uin is not the CRM user's (the check ErrorAlertForm
     /// makes) and records the logout as the form does.
     /// </summary>
-    public class Wx8Listener : IWXAccountListener
+    public class WeChatCoreListener : IWXAccountListener
     {
         public readonly WXAccountManager mgr = new WXAccountManager();
         public readonly ManualResetEvent qr = new ManualResetEvent(false);
@@ -120,7 +120,7 @@ namespace Crm.Tests
         public void onCheckQRCode(WXMsgImage msg) { }
     }
 
-    public static class Wx8
+    public static class WeChatStandIn
     {
         /// <summary>
         /// A control request to the stand-in; its answer, or null when it refused or is not up.
@@ -177,7 +177,7 @@ namespace Crm.Tests
         /// the stand-in and starts an account service as WeixinChatForm.onAddNewWx does; the QR is
         /// scanned as the phone would.
         /// </summary>
-        public static WXAccountService Start(string uin, int owner_user_id, Wx8Listener l)
+        public static WXAccountService Start(string uin, int owner_user_id, WeChatCoreListener l)
         {
             Clean(uin);
             Assert.Null(Session.Login("admin", "admin"));
@@ -211,7 +211,7 @@ namespace Crm.Tests
     }
 
     /// <summary>
-    /// The WeChat core (jobs J1–J3, J14) driven through WXAccountService with a listener as the
+    /// The WeChat core driven through WXAccountService with a listener as the
     /// WeChat window drives it, against the stand-in WeChat web server.
     /// </summary>
     [Collection("program")]
@@ -238,31 +238,31 @@ namespace Crm.Tests
         [Fact]
         public void WeChatLoginByQrSavesTheAccountAndItsContacts()
         {
-            Wx8Listener l = new Wx8Listener();
-            WXAccountService was = Wx8.Start("880001", 1, l);
+            WeChatCoreListener l = new WeChatCoreListener();
+            WXAccountService was = WeChatStandIn.Start("880001", 1, l);
             try
             {
                 Assert.Equal(0, l.loginError);
 
                 Assert.Equal("880001", was.me.Uin);
                 Assert.Same(was, l.mgr.findByUin("880001"));
-                Assert.True(Wx8.WaitFor(() => friend(was, "张三") != null && friend(was, "张三").id > 0, 20), "contacts not saved");
-                Assert.Equal(Wx8.RcontactId("880001", "张三"), friend(was, "张三").id);
+                Assert.True(WeChatStandIn.WaitFor(() => friend(was, "张三") != null && friend(was, "张三").id > 0, 20), "contacts not saved");
+                Assert.Equal(WeChatStandIn.RcontactId("880001", "张三"), friend(was, "张三").id);
                 Assert.Equal("zhangsan_2018", Session.Scalar("select alias from weixin_rcontact where owner_uin='880001' and nick_name='张三'"));
                 Assert.Equal(1, Convert.ToInt32(Session.Scalar("select is_online from user_weixin where uin='880001'")));
             }
             finally
             {
                 was.stop();
-                Wx8.Clean("880001");
+                WeChatStandIn.Clean("880001");
             }
         }
 
         [Fact]
         public void WeChatLoginIsRefusedWhenTheUinIsAnotherUsers()
         {
-            Wx8Listener l = new Wx8Listener();
-            WXAccountService was = Wx8.Start("880002", 2, l);
+            WeChatCoreListener l = new WeChatCoreListener();
+            WXAccountService was = WeChatStandIn.Start("880002", 2, l);
             try
             {
                 Assert.Equal(-1, l.loginError);
@@ -273,61 +273,61 @@ namespace Crm.Tests
             finally
             {
                 was.stop();
-                Wx8.Clean("880002");
+                WeChatStandIn.Clean("880002");
             }
         }
 
         [Fact]
         public void WeChatReceivedMessageIsSavedAndListed()
         {
-            Wx8Listener l = new Wx8Listener();
-            WXAccountService was = Wx8.Start("880003", 1, l);
+            WeChatCoreListener l = new WeChatCoreListener();
+            WXAccountService was = WeChatStandIn.Start("880003", 1, l);
             MessageListForm form = null;
             try
             {
                 Assert.Equal(0, l.loginError);
-                Assert.True(Wx8.WaitFor(() => friend(was, "张三") != null && friend(was, "张三").id > 0, 20), "contacts not saved");
-                Assert.NotNull(Wx8.Control("send?uin=880003&from=" + Uri.EscapeDataString("张三") + "&text=" + Uri.EscapeDataString("I8请问价格")));
-                Assert.True(Wx8.WaitFor(() => Convert.ToInt64(Session.Scalar("select count(*) from weixin_message where uin='880003' and content='I8请问价格'")) == 1, 20), "message not saved");
-                Assert.Equal(Wx8.RcontactId("880003", "张三"), Convert.ToInt32(Session.Scalar("select rcontact_id from weixin_message where uin='880003' and content='I8请问价格'")));
+                Assert.True(WeChatStandIn.WaitFor(() => friend(was, "张三") != null && friend(was, "张三").id > 0, 20), "contacts not saved");
+                Assert.NotNull(WeChatStandIn.Control("send?uin=880003&from=" + Uri.EscapeDataString("张三") + "&text=" + Uri.EscapeDataString("I8请问价格")));
+                Assert.True(WeChatStandIn.WaitFor(() => Convert.ToInt64(Session.Scalar("select count(*) from weixin_message where uin='880003' and content='I8请问价格'")) == 1, 20), "message not saved");
+                Assert.Equal(WeChatStandIn.RcontactId("880003", "张三"), Convert.ToInt32(Session.Scalar("select rcontact_id from weixin_message where uin='880003' and content='I8请问价格'")));
                 Assert.Equal(1, Convert.ToInt32(Session.Scalar("select directs from weixin_message where uin='880003' and content='I8请问价格'")));
                 lock (l.messages)
                     Assert.Contains(l.messages, m => m.Msg == "I8请问价格" && m.From == friend(was, "张三").UserName);
 
                 form = Sms.Show(() => new MessageListForm());
                 Sms.Search(form, "searchBox", "I8请问价格");
-                DataGridView grid = Wx14.Grid(form, "dataGridView_Message");
+                DataGridView grid = WeixinDataRows.Grid(form, "dataGridView_Message");
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal("张三", grid.Rows[0].Cells["customer_nick_name"].Value);
 
                 // a picture in a later sync: fetched, saved and its file put on the CRM file server
-                string queued = Wx8.Control("send?uin=880003&type=image&from=" + Uri.EscapeDataString("张三") + "&text=I8");
+                string queued = WeChatStandIn.Control("send?uin=880003&type=image&from=" + Uri.EscapeDataString("张三") + "&text=I8");
                 string msgId = JObject.Parse(queued)["MsgId"].ToString();
-                Assert.True(Wx8.WaitFor(() => Convert.ToInt64(Session.Scalar("select count(*) from weixin_message where uin='880003' and msg_type=3 and msg_id='" + msgId + "'")) == 1, 20), "picture not saved");
-                Assert.True(Wx8.WaitFor(() => Wx8.Filed(msgId) && Session.Scalar("select id from weixin_document where uin='880003' and msg_id='" + msgId + "'") != null, 20), "picture not filed");
+                Assert.True(WeChatStandIn.WaitFor(() => Convert.ToInt64(Session.Scalar("select count(*) from weixin_message where uin='880003' and msg_type=3 and msg_id='" + msgId + "'")) == 1, 20), "picture not saved");
+                Assert.True(WeChatStandIn.WaitFor(() => WeChatStandIn.Filed(msgId) && Session.Scalar("select id from weixin_document where uin='880003' and msg_id='" + msgId + "'") != null, 20), "picture not filed");
             }
             finally
             {
                 if (form != null)
                     form.Close();
                 was.stop();
-                Wx8.Clean("880003");
+                WeChatStandIn.Clean("880003");
             }
         }
 
         [Fact]
         public void WeChatReceivedPictureIsDownloadedFromTheMessageList()
         {
-            Wx8Listener l = new Wx8Listener();
-            WXAccountService was = Wx8.Start("880008", 1, l);
+            WeChatCoreListener l = new WeChatCoreListener();
+            WXAccountService was = WeChatStandIn.Start("880008", 1, l);
             MessageListForm form = null;
             try
             {
                 Assert.Equal(0, l.loginError);
-                Assert.True(Wx8.WaitFor(() => friend(was, "张三") != null && friend(was, "张三").id > 0, 20), "contacts not saved");
-                string msgId = JObject.Parse(Wx8.Control("send?uin=880008&type=image&from=" + Uri.EscapeDataString("张三") + "&text=I3"))["MsgId"].ToString();
+                Assert.True(WeChatStandIn.WaitFor(() => friend(was, "张三") != null && friend(was, "张三").id > 0, 20), "contacts not saved");
+                string msgId = JObject.Parse(WeChatStandIn.Control("send?uin=880008&type=image&from=" + Uri.EscapeDataString("张三") + "&text=I3"))["MsgId"].ToString();
                 string doc = "select id from weixin_document where uin='880008' and msg_id='" + msgId + "'";
-                Assert.True(Wx8.WaitFor(() => Wx8.Filed(msgId) && Session.Scalar(doc) != null, 20), "picture not filed");
+                Assert.True(WeChatStandIn.WaitFor(() => WeChatStandIn.Filed(msgId) && Session.Scalar(doc) != null, 20), "picture not filed");
                 byte[] uploaded;
                 using (WebClient wc = new WebClient())
                     uploaded = wc.DownloadData("http://127.0.0.1:" + WechatServerFixture.Port + "/readweixin.php?id=" + Session.Scalar(doc));
@@ -336,7 +336,7 @@ namespace Crm.Tests
 
                 // 微信聊天记录: 下载 on the picture's row fetches it from the CRM file server (port 90 of the document's server_ip)
                 form = Sms.Show(() => new MessageListForm());
-                DataGridView grid = Wx14.Grid(form, "dataGridView_Message");
+                DataGridView grid = WeixinDataRows.Grid(form, "dataGridView_Message");
                 int row = -1;
                 for (int i = 0; i < grid.Rows.Count; i++)
                     if (((WeixinMessageInfo)grid.Rows[i].DataBoundItem).msg_id == msgId)
@@ -344,7 +344,7 @@ namespace Crm.Tests
                 Assert.True(row >= 0, "the picture is not listed");
                 Sms.Select(grid, row);
                 ((ToolStripMenuItem)Admin.Field(form, "DownToolStripMenuItem")).PerformClick();
-                Assert.True(Wx8.WaitFor(() => File.Exists(file) && new FileInfo(file).Length == uploaded.Length, 20), "not downloaded");
+                Assert.True(WeChatStandIn.WaitFor(() => File.Exists(file) && new FileInfo(file).Length == uploaded.Length, 20), "not downloaded");
                 Assert.Equal(uploaded, File.ReadAllBytes(file));
                 // the download thread says where the file is
                 Form said = null;
@@ -356,19 +356,19 @@ namespace Crm.Tests
                 if (form != null)
                     form.Close();
                 was.stop();
-                Wx8.Clean("880008");
+                WeChatStandIn.Clean("880008");
             }
         }
 
         [Fact]
         public void WeChatSentTextReachesTheServerAndIsSaved()
         {
-            Wx8Listener l = new Wx8Listener();
-            WXAccountService was = Wx8.Start("880004", 1, l);
+            WeChatCoreListener l = new WeChatCoreListener();
+            WXAccountService was = WeChatStandIn.Start("880004", 1, l);
             try
             {
                 Assert.Equal(0, l.loginError);
-                Assert.True(Wx8.WaitFor(() => friend(was, "李四") != null && friend(was, "李四").id > 0, 20), "contacts not saved");
+                Assert.True(WeChatStandIn.WaitFor(() => friend(was, "李四") != null && friend(was, "李四").id > 0, 20), "contacts not saved");
                 WXUser li = friend(was, "李四");
                 WXMsg msg = new WXMsg();
                 msg.Type = WXMsgDefine.WX_M_TEXXT;
@@ -381,8 +381,8 @@ namespace Crm.Tests
                 msg.Time = DateTime.Now;
                 Assert.Equal(0, was.onSendMsg(was.me, li, msg));
                 Assert.False(string.IsNullOrEmpty(msg.MsgId));
-                Assert.Contains("I8明天见", Wx8.Control("sent?uin=880004"));
-                Assert.True(Wx8.WaitFor(() => Convert.ToInt64(Session.Scalar("select count(*) from weixin_message where uin='880004' and content='I8明天见'")) == 1, 20), "sent message not saved");
+                Assert.Contains("I8明天见", WeChatStandIn.Control("sent?uin=880004"));
+                Assert.True(WeChatStandIn.WaitFor(() => Convert.ToInt64(Session.Scalar("select count(*) from weixin_message where uin='880004' and content='I8明天见'")) == 1, 20), "sent message not saved");
                 Assert.Equal(msg.MsgId, Session.Scalar("select msg_id from weixin_message where uin='880004' and content='I8明天见'"));
                 Assert.Equal(0, Convert.ToInt32(Session.Scalar("select directs from weixin_message where uin='880004' and content='I8明天见'")));
                 Assert.Equal(li.id, Convert.ToInt32(Session.Scalar("select rcontact_id from weixin_message where uin='880004' and content='I8明天见'")));
@@ -390,20 +390,20 @@ namespace Crm.Tests
             finally
             {
                 was.stop();
-                Wx8.Clean("880004");
+                WeChatStandIn.Clean("880004");
             }
         }
 
         [Fact]
         public void WeChatSentImageIsSavedAndFiledOnTheCrmServer()
         {
-            Wx8Listener l = new Wx8Listener();
-            WXAccountService was = Wx8.Start("880007", 1, l);
+            WeChatCoreListener l = new WeChatCoreListener();
+            WXAccountService was = WeChatStandIn.Start("880007", 1, l);
             string png = Path.Combine(Path.GetTempPath(), "i8_picture.png");
             try
             {
                 Assert.Equal(0, l.loginError);
-                Assert.True(Wx8.WaitFor(() => friend(was, "张三") != null && friend(was, "张三").id > 0, 20), "contacts not saved");
+                Assert.True(WeChatStandIn.WaitFor(() => friend(was, "张三") != null && friend(was, "张三").id > 0, 20), "contacts not saved");
                 WXUser zhang = friend(was, "张三");
                 using (Bitmap bmp = new Bitmap(200, 150))
                 {
@@ -424,12 +424,12 @@ namespace Crm.Tests
                 Assert.Equal(0, was.onSendMsg(was.me, zhang, msg));
 
                 // uploaded to WeChat, sent as a picture, saved, and its file put on the CRM file server
-                string sent = Wx8.Control("sent?uin=880007");
+                string sent = WeChatStandIn.Control("sent?uin=880007");
                 Assert.Contains("webwxsendmsgimg", sent);
                 Assert.Contains(msg.MsgId, sent);
-                Assert.True(Wx8.WaitFor(() => Convert.ToInt64(Session.Scalar("select count(*) from weixin_message where uin='880007' and msg_type=3 and msg_id='" + msg.MsgId + "'")) == 1, 20), "image not saved");
+                Assert.True(WeChatStandIn.WaitFor(() => Convert.ToInt64(Session.Scalar("select count(*) from weixin_message where uin='880007' and msg_type=3 and msg_id='" + msg.MsgId + "'")) == 1, 20), "image not saved");
                 // the row is written before the upload ends
-                Assert.True(Wx8.WaitFor(() => Wx8.Filed(msg.MsgId) && Session.Scalar("select id from weixin_document where uin='880007' and msg_id='" + msg.MsgId + "'") != null, 20), "image not filed");
+                Assert.True(WeChatStandIn.WaitFor(() => WeChatStandIn.Filed(msg.MsgId) && Session.Scalar("select id from weixin_document where uin='880007' and msg_id='" + msg.MsgId + "'") != null, 20), "image not filed");
                 int doc = Convert.ToInt32(Session.Scalar("select id from weixin_document where uin='880007' and msg_id='" + msg.MsgId + "'"));
                 using (WebClient wc = new WebClient())
                 {
@@ -440,20 +440,20 @@ namespace Crm.Tests
             finally
             {
                 was.stop();
-                Wx8.Clean("880007");
+                WeChatStandIn.Clean("880007");
             }
         }
 
         [Fact]
         public void WeChatSessionEndsOnRet1101()
         {
-            Wx8Listener l = new Wx8Listener();
-            WXAccountService was = Wx8.Start("880005", 1, l);
+            WeChatCoreListener l = new WeChatCoreListener();
+            WXAccountService was = WeChatStandIn.Start("880005", 1, l);
             try
             {
                 Assert.Equal(0, l.loginError);
                 Assert.NotNull(l.mgr.findByUin("880005"));
-                Assert.NotNull(Wx8.Control("logout?uin=880005"));
+                Assert.NotNull(WeChatStandIn.Control("logout?uin=880005"));
                 Assert.True(l.loggedOut.WaitOne(40000), "no logout");
                 Assert.Equal(1101, was.getLogOutInt());
                 Assert.Null(l.mgr.findByUin("880005"));
@@ -463,20 +463,20 @@ namespace Crm.Tests
             finally
             {
                 was.stop();
-                Wx8.Clean("880005");
+                WeChatStandIn.Clean("880005");
             }
         }
 
         [Fact]
         public void WeChatFriendChatIsFoundFromTheCustomer()
         {
-            Wx8Listener l = new Wx8Listener();
-            WXAccountService was = Wx8.Start("880006", 1, l);
+            WeChatCoreListener l = new WeChatCoreListener();
+            WXAccountService was = WeChatStandIn.Start("880006", 1, l);
             int customer = 0;
             try
             {
                 Assert.Equal(0, l.loginError);
-                Assert.True(Wx8.WaitFor(() => friend(was, "王五") != null && friend(was, "王五").id > 0, 20), "contacts not saved");
+                Assert.True(WeChatStandIn.WaitFor(() => friend(was, "王五") != null && friend(was, "王五").id > 0, 20), "contacts not saved");
                 Session.Scalar("insert into customer(customer_name,owner_uin,group_id,current_user_id,reg_date) values('I8王五','880006',1,1,NOW())");
                 customer = Convert.ToInt32(Session.Scalar("select max(customer_id) from customer where customer_name='I8王五'"));
                 Session.Scalar("update weixin_rcontact set customer_id=" + customer + " where id=" + friend(was, "王五").id);
@@ -498,7 +498,7 @@ namespace Crm.Tests
             finally
             {
                 was.stop();
-                Wx8.Clean("880006");
+                WeChatStandIn.Clean("880006");
             }
         }
     }

@@ -11,7 +11,7 @@ using Xunit;
 namespace Crm.Tests
 {
     /// <summary>
-    /// The side panes of the WeChat window (jobs J5 history, J6 favourites, J10 common phrases, J11 copywriting) driven
+    /// The side panes of the WeChat window driven
     /// in the window as the program opens it, logged into the stand-in WeChat server; seeded rows start with "G".
     /// </summary>
     [Collection("program")]
@@ -100,7 +100,7 @@ namespace Crm.Tests
                     + prefix + i + "','@a','@b',1,'" + prefix + i.ToString("00") + "',DATE_ADD('2020-01-01',INTERVAL " + i + " MINUTE),1,1,'" + uin + "'," + rcontact_id + "," + (i % 2) + ")");
         }
 
-        // ---- J5 history ----
+        // ---- history ----
 
         private static Form history(WeChatSession s)
         {
@@ -135,7 +135,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J5HistoryTabPagesTheChatWithTheFriend()
+        public void HistoryTabPagesTheChatWithTheFriend()
         {
             using (WeChatSession s = WeChatSession.Open(UIN))
             {
@@ -157,7 +157,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J5HistoryPagingStopsAtTheEdgesAndThePageBox()
+        public void HistoryPagingStopsAtTheEdgesAndThePageBox()
         {
             using (WeChatSession s = WeChatSession.Open(UIN))
             {
@@ -210,7 +210,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J5CrmHistoryPopupShowsTheChatOfAMessage()
+        public void CrmHistoryPopupShowsTheChatOfAMessage()
         {
             using (WeChatSession s = WeChatSession.Open(UIN))
             {
@@ -236,7 +236,7 @@ namespace Crm.Tests
             }
         }
 
-        // ---- J6 favourites ----
+        // ---- favourites ----
 
         private static object favourites(WeChatSession s)
         {
@@ -302,7 +302,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J6FavouriteAChatMessageThenSendItFromTheTab()
+        public void FavouriteAChatMessageThenSendItFromTheTab()
         {
             Admin.Exec("delete from weixin_favourite where content like '%G6收藏%'");
             using (WeChatSession s = WeChatSession.Open(UIN))
@@ -342,7 +342,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J6FavouritesFilterSearchRemarkAndDelete()
+        public void FavouritesFilterSearchRemarkAndDelete()
         {
             Admin.Exec("delete from weixin_favourite where msg_id like 'G6%'");
             // newest first: a voice (not listed), then two texts; each text keeps its own remark
@@ -410,7 +410,7 @@ namespace Crm.Tests
             Admin.Exec("delete from weixin_favourite where msg_id like 'G6%'");
         }
 
-        // ---- J10 common phrases ----
+        // ---- common phrases ----
 
         private static TreeView phraseTree(WeChatSession s)
         {
@@ -436,7 +436,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J10AddAPhraseAndPutItIntoTheChatBox()
+        public void AddAPhraseAndPutItIntoTheChatBox()
         {
             Admin.Exec("delete from greet where name like 'G10%' or content like 'G10%'");
             using (WeChatSession s = WeChatSession.Open(UIN))
@@ -471,7 +471,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J10PhraseRulesLockedEmptyModifyAndDelete()
+        public void PhraseRulesLockedEmptyModifyAndDelete()
         {
             Admin.Exec("delete from greet where name like 'G10%' or content like 'G10%'");
             Admin.Exec("insert into greet(name,content,type,parentid,status,user_id) values('G10公司','',0,-1,1,1)");
@@ -523,10 +523,10 @@ namespace Crm.Tests
             Admin.Exec("delete from greet where name like 'G10%' or content like 'G10%'");
         }
 
-        // ---- J11 copywriting ----
+        // ---- copywriting ----
 
         [Fact]
-        public void J11FinishedCopywritingIsSentToTheChosenFriends()
+        public void FinishedCopywritingIsSentToTheChosenFriends()
         {
             Admin.Exec("delete from copy_write where title like 'G11%'");
             Admin.Exec("delete from copy_write_send where copy_writer_title like 'G11%'");
@@ -563,7 +563,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J11SendDialogRules()
+        public void SendDialogRules()
         {
             Admin.Exec("delete from copy_write where title like 'G11%'");
             Admin.Exec("delete from copy_write_send where copy_writer_title like 'G11%'");

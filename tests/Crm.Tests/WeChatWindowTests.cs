@@ -15,7 +15,7 @@ using Xunit;
 namespace Crm.Tests
 {
     /// <summary>
-    /// The WeChat window (jobs J1, J2, J8, J9, J12–J15): its account, contact and friend-request panes, the alerts
+    /// The WeChat window: its account, contact and friend-request panes, the alerts
     /// and the main window's WeChat calls, against the stand-in WeChat web server.
     /// </summary>
     [Collection("program")]
@@ -96,10 +96,10 @@ namespace Crm.Tests
             return Session.Scalar(sql);
         }
 
-        // ---- J1 ----
+        // ---- QR login and accounts ----
 
         [Fact]
-        public void J1QrLoginListsTheAccountAndItsContacts()
+        public void QrLoginListsTheAccountAndItsContacts()
         {
             using (WeChatSession s = WeChatSession.Open("890001"))
             {
@@ -112,7 +112,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J1LoginIsRefusedWhenTheUinIsAssignedToAnotherUser()
+        public void LoginIsRefusedWhenTheUinIsAssignedToAnotherUser()
         {
             using (WeChatSession s = WeChatSession.OpenWindow("890002", 2))
             {
@@ -131,7 +131,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J1UnassignedUinIsGivenToTheUserWithTheNumberTyped()
+        public void UnassignedUinIsGivenToTheUserWithTheNumberTyped()
         {
             using (WeChatSession s = WeChatSession.OpenWindow("890003", 0))
             {
@@ -158,7 +158,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J1SecondAccountIsListedAndF2SwitchesTheContacts()
+        public void SecondAccountIsListedAndF2SwitchesTheContacts()
         {
             try
             {
@@ -192,10 +192,10 @@ namespace Crm.Tests
             }
         }
 
-        // ---- J2 ----
+        // ---- unread messages ----
 
         [Fact]
-        public void J2ReceivedMessageCountsUnreadUntilTheChatIsOpened()
+        public void ReceivedMessageCountsUnreadUntilTheChatIsOpened()
         {
             using (WeChatSession s = WeChatSession.Open("890006"))
             {
@@ -214,7 +214,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J2MessageOfAMutedGroupOfAnotherAccountLeavesTheCurrentAccountsCount()
+        public void MessageOfAMutedGroupOfAnotherAccountLeavesTheCurrentAccountsCount()
         {
             using (WeChatSession s = WeChatSession.Open("890007"))
             {
@@ -235,10 +235,10 @@ namespace Crm.Tests
             }
         }
 
-        // ---- J8 ----
+        // ---- friend requests ----
 
         [Fact]
-        public void J8FriendRequestIsListedAndAcceptedFromTheAlert()
+        public void FriendRequestIsListedAndAcceptedFromTheAlert()
         {
             using (WeChatSession s = WeChatSession.Open("890008"))
             {
@@ -268,7 +268,7 @@ namespace Crm.Tests
             }
         }
 
-        // ---- J9 ----
+        // ---- auto reply ----
 
         private static void refreshAutoReply()
         {
@@ -278,7 +278,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J9IdleAutoReplyAnswersAFriendButNotAGroupNorWhenBusy()
+        public void IdleAutoReplyAnswersAFriendButNotAGroupNorWhenBusy()
         {
             using (WeChatSession s = WeChatSession.Open("890009"))
             {
@@ -311,7 +311,7 @@ namespace Crm.Tests
             }
         }
     
-        // ---- J12 ----
+        // ---- customer and stock panes ----
 
         private static TabControl findTabs(Control parent, string title)
         {
@@ -338,7 +338,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J12CustomerAndStockPanesShowTheCurrentFriendsCustomer()
+        public void CustomerAndStockPanesShowTheCurrentFriendsCustomer()
         {
             using (WeChatSession s = WeChatSession.Open("890012"))
             {
@@ -378,7 +378,7 @@ namespace Crm.Tests
             }
         }
 
-        // ---- J13 ----
+        // ---- alerts: transfers, cards, logout, unread ----
 
         /// <summary>The transfer alert that shows next: its text, after it is closed.</summary>
         private static string transferAlert()
@@ -398,7 +398,7 @@ namespace Crm.Tests
             {
                 Sms.Search(form, "textBoxMe", "客服" + uin);
                 List<string> r = new List<string>();
-                foreach (DataGridViewRow row in Wx14.Grid(form, "dataGridView_WeixinMoney").Rows)
+                foreach (DataGridViewRow row in WeixinDataRows.Grid(form, "dataGridView_WeixinMoney").Rows)
                     r.Add(row.Cells["rcontact_name"].Value + "|" + row.Cells["feedesc"].Value + "|" + row.Cells["direct_name"].Value + "|"
                         + row.Cells["is_sign_name"].Value + "|" + (Convert.ToString(row.Cells["sign_date"].Value) != "" ? "收取时间" : ""));
                 return r;
@@ -410,7 +410,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J13TransferIsAlertedAndListedInWeixinMoneyUntilCollected()
+        public void TransferIsAlertedAndListedInWeixinMoneyUntilCollected()
         {
             using (WeChatSession s = WeChatSession.Open("890013"))
             {
@@ -434,7 +434,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J13SharedCardFromAFriendIsShownButNotFromAGroup()
+        public void SharedCardFromAFriendIsShownButNotFromAGroup()
         {
             using (WeChatSession s = WeChatSession.Open("890014"))
             {
@@ -456,7 +456,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J13LogoutAtTheServerRemovesTheAccountAndTellsTheUser()
+        public void LogoutAtTheServerRemovesTheAccountAndTellsTheUser()
         {
             using (WeChatSession s = WeChatSession.Open("890015"))
             {
@@ -471,7 +471,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J13UnreadMessagesFlashTheMainWindowUntilRead()
+        public void UnreadMessagesFlashTheMainWindowUntilRead()
         {
             using (WeChatSession s = WeChatSession.Open("890016"))
             {
@@ -486,10 +486,10 @@ namespace Crm.Tests
             }
         }
 
-        // ---- J14 ----
+        // ---- CRM screens open the chat ----
 
         [Fact]
-        public void J14CrmScreensOpenTheFriendsChatThroughTheMainWindow()
+        public void CrmScreensOpenTheFriendsChatThroughTheMainWindow()
         {
             Assert.Null(Session.Login("admin", "admin"));
             MainForm lone = new MainForm();
@@ -534,10 +534,10 @@ namespace Crm.Tests
             return null;
         }
 
-        // ---- J15 ----
+        // ---- stop words, QR codes, screenshots ----
 
         [Fact]
-        public void J15SentStopWordIsReportedHeldAndItsAnswerShown()
+        public void SentStopWordIsReportedHeldAndItsAnswerShown()
         {
             scalar("delete from stop_word where title='微信转账词'");
             scalar("insert into stop_word(title,back_word,split_group,filt_process_method,alert_text) values('微信转账词','转账',4,2,'#USER#发了：#CONTENT#')");
@@ -595,7 +595,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J15QrCodeInAPictureSentFromThePhoneIsReportedAndAPlainPictureIsNot()
+        public void QrCodeInAPictureSentFromThePhoneIsReportedAndAPlainPictureIsNot()
         {
             ZXing.BarcodeWriter writer = new ZXing.BarcodeWriter();
             writer.Format = ZXing.BarcodeFormat.QR_CODE;
@@ -636,7 +636,7 @@ namespace Crm.Tests
         }
 
         [Fact]
-        public void J15ScreenshotOfARegionIsHandedToTheChat()
+        public void ScreenshotOfARegionIsHandedToTheChat()
         {
             using (WeChatSession s = WeChatSession.Open("890020"))
             {

@@ -9,10 +9,10 @@ using Xunit;
 namespace Crm.Tests
 {
     /// <summary>
-    /// The WeChat data screens (jobs I1–I8, I16): contacts, messages, chatting customers, money transfers,
+    /// The WeChat data screens: contacts, messages, chatting customers, money transfers,
     /// friend requests and stop-word rules. Rows are seeded with names starting "W14" and removed afterwards.
     /// </summary>
-    public static class Wx14
+    public static class WeixinDataRows
     {
         public static void Clean()
         {
@@ -61,16 +61,16 @@ namespace Crm.Tests
         [Fact]
         public void WeixinDataContactsAreFoundByNickName()
         {
-            Wx14.Clean();
-            Wx14.AddRcontact("W14联系人", Wx14.AddCustomer("W14张先生"), 2, 1);
+            WeixinDataRows.Clean();
+            WeixinDataRows.AddRcontact("W14联系人", WeixinDataRows.AddCustomer("W14张先生"), 2, 1);
             Assert.Null(Session.Login("admin", "admin"));
             RcontactListForm form = null;
             try
             {
                 form = Sms.Show(() => new RcontactListForm());
-                Wx14.Today(form, "dateTimeBegin", "dateTimeEnd");
+                WeixinDataRows.Today(form, "dateTimeBegin", "dateTimeEnd");
                 Sms.Search(form, "searchBox", "W14联系人");
-                DataGridView grid = Wx14.Grid(form, "dataGridView_Rcontact");
+                DataGridView grid = WeixinDataRows.Grid(form, "dataGridView_Rcontact");
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal("W14联系人", grid.Rows[0].Cells["nick_name"].Value);
                 Assert.Equal("微信好友", grid.Rows[0].Cells["rcontact_type_name"].Value);
@@ -86,24 +86,24 @@ namespace Crm.Tests
             {
                 if (form != null)
                     form.Close();
-                Wx14.Clean();
+                WeixinDataRows.Clean();
             }
         }
 
         [Fact]
         public void WeixinDataMessagesAreFoundAndBatchDeleted()
         {
-            Wx14.Clean();
-            int r = Wx14.AddRcontact("W14消息客户", 1, 2, 1);
-            Wx14.AddMessage("W14你好", r, 2, 1);
-            Wx14.AddMessage("W14再见", r, 2, 1);
+            WeixinDataRows.Clean();
+            int r = WeixinDataRows.AddRcontact("W14消息客户", 1, 2, 1);
+            WeixinDataRows.AddMessage("W14你好", r, 2, 1);
+            WeixinDataRows.AddMessage("W14再见", r, 2, 1);
             Assert.Null(Session.Login("admin", "admin"));
             MessageListForm form = null;
             try
             {
                 form = Sms.Show(() => new MessageListForm());
                 Sms.Search(form, "searchBox", "W14");
-                DataGridView grid = Wx14.Grid(form, "dataGridView_Message");
+                DataGridView grid = WeixinDataRows.Grid(form, "dataGridView_Message");
                 Assert.Equal(2, grid.Rows.Count);
                 Assert.Equal("W14消息客户", grid.Rows[0].Cells["customer_nick_name"].Value);
                 Assert.Equal("客户=>", grid.Rows[0].Cells["directs_name"].Value);
@@ -126,7 +126,7 @@ namespace Crm.Tests
             {
                 if (form != null)
                     form.Close();
-                Wx14.Clean();
+                WeixinDataRows.Clean();
             }
         }
 
@@ -150,10 +150,10 @@ namespace Crm.Tests
         [Fact]
         public void WeixinDataChattingCustomersAreListed()
         {
-            Wx14.Clean();
-            int c = Wx14.AddCustomer("W14聊天");
-            int r = Wx14.AddRcontact("W14聊天客户", c, 2, 1);
-            Wx14.AddMessage("W14聊天", r, 2, 1);
+            WeixinDataRows.Clean();
+            int c = WeixinDataRows.AddCustomer("W14聊天");
+            int r = WeixinDataRows.AddRcontact("W14聊天客户", c, 2, 1);
+            WeixinDataRows.AddMessage("W14聊天", r, 2, 1);
             Assert.Null(Session.Login("admin", "admin"));
             MessageCustomerListForm form = null;
             try
@@ -162,7 +162,7 @@ namespace Crm.Tests
                 Card.Find<TextBox>(form, "textBoxCustomerWx").Text = "W14聊天客户";
                 Card.Find<Button>(form, "searchButton").PerformClick();
                 Application.DoEvents();
-                DataGridView grid = Wx14.Grid(form, "dataGridView_Message");
+                DataGridView grid = WeixinDataRows.Grid(form, "dataGridView_Message");
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal(c, grid.Rows[0].Cells["CustomerId"].Value);
                 Assert.Equal("W14聊天客户", grid.Rows[0].Cells["NickName"].Value);
@@ -171,15 +171,15 @@ namespace Crm.Tests
             {
                 if (form != null)
                     form.Close();
-                Wx14.Clean();
+                WeixinDataRows.Clean();
             }
         }
 
         [Fact]
         public void WeixinDataMoneyListSumsThePage()
         {
-            Wx14.Clean();
-            int r = Wx14.AddRcontact("W14转账客户", 1, 2, 1);
+            WeixinDataRows.Clean();
+            int r = WeixinDataRows.AddRcontact("W14转账客户", 1, 2, 1);
             Session.Scalar("insert into weixin_money(owner_uin,rcontact_id,directs,feedesc,is_sign,pay_memo,create_time,user_id,group_id) values('w14uin'," + r + ",1,12.50,1,'W14a',NOW(),2,1)");
             Session.Scalar("insert into weixin_money(owner_uin,rcontact_id,directs,feedesc,is_sign,pay_memo,create_time,user_id,group_id) values('w14uin'," + r + ",1,7.50,0,'W14b',NOW(),2,1)");
             Assert.Null(Session.Login("admin", "admin"));
@@ -190,7 +190,7 @@ namespace Crm.Tests
                 Card.Find<TextBox>(form, "searchBoxRcontact").Text = "W14转账客户";
                 Card.Find<Button>(form, "searchButton").PerformClick();
                 Application.DoEvents();
-                DataGridView grid = Wx14.Grid(form, "dataGridView_WeixinMoney");
+                DataGridView grid = WeixinDataRows.Grid(form, "dataGridView_WeixinMoney");
                 Assert.Equal(3, grid.Rows.Count);
                 Assert.Equal("W14转账客户", grid.Rows[0].Cells["rcontact_name"].Value);
                 Assert.Equal("本页合计", grid.Rows[2].Cells["rcontact_name"].Value);
@@ -210,14 +210,14 @@ namespace Crm.Tests
             {
                 if (form != null)
                     form.Close();
-                Wx14.Clean();
+                WeixinDataRows.Clean();
             }
         }
 
         [Fact]
         public void WeixinDataFriendRequestsShowOnlyMyDepartments()
         {
-            Wx14.Clean();
+            WeixinDataRows.Clean();
             Session.Scalar("insert into wx_add_quest_history(uin,nick_name,sex,content,user_id,group_id,is_agree,create_time) values('w14uin','W14本部请求',1,'你好',2,2,0,NOW())");
             Session.Scalar("insert into wx_add_quest_history(uin,nick_name,sex,content,user_id,group_id,is_agree,create_time) values('w14uin','W14外部请求',2,'你好',2,99,0,NOW())");
             Assert.Null(Session.Login("sales", "sales"));
@@ -226,7 +226,7 @@ namespace Crm.Tests
             {
                 form = Sms.Show(() => new WxAddQuestHistoryGroupListForm());
                 Sms.Search(form, "searchBox", "W14");
-                DataGridView grid = Wx14.Grid(form, "dataGridView_WxAddQuestHistory");
+                DataGridView grid = WeixinDataRows.Grid(form, "dataGridView_WxAddQuestHistory");
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal("W14本部请求", grid.Rows[0].Cells["nick_name"].Value);
                 Assert.Equal("男", grid.Rows[0].Cells["sex_name"].Value);
@@ -236,14 +236,14 @@ namespace Crm.Tests
             {
                 if (form != null)
                     form.Close();
-                Wx14.Clean();
+                WeixinDataRows.Clean();
             }
         }
 
         [Fact]
         public void WeixinDataStopWordsAreFoundAndDeleted()
         {
-            Wx14.Clean();
+            WeixinDataRows.Clean();
             Session.Scalar("insert into stop_word(title,back_word,white_word_list,split_group,filt_process_method) values('W14规则','转账','',4,1)");
             Assert.Null(Session.Login("admin", "admin"));
             StopWordListForm form = null;
@@ -251,7 +251,7 @@ namespace Crm.Tests
             {
                 form = Sms.Show(() => new StopWordListForm());
                 Sms.Search(form, "searchBox", "W14");
-                DataGridView grid = Wx14.Grid(form, "dataGridView_StopWord");
+                DataGridView grid = WeixinDataRows.Grid(form, "dataGridView_StopWord");
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal("微信消息", grid.Rows[0].Cells["split_group_descirbe"].Value);
                 Assert.Equal("发站内信息给指定人", grid.Rows[0].Cells["filt_process_method_str"].Value);
@@ -264,24 +264,24 @@ namespace Crm.Tests
             {
                 if (form != null)
                     form.Close();
-                Wx14.Clean();
+                WeixinDataRows.Clean();
             }
         }
 
         [Fact]
         public void WeixinDataMyGroupContactsShowOnlyMyDepartments()
         {
-            Wx14.Clean();
-            Wx14.AddRcontact("W14本部联系人", 0, 2, 2);
-            Wx14.AddRcontact("W14外部联系人", 0, 2, 99);
+            WeixinDataRows.Clean();
+            WeixinDataRows.AddRcontact("W14本部联系人", 0, 2, 2);
+            WeixinDataRows.AddRcontact("W14外部联系人", 0, 2, 99);
             Assert.Null(Session.Login("sales", "sales"));
             RcontactMyGroupListForm form = null;
             try
             {
                 form = Sms.Show(() => new RcontactMyGroupListForm());
-                Wx14.Today(form, "dateTimeBegin", "dateTimeEnd");
+                WeixinDataRows.Today(form, "dateTimeBegin", "dateTimeEnd");
                 Sms.Search(form, "searchBox", "W14");
-                DataGridView grid = Wx14.Grid(form, "dataGridView_Rcontact");
+                DataGridView grid = WeixinDataRows.Grid(form, "dataGridView_Rcontact");
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal("W14本部联系人", grid.Rows[0].Cells["nick_name"].Value);
             }
@@ -289,26 +289,26 @@ namespace Crm.Tests
             {
                 if (form != null)
                     form.Close();
-                Wx14.Clean();
+                WeixinDataRows.Clean();
             }
         }
 
         [Fact]
         public void WeixinDataMyMessagesShowOnlyMineAndOpenTheDetail()
         {
-            Wx14.Clean();
-            int r = Wx14.AddRcontact("W14我的客户", Wx14.AddCustomer("W14我的"), 2, 1);
-            Wx14.AddMessage("W14我的消息", r, 2, 1);
-            Wx14.AddMessage("W14别人的消息", r, 1, 1);
+            WeixinDataRows.Clean();
+            int r = WeixinDataRows.AddRcontact("W14我的客户", WeixinDataRows.AddCustomer("W14我的"), 2, 1);
+            WeixinDataRows.AddMessage("W14我的消息", r, 2, 1);
+            WeixinDataRows.AddMessage("W14别人的消息", r, 1, 1);
             Card.Grant(2, 2370);
             Assert.Null(Session.Login("sales", "sales"));
             MessageMePersonListForm form = null;
             try
             {
                 form = Sms.Show(() => new MessageMePersonListForm());
-                Wx14.Today(form, "dateTimeBegin", "dateTimeEnd");
+                WeixinDataRows.Today(form, "dateTimeBegin", "dateTimeEnd");
                 Sms.Search(form, "searchBox", "W14");
-                DataGridView grid = Wx14.Grid(form, "dataGridView_Message");
+                DataGridView grid = WeixinDataRows.Grid(form, "dataGridView_Message");
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal("W14我的消息", grid.Rows[0].Cells["content"].Value);
 
@@ -323,14 +323,14 @@ namespace Crm.Tests
                 if (form != null)
                     form.Close();
                 Card.Revoke(2, 2370);
-                Wx14.Clean();
+                WeixinDataRows.Clean();
             }
         }
 
         [Fact]
         public void WeixinDataStopWordIsAddedThroughTheDialog()
         {
-            Wx14.Clean();
+            WeixinDataRows.Clean();
             Assert.Null(Session.Login("admin", "admin"));
             StopWordModifyForm dialog = new StopWordModifyForm();
             try
@@ -345,19 +345,19 @@ namespace Crm.Tests
             finally
             {
                 dialog.Dispose();
-                Wx14.Clean();
+                WeixinDataRows.Clean();
             }
         }
 
         [Fact]
         public void WeixinDataGroupChattingCustomersShowOnlyMyDepartments()
         {
-            Wx14.Clean();
-            int mine = Wx14.AddCustomer("W14本部客户");
-            int other = Wx14.AddCustomer("W14外部客户");
+            WeixinDataRows.Clean();
+            int mine = WeixinDataRows.AddCustomer("W14本部客户");
+            int other = WeixinDataRows.AddCustomer("W14外部客户");
             Session.Scalar("update customer set group_id=99 where customer_id=" + other);
-            Wx14.AddMessage("W14本部聊天", Wx14.AddRcontact("W14本部微信", mine, 2, 1), 2, 1);
-            Wx14.AddMessage("W14外部聊天", Wx14.AddRcontact("W14外部微信", other, 2, 99), 2, 99);
+            WeixinDataRows.AddMessage("W14本部聊天", WeixinDataRows.AddRcontact("W14本部微信", mine, 2, 1), 2, 1);
+            WeixinDataRows.AddMessage("W14外部聊天", WeixinDataRows.AddRcontact("W14外部微信", other, 2, 99), 2, 99);
             Assert.Null(Session.Login("sales", "sales"));
             MessageGroupCustomerListForm form = null;
             try
@@ -366,7 +366,7 @@ namespace Crm.Tests
                 Card.Find<TextBox>(form, "textBoxCustomerWx").Text = "W14";
                 Card.Find<Button>(form, "searchButton").PerformClick();
                 Application.DoEvents();
-                DataGridView grid = Wx14.Grid(form, "dataGridView_Message");
+                DataGridView grid = WeixinDataRows.Grid(form, "dataGridView_Message");
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal("W14本部客户", grid.Rows[0].Cells["CustomerName"].Value);
             }
@@ -374,7 +374,7 @@ namespace Crm.Tests
             {
                 if (form != null)
                     form.Close();
-                Wx14.Clean();
+                WeixinDataRows.Clean();
             }
         }
     }
