@@ -1118,7 +1118,7 @@ CREATE TABLE IF NOT EXISTS customer_status_change (
   KEY idx_customer_status_change_status (status_id)
 ) DEFAULT CHARSET=utf8mb4;
 
--- WeChat core (006_com): what the WeChat window's accounts store (ChatCore.db.DBObjTransfer).
+-- WeChat core: what the WeChat window's accounts store (ChatCore.db.DBObjTransfer).
 -- Contacts: is_effective 1 = in the friend list (0 deleted or blocked), is_black 1 = blocked, the WeChat
 -- AttrStatus/VerifyFlag, and the CRM province/city their WeChat province/city names stand for.
 ALTER TABLE weixin_rcontact ADD COLUMN IF NOT EXISTS is_effective INT NOT NULL DEFAULT 1;

@@ -1,7 +1,7 @@
 // Stand-in for the companion programs (phone exchange, SMS gateway, notice and stop-word services, importer,
 // settings tool) that write the client's named pipes, and (listen mode) for the outside dialler that reads the
 // pre-dial pipe the client writes. It writes one event frame, a 4-byte little-endian length
-// followed by the body fields in the order the client's listener thread (002_SampleDocking/src/com/solvetec/
+// followed by the body fields in the order the client's listener thread (src/com/solvetec/
 // crm/util/*CheckThread.cs) reads them: ints 4 bytes LE, strings int length + bytes (UTF-8 where the listener
 // uses getCSharpUtf8String).
 using System;

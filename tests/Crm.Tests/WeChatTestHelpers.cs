@@ -74,7 +74,7 @@ namespace Crm.Tests
         /// </summary>
         private static void copyPages()
         {
-            string from = Path.Combine(Session.Root, "001_WeChat/res");
+            string from = Path.Combine(Session.Root, "res/WeChat");
             string to = Application.StartupPath.Replace('\\', '/');
             foreach (string f in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
             {
