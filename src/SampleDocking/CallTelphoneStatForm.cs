@@ -337,9 +337,9 @@ namespace SampleDocking
                 // Each day runs three queries with thresholds 0, 30 and 180 seconds, so a 7-day
                 // range makes 21 database calls; long ranges are slow, as the hint label on the
                 // empty panel warns. The same flag picks call count or call time for all three.
-                stat.call_out_count = db.searchStatTimeLong(group_ids, stat.call_date, stat.call_date, 0, is_call_out_count);
-                stat.over_30s_out_count = db.searchStatTimeLong(group_ids, stat.call_date, stat.call_date, 30, is_call_out_count);
-                stat.over_180s_out_count = db.searchStatTimeLong(group_ids, stat.call_date, stat.call_date, 180, is_call_out_count);
+                stat.call_out_count = db.searchStatTimeLong(group_ids, userId, stat.call_date, stat.call_date, 0, is_call_out_count);
+                stat.over_30s_out_count = db.searchStatTimeLong(group_ids, userId, stat.call_date, stat.call_date, 30, is_call_out_count);
+                stat.over_180s_out_count = db.searchStatTimeLong(group_ids, userId, stat.call_date, stat.call_date, 180, is_call_out_count);
                
                 stat.dt = dt;
                 this.list.Add(stat);

@@ -280,8 +280,8 @@ namespace SampleDocking
             info.kind_name = textBoxKindName.Text;
             try
             {
-                // Choosing the category itself or one of its children as the parent is not checked
-                // here.
+                // The list offers only top categories; the category itself, or another one for a
+                // category with children, is refused below.
                 info.parent_id = Convert.ToInt32(comboBoxDocKind.SelectedValue);
             }
             catch (Exception ex)
@@ -305,6 +305,15 @@ namespace SampleDocking
             }
             if (kind_id == 0)
             {
+                return;
+            }
+
+            // Its children would drop to a third level, which the tree never loads.
+            List<DocumentKindInfo> childList = new List<DocumentKindInfo>();
+            kdb.getAllRecord(kind_id, childList);
+            if (info.parent_id == kind_id || (info.parent_id != 0 && childList.Count > 0))
+            {
+                CrmMessageBox.Show("上级分类不能是自己，有下级分类的分类也不能移到别的分类下", "提醒窗口", MessageBoxButtons.OK);
                 return;
             }
 

@@ -135,6 +135,7 @@ namespace SampleDocking {
 			GreetModifyForm form = new GreetModifyForm();
 			form.Text = "新建常用语";
 			form.ShowDialog();
+			reloadFolders();
 			search();
 		}
 
@@ -150,6 +151,7 @@ namespace SampleDocking {
 			GreetModifyForm form = new GreetModifyForm(info.id);
 			form.Text = "修改素材";
 			form.ShowDialog();
+			reloadFolders();
 			search();
 		}
 
@@ -323,6 +325,21 @@ namespace SampleDocking {
                     this.comboBoxType.ValueMember="id";
              }
              private Hashtable map = new Hashtable();
+
+             /// <summary>
+             /// Rebuilds map and the folder combo after an entry was added or changed, keeping the
+             /// chosen folder and type.
+             /// </summary>
+             private void reloadFolders(){
+                   object parentid = comboBoxParentId.SelectedValue;
+                   object type = comboBoxType.SelectedValue;
+                   map.Clear();
+                   greet_list = new List<GreetInfo>();
+                   getGreetList();
+                   setSearchBox();
+                   comboBoxParentId.SelectedValue = parentid;
+                   comboBoxType.SelectedValue = type;
+             }
              /// <summary>
              /// This groups every record by parentid into map, with each key holding a list of
              /// direct children in database order.

@@ -648,11 +648,11 @@ namespace SampleDocking
                         is_online_list.Add(at);
                         at = new AttributeInfo();
                         at.name = "在线";
-                        at.val = 0;
+                        at.val = 1;
                         is_online_list.Add(at);
                         at = new AttributeInfo();
                         at.name = "离线";
-                        at.val = 1;
+                        at.val = 0;
                         is_online_list.Add(at);
                         comboBoxIsOnline.DataSource = is_online_list;
                         comboBoxIsOnline.DisplayMember = "name";

@@ -61,9 +61,9 @@ namespace Wechat.WXForm
             catch (Exception)
             {
                 // 没有user32（Linux上的Mono）：用本程序自己最后一次键盘或鼠标输入的时间
-                return Environment.TickCount - (long)InputFilter.last_input;
+                return (uint)(Environment.TickCount - InputFilter.last_input);
             }
-            return Environment.TickCount - (long)vLastInputInfo.dwTime;
+            return (uint)Environment.TickCount - vLastInputInfo.dwTime;
         }
 
         /// <summary>

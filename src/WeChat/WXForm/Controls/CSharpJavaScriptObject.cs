@@ -228,7 +228,9 @@ namespace Wechat.WXForm.Controls
             string strRealFileName = strFileName;
             strRealFileName = System.Uri.UnescapeDataString(strRealFileName);
 
-            if (!System.IO.File.Exists(strRealFileName))
+            // A file outside this account's media folder is not opened as given; the document
+            // folder is searched by the message id instead.
+            if (!System.IO.File.Exists(strRealFileName) || !inMediaDir(strRealFileName))
             {
                 strRealFileName = WXMediaUtil.getImageDir(mChatBox.MeUser);
                 String strExt = WXMediaUtil.getFileExt(strFileName); 
@@ -246,6 +248,21 @@ namespace Wechat.WXForm.Controls
             }
             catch (Exception)
             {
+            }
+        }
+
+        /// <summary>
+        /// Whether the file lies in this account's media folder.
+        /// </summary>
+        private bool inMediaDir(string strFileName)
+        {
+            try
+            {
+                return System.IO.Path.GetFullPath(strFileName).StartsWith(System.IO.Path.GetFullPath(WXMediaUtil.getImageDir(mChatBox.MeUser)), StringComparison.OrdinalIgnoreCase);
+            }
+            catch (Exception)
+            {
+                return false;
             }
         }
 
@@ -284,19 +301,23 @@ namespace Wechat.WXForm.Controls
             string strFileName = System.Uri.UnescapeDataString(strFilePath);
             string strDir = strFileName.Substring(0, strFileName.LastIndexOf('\\') + 1);
             string ext = System.IO.Path.GetExtension(strFileName);
-            strFileName = strDir + strShowName + ext;
+            strFileName = strDir + System.IO.Path.GetFileName(strShowName) + ext;
 
             string[] arr = new string[1];
             StringCollection sc = new StringCollection();
 
             string tmpName = System.Uri.UnescapeDataString(strFilePath);
+            // Files are made or copied only in this account's media folder. Any other file goes to
+            // the clipboard as it is.
+            bool bInMediaDir = inMediaDir(tmpName);
             if (!File.Exists(tmpName))
             {
+                if (!bInMediaDir) return;
                 FileStream fs = new FileStream(tmpName, FileMode.Create, FileAccess.Write);
                 fs.Close();
             }
             
-            if (tmpName.IndexOf(strShowName) < 0)
+            if (bInMediaDir && tmpName.IndexOf(strShowName) < 0)
             {
                 File.Copy(tmpName, strFileName,true);
                 arr[0] = strFileName;
@@ -348,7 +369,8 @@ namespace Wechat.WXForm.Controls
         {
                 //转义特殊字符
                 string strFileName = System.Uri.UnescapeDataString(FileName);
-                if (!System.IO.File.Exists(strFileName)) return;
+                // Only a picture is handed to the shell, which would run any other file.
+                if (!System.IO.File.Exists(strFileName) || !WChatBox.isImageFile(strFileName)) return;
                 if (SHOW_BY_IE == 1)
                 {
                     openImageByIE(strFileName);

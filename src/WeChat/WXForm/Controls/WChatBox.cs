@@ -332,7 +332,7 @@ namespace Wechat.WXForm.Controls
             return m;
         }
 
-        private static bool isImageFile(string strFile)
+        internal static bool isImageFile(string strFile)
         {
             string ext = WXMediaUtil.getFileExt(strFile).ToLower();
             return ext == ".png" || ext == ".jpg" || ext == ".jpeg" || ext == ".bmp" || ext == ".gif";

@@ -806,11 +806,12 @@ namespace com.solvetec.crm.WeixinApp
 
             String content = msgTxt.Msg;
 
-            // The JSON here is built by hand, so backslashes and quotes in the text are escaped
-            // first. A null Msg throws at this point.
-            content = replaceSpecialText(content);
+            // Emoji spans become their characters first, while their quotes still match. The JSON
+            // here is built by hand, so backslashes and quotes in the text are escaped after that.
+            // A null Msg throws at this point.
             content = replaceSpan(content);
             content = removeSpan(content);
+            content = replaceSpecialText(content);
             String strFrom = msgTxt.From;
             String strTo = msgTxt.To;
             int msgType = msgTxt.Type;

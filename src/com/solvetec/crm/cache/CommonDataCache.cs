@@ -2362,15 +2362,16 @@ namespace com.solvetec.crm.cache
                 }
                 if (is_back_word)
                 {
-                    // A hit is cleared when one of the matches equals a comma-separated whitelist
+                    // A hit is cleared only when every match equals a comma-separated whitelist
                     // word exactly. For example, pattern "ab." on "abc abd" with whitelist "abc"
-                    // clears at the first match and returns false.
+                    // clears at the first match and is a hit again at the second.
                     if (!Tools.isNull(info.white_word_list))
                     {
                         string[] sarWhite = info.white_word_list.Split(',');
                         for (int i = 0; i < match.Count; i++)
                         {
                             string strTemp = match[i].Value;
+                            is_back_word = true;
                             if (sarWhite != null)
                             {
                                 for (int j = 0; j < sarWhite.Length; j++)

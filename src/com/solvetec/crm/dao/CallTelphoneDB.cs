@@ -303,12 +303,17 @@ namespace com.solvetec.crm.dao
         }
 
         /// <summary>
-        /// 某段日期的呼出数量(count为true)或呼出通话秒数，通话超过min_seconds秒；group_ids为空时不限部门
+        /// 某段日期的呼出数量(count为true)或呼出通话秒数，通话超过min_seconds秒；group_ids为空时不限部门，user_id不大于0时不限用户
         /// </summary>
-        public int searchStatTimeLong(List<int> group_ids, string begin_date, string end_date, int min_seconds, bool count)
+        public int searchStatTimeLong(List<int> group_ids, int user_id, string begin_date, string end_date, int min_seconds, bool count)
         {
             Dictionary<string, object> values = new Dictionary<string, object>();
             string where = statCondition(values, "group_id", (group_ids == null || group_ids.Count == 0) ? null : group_ids, 3, begin_date, end_date, min_seconds > 0 ? min_seconds : -1);
+            if (user_id > 0)
+            {
+                where += " AND user_id=@user_id";
+                values["@user_id"] = user_id;
+            }
             return Convert.ToInt32(scalarValue("SELECT " + (count ? "COUNT(*)" : "IFNULL(SUM(talk_time),0)") + " FROM " + table_ + where, values));
         }
 

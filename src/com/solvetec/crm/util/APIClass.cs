@@ -11,7 +11,7 @@ namespace com.solvetec.crm.util
     {
 
         [DllImport("kernel32", CharSet = CharSet.Auto)] //声明,获取短文件路径\文件名
-        public static extern int GetShortPathName(string lpszLongPath, string shortFile, int cchBuffer);
+        public static extern int GetShortPathName(string lpszLongPath, System.Text.StringBuilder shortFile, int cchBuffer);
 
         [DllImport("winmm.dll", CharSet = CharSet.Auto)] //声明,发送命令字符串给MCI（媒体控制接口）
         public static extern int mciSendString(string lpstrCommand, string lpstrReturnString, int uReturnLength, int hwndCallback);

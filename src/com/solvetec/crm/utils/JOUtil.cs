@@ -48,7 +48,7 @@ namespace com.solvetec.crm.utils
         //取得短文件名
         public static extern int GetShortPathName(
             string lpszLongPath,
-            string shortFile,
+            System.Text.StringBuilder shortFile,
             int cchBuffer
         );
 
