@@ -499,6 +499,14 @@ namespace Crm.Tests
             DataGridView grid = Admin.Find<DataGridView>(list, "dataGridView_UserWeixin");
             Assert.Equal(1, grid.Rows.Count);
             Assert.Equal("pw7", "" + grid.Rows[0].Cells["password"].Value);
+            // an offline account is listed under 离线 and not under 在线
+            ComboBox online = Admin.Find<ComboBox>(list, "comboBoxIsOnline");
+            online.SelectedIndex = 1;
+            Admin.Click(list, "searchButton", DialogResult.OK);
+            Assert.Equal(0, grid.Rows.Count);
+            online.SelectedIndex = 2;
+            Admin.Click(list, "searchButton", DialogResult.OK);
+            Assert.Equal(1, grid.Rows.Count);
 
             UserWeixinModifyForm modify = Admin.Show(new UserWeixinModifyForm(id));
             Assert.Equal("七号微信", Admin.Find<TextBox>(modify, "textBox_nick_name").Text);

@@ -92,6 +92,8 @@ namespace Crm.Tests
                 Admin.Find<Button>(f, "GreetButton_Enter").PerformClick();
             });
             int folder = Editor.Id("select id from greet where name='问候目录' and type=0 and parentid=-1 and status=1");
+            // the new folder is offered in the list's folder filter at once
+            Assert.Equal(2, Admin.Find<ComboBox>(list, "comboBoxParentId").Items.Count);
             GreetModifyForm text = Admin.Show(new GreetModifyForm());
             Admin.Find<ComboBox>(text, "comboBoxParentId").SelectedValue = folder;
             Admin.Find<ComboBox>(text, "comboBoxType").SelectedValue = 1;
@@ -213,6 +215,10 @@ namespace Crm.Tests
             Admin.Find<TextBox>(f, "textBoxKindName").Text = "合同范本";
             Admin.Click(f, "buttonModify", DialogResult.OK);
             Assert.Equal(1, Admin.Count("select count(*) from document_kind where kind_id=" + kind + " and kind_name='合同范本'"));
+            // it cannot become its own parent
+            Admin.Find<ComboBox>(f, "comboBoxDocKind").SelectedValue = kind;
+            Assert.Contains("上级分类不能是自己", Admin.Click(f, "buttonModify", DialogResult.OK));
+            Assert.Equal(1, Admin.Count("select count(*) from document_kind where kind_id=" + kind + " and parent_id=0"));
 
             tree.SelectedNode = (Node)tree.Nodes[0].Nodes[0];
             Editor.Invoke(f, "tc_Click", tree, EventArgs.Empty);

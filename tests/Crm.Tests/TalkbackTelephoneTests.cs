@@ -302,6 +302,11 @@ namespace Crm.Tests
             Assert.Equal(2, today.over_30s_out_count);
             Assert.Equal(1, today.over_180s_out_count);
             Assert.Equal(0, ((CallTelephoneAnalyse)grid.Rows[0].DataBoundItem).call_out_count);
+            // the calls are sales', so admin picked in the user box has none
+            Tel.Find<ComboBox>(form, "comboBoxGroup").SelectedValue = 1;
+            Tel.Find<ComboBox>(form, "comboBoxUserId").SelectedValue = 1;
+            Ui.Answer(() => Tel.Find<Button>(form, "searchButton").PerformClick(), DialogResult.OK);
+            Assert.Equal(0, ((CallTelephoneAnalyse)grid.Rows[2].DataBoundItem).call_out_count);
             form.Close();
         }
 

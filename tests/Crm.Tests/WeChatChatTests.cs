@@ -221,6 +221,10 @@ namespace Crm.Tests
                 Assert.Equal("", Chat.Find<TextBox>(box, "textBox_input").Text);
                 Assert.True(WeChatSession.Pump(() => Convert.ToInt32(Chat.Db("select count(*) from weixin_message where uin='" + s.uin + "' and directs=0 and rcontact_id=" + zhang.id
                     + " and content='E你好，这是报价' and msg_id='" + (string)text["MsgID"] + "'")) == 1, 20), "sent text not saved");
+                // an emoji span goes out as its character, beside a quote that stays
+                Chat.Find<TextBox>(box, "textBox_input").Text = "E笑\"<span class=\"emoji emoji1f604\"></span>";
+                Chat.Find<Button>(box, "button_send").PerformClick();
+                Chat.WaitSent(s, o => (string)o["endpoint"] == "webwxsendmsg" && (string)o["Msg"]["Content"] == "E笑\"\U0001F604");
                 string png = Chat.TempFile("E-send.png", Chat.Png());
                 Chat.PickFile(s, "openFileDialog_image", png, () => Chat.Find<Button>(box, "button_image").PerformClick());
                 Chat.WaitSent(s, o => (string)o["endpoint"] == "webwxsendmsgimg" && (string)o["ToNickName"] == "张三" && (string)o["Msg"]["MediaId"] != "");

@@ -256,6 +256,12 @@ namespace Crm.Tests
                 Assert.Equal("微信消息", grid.Rows[0].Cells["split_group_descirbe"].Value);
                 Assert.Equal("发站内信息给指定人", grid.Rows[0].Cells["filt_process_method_str"].Value);
 
+                // a whitelisted match does not hide a later one that is not
+                var rule = new List<com.solvetec.crm.bean.StopWordInfo> { new com.solvetec.crm.bean.StopWordInfo { back_word = "转账.", white_word_list = "转账单" } };
+                var stopWordDB = new com.solvetec.crm.dao.StopWordDB();
+                Assert.True(stopWordDB.has_back_word("转账单收到，先转账给我", rule, new com.solvetec.crm.bean.StopWordInfo()));
+                Assert.False(stopWordDB.has_back_word("转账单收到", rule, new com.solvetec.crm.bean.StopWordInfo()));
+
                 grid.CurrentCell = grid.Rows[0].Cells["title"];
                 Assert.Equal("你确认要删除所选择的过滤词设置吗？", Ui.Answer(() => Sms.Field<ToolStripItem>(form, "toolDelete").PerformClick(), DialogResult.Yes));
                 Assert.Equal(0L, Convert.ToInt64(Session.Scalar("select count(*) from stop_word where title like 'W14%'")));
