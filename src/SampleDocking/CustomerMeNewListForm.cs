@@ -2185,7 +2185,9 @@ namespace SampleDocking
                         sw.Close();
                     }
                     catch (Exception ee)
-                    { }
+                    {
+                        CrmMessageBox.Show("导出失败：" + ee.Message, "提醒窗口", System.Windows.Forms.MessageBoxButtons.OK);
+                    }
                     break;
                 case 1://当前搜索页
                     if (list.Count == 0)
@@ -2203,7 +2205,9 @@ namespace SampleDocking
                         sw.Close();
                     }
                     catch (Exception ee)
-                    { }
+                    {
+                        CrmMessageBox.Show("导出失败：" + ee.Message, "提醒窗口", System.Windows.Forms.MessageBoxButtons.OK);
+                    }
                     break;
                 case 2://当前条件结果集
                     try
@@ -2256,7 +2260,9 @@ namespace SampleDocking
                         sw.Close();
                     }
                     catch (Exception ee)
-                    { }
+                    {
+                        CrmMessageBox.Show("导出失败：" + ee.Message, "提醒窗口", System.Windows.Forms.MessageBoxButtons.OK);
+                    }
                     break;
                 case 3://全部客户
                     break;

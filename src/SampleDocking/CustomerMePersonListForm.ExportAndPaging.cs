@@ -126,9 +126,8 @@ namespace SampleDocking
         /// <summary>
         /// Writes the customers' contact details to a text file. range picks which customers: 0 the
         /// selected grid rows, 1 the rows on the current page, 2 every page of the current search.
-        /// field is passed on to write_txt_customer to pick how much detail each customer gets. Any
-        /// exception while writing is swallowed, so the user gets no message when the file cannot
-        /// be written.
+        /// field is passed on to write_txt_customer to pick how much detail each customer gets. A
+        /// file that cannot be written, or a failed query, is reported as 导出失败.
         /// </summary>
         private void export_txt(int range, int field, string file_name)
         {
@@ -165,8 +164,9 @@ namespace SampleDocking
                         sw.Close();
                         
                     }
-                    catch (Exception)
-                    { 
+                    catch (Exception exp)
+                    {
+                        CrmMessageBox.Show("导出失败：" + exp.Message, "提醒窗口", MessageBoxButtons.OK);
                     }
                 }
                 break;
@@ -188,8 +188,9 @@ namespace SampleDocking
                         }
                         sw.Close();                        
                     }
-                    catch (Exception)
-                    { 
+                    catch (Exception exp)
+                    {
+                        CrmMessageBox.Show("导出失败：" + exp.Message, "提醒窗口", MessageBoxButtons.OK);
                     }
                 }
                 break;
@@ -273,8 +274,9 @@ namespace SampleDocking
 
                         sw.Close();                        
                     }
-                    catch (System.Exception)
-                    { 
+                    catch (System.Exception exp)
+                    {
+                        CrmMessageBox.Show("导出失败：" + exp.Message, "提醒窗口", MessageBoxButtons.OK);
                     }
                 }
                 break;

@@ -336,10 +336,14 @@ namespace SampleDocking
 
         private void ShowFavouriteMessage2(int addPage)
         {
-            if (mbShowing) return;
-            mbShowing = true;
-            ShowFavouriteMessageImpl(addPage);
-            mbShowing = false;
+            // The load reads the form's controls and clears the shown messages, so it runs on the
+            // form's thread, one load at a time.
+            this.Invoke(new System.Action(() => {
+                if (mbShowing) return;
+                mbShowing = true;
+                ShowFavouriteMessageImpl(addPage);
+                mbShowing = false;
+            }));
         }
 
         /// <summary>

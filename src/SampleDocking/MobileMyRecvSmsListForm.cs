@@ -118,6 +118,8 @@ namespace SampleDocking
                         if (Tools.getTelephoneKind(this.searchBox.Text) == TelephoneKind.LOCAL_TELEPHONE)
                         {
                             CrmMessageBox.Show("输入的电话号码非法", "提醒窗口", MessageBoxButtons.OK);
+                            // list is already cleared, so the grid must not stay bound to it
+                            this.dataGridView_MobileRecvSms.DataSource = null;
                             return;
                         }
                     }

@@ -477,20 +477,16 @@ namespace SampleDocking
         }
 
         /// <summary>
-        /// Approves one message and asks the server to send it. This uses its own MobileSendSmsDB
-        /// instance rather than the form's field.
+        /// Approves one message and asks the server to send it; false when the send failed. This
+        /// uses its own MobileSendSmsDB instance rather than the form's field.
         /// </summary>
-        private void send_sms(MobileSendSmsInfo info)
+        private bool send_sms(MobileSendSmsInfo info)
         {
             MobileSendSmsDB db = new MobileSendSmsDB();
 
-            // The message is marked approved in the database before anything goes over the socket.
-            // A failed send therefore still leaves it approved.
-            db.auth(info.sms_id);
             // 列表中的号码可能已加密，发送数据库中的号码
             MobileSendSmsInfo org_info = new MobileSendSmsInfo();
             db.get(info.sms_id, org_info);
-            info.is_auth = 1;
 
             EventHead eh = new EventHead();
             eh.command_id = CrmEvent.MOBILE_SMS_SEND_EVENT;
@@ -521,17 +517,20 @@ namespace SampleDocking
                 // produce.
                 NetTools.send(client, eh.toBytes(), 20);
                 NetTools.send(client, mb.toBytes(), (int)eh.body_size);
+                // Only a message that went out is stored as approved, so a failed one can be
+                // approved again.
+                db.auth(info.sms_id);
+                info.is_auth = 1;
             }
             catch (Exception)
             {
-                // Any send failure only triggers a reconnect. The message is not resent here, and
-                // the exception does not reach the caller.
+                // A send failure triggers a reconnect, and the caller tells the user.
                 RunContext.getInstance().reconnect();
             }
 
             info.content = org_content;
             supply(info);
-
+            return info.is_auth == 1;
         }
 
         private void toolAuth_Click(object sender, EventArgs e)
@@ -554,7 +553,11 @@ namespace SampleDocking
                 // sends nothing new.
                 if (info.is_auth != 1)
                 {
-                    send_sms(info);
+                    if (!send_sms(info))
+                    {
+                        CrmMessageBox.Show("与服务器的连接已断开，短信发送失败", "错误提示", MessageBoxButtons.OK);
+                        break;
+                    }
                     info.is_auth = 1;
                     supply(info);
                     LogUtils.addLog(0, "手机短信审核");

@@ -532,20 +532,15 @@ namespace SampleDocking
 
         /// <summary>
         /// This approves one message and asks the server to send it over the shared client socket,
-        /// then refreshes the row's display strings.
+        /// then refreshes the row's display strings. It returns false when the send failed.
         /// </summary>
-        void send_sms(MobileSendSmsInfo info)
+        bool send_sms(MobileSendSmsInfo info)
         {
             MobileSendSmsDB sms_db = new MobileSendSmsDB();
 
-            // The approval is stored in the database before anything is sent. If the send throws,
-            // the only action is a reconnect, and the message stays approved.
-            sms_db.auth(info.sms_id);
             // 列表中的号码可能已加密，发送数据库中的号码
             MobileSendSmsInfo org_info = new MobileSendSmsInfo();
             sms_db.get(info.sms_id, org_info);
-
-            info.is_auth = 1;
 
             EventHead eh = new EventHead();
 
@@ -582,6 +577,10 @@ namespace SampleDocking
                 // body.
                 NetTools.send(client, eh.toBytes(), 20);
                 NetTools.send(client, block.toBytes(), (int)eh.body_size);
+                // The approval is stored only once the message went out, so a failed one can be
+                // approved again.
+                sms_db.auth(info.sms_id);
+                info.is_auth = 1;
             }
             catch (Exception)
             {
@@ -591,6 +590,7 @@ namespace SampleDocking
             // Restoring the unencoded text keeps the grid showing readable content for this row.
             info.content = org_content;
             this.supply(info);
+            return info.is_auth == 1;
         }
 
         void toolAuth_Click(object sender, EventArgs e)
@@ -620,7 +620,11 @@ namespace SampleDocking
                     continue;
                 }
 
-                send_sms(info);
+                if (!send_sms(info))
+                {
+                    CrmMessageBox.Show("与服务器的连接已断开，短信发送失败", "错误提示", MessageBoxButtons.OK);
+                    break;
+                }
 
                 info.is_auth = 1;
                 this.supply(info);

@@ -138,7 +138,9 @@ namespace SampleDocking
                 }
                 else if (cache.hasPrivi(1948))
                 {
-                    sub_list = (List<UserGroupInfo>)map[RunContext.getInstance().group.group_id];
+                    // getGroupList keys group 0 as -1
+                    int group_id = RunContext.getInstance().group.group_id;
+                    sub_list = (List<UserGroupInfo>)map[group_id == 0 ? -1 : group_id];
                 }
                 int id = 0;
                 foreach (UserGroupInfo ugi_child in sub_list)

@@ -121,10 +121,10 @@ namespace SampleDocking
 
                 try
                 {
-                    // Convert.ToSingle uses the current culture, so the accepted decimal separator
+                    // Convert.ToDouble uses the current culture, so the accepted decimal separator
                     // depends on the machine's settings. An empty box throws and is reported as a
                     // bad amount.
-                    stock.money = Convert.ToSingle(StockTradeTextBox_money.Text);
+                    stock.money = Convert.ToDouble(StockTradeTextBox_money.Text);
                 }
                 catch (Exception)
                 {
@@ -168,7 +168,7 @@ namespace SampleDocking
 
                 try
                 {
-                    stock.money = Convert.ToSingle(StockTradeTextBox_money.Text);
+                    stock.money = Convert.ToDouble(StockTradeTextBox_money.Text);
                 }
                 catch (Exception)
                 {

@@ -425,6 +425,11 @@ namespace SampleDocking
                     return;
                 cardFormShow(msg, reciver, sender);
             }
+            else if (msg.Type == WXMsgDefine.WX_M_SYS)
+            {
+                //收到的红包提醒
+                hookPacketMsg(msg, reciver, sender);
+            }
 		}
         private void cardFormShow(WXMsg msg, WXUser reciver, WXUser sender)
         {

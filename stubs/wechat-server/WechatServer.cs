@@ -1142,8 +1142,8 @@ namespace WechatServerStub
         /// Queues a message from a friend or group (group: from the member given by member=, else the first
         /// member who is not the self user), or with to= in place of from= one the account sent to them from its
         /// phone: text (default), image (a drawn picture, or the POST body), voice, video or file (the POST body,
-        /// or the text as a .txt file), money (a transfer of fee=; paysubtype=3&amp;transferid= its collection)
-        /// or card (the card of card=).
+        /// or the text as a .txt file), money (a transfer of fee=; paysubtype=3&amp;transferid= its collection),
+        /// card (the card of card=) or sys (a system notice of the text, as for a red packet).
         /// </summary>
         private static HttpResp controlSend(Account a, HttpReq r)
         {
@@ -1248,6 +1248,11 @@ namespace WechatServerStub
                     + SecurityElementEscape(text) + "</pay_memo></wcpayinfo></appmsg></msg>"));
                 m2["AppMsgType"] = 2000;
                 m2["FileName"] = "微信转账";
+                media = null;
+            }
+            else if (type == "sys")
+            {
+                m2 = State.newMessage(sender, receiver, 10000, text);
                 media = null;
             }
             else if (type == "card")

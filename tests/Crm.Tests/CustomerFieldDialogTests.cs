@@ -149,8 +149,9 @@ namespace Crm.Tests
             StockTradeModifyForm edit = new StockTradeModifyForm(list[0].id, user.user_id, user.group_id);
             Assert.Equal("年度服务", edit.Controls.Find("StockTradeTextBox_product_name", true)[0].Text);
             Assert.Equal("未审核", edit.Controls.Find("StockTradeTextBox_status", true)[0].Text);
-            Assert.Null(Enter(edit, "StockTradeTextBox_money", "3500", "StockTradeButton_Enter"));
-            Assert.Equal(3500.0, Convert.ToDouble(Session.Scalar("select money from stock_trade where id=" + list[0].id)));
+            // a large sum with cents keeps every digit
+            Assert.Null(Enter(edit, "StockTradeTextBox_money", "12345678.91", "StockTradeButton_Enter"));
+            Assert.Equal(12345678.91, Convert.ToDouble(Session.Scalar("select money from stock_trade where id=" + list[0].id)));
             Assert.Equal(0, Convert.ToInt32(Session.Scalar("select status from stock_trade where id=" + list[0].id)));
 
             Assert.Equal(0, new StockTradeDB().delete(list[0].id));

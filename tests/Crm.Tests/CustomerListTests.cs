@@ -261,6 +261,43 @@ namespace Crm.Tests
         }
 
         [Fact]
+        public void AllCustomerSearchTakesInSubgroupsAndTheGroupLimitShowsThem()
+        {
+            // 总部 → 销售一部 → a team under it
+            Admin.Exec("insert into user_group(group_id, parent_id, group_name) values(3, 2, 'L9小组')");
+            string tag = Lists.Tag("L9");
+            Admin.Exec("update customer set group_id=3 where customer_id=" + MyCustomers.Add(tag + "甲", 2, "", ""));
+            MainForm main = null;
+            try
+            {
+                Assert.Null(Session.Login("admin", "admin"));
+                main = Lists.Main();
+                Form form = Lists.Open(main, "全部客户");
+                Admin.Find<ComboBox>(form, "comboBoxGroup").SelectedValue = 2;
+                Assert.Equal(new List<string> { tag + "甲", "合计" }, MyCustomers.Names(Lists.Search(form, tag)));
+                main.Close();
+
+                // a salesman limited to 总部 is offered its subgroups as well
+                Admin.Exec("update user_info set group_id_limit='1' where user_id=2");
+                Card.Grant(2, 77);
+                Assert.Null(Session.Login("sales", "sales"));
+                main = Lists.Main();
+                List<string> groups = new List<string>();
+                foreach (com.solvetec.crm.bean.UserGroupInfo g in (List<com.solvetec.crm.bean.UserGroupInfo>)Admin.Find<ComboBox>(Lists.Open(main, "全部客户"), "comboBoxGroup").DataSource)
+                    groups.Add(g.group_name.Trim());
+                Assert.Equal(new List<string> { "-部门-", "总部", "∟销售一部", "∟L9小组" }, groups);
+            }
+            finally
+            {
+                if (main != null)
+                    main.Close();
+                Card.Revoke(2, 77);
+                Admin.Exec("update user_info set group_id_limit='' where user_id=2");
+                Admin.Exec("delete from user_group where group_id=3");
+            }
+        }
+
+        [Fact]
         public void AllCustomerSearchByIdAndPagingEdges()
         {
             Assert.Null(Session.Login("admin", "admin"));
@@ -410,6 +447,9 @@ namespace Crm.Tests
                 Assert.Contains("联系人：" + tag + "先生(先生)", text);
                 Assert.Contains("联系人：" + tag + "女士(小姐)", text);
                 Assert.DoesNotContain("合计", text);
+                // a file that cannot be made is reported
+                MethodInfo export_txt = typeof(CustomerMePersonListForm).GetMethod("export_txt", BindingFlags.Instance | BindingFlags.NonPublic);
+                Assert.StartsWith("导出失败：", Ui.Answer(() => export_txt.Invoke(form, new object[] { 1, 0, Path.Combine(txt + "-none", "a.txt") }), DialogResult.OK));
 
                 Lists.Export(form, false, "radioButtonRangeQuery", "radioButtonFieldAll", xls);
                 List<string> names = Lists.Cells(xls, 1);

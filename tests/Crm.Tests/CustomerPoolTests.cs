@@ -127,6 +127,22 @@ namespace Crm.Tests
             Assert.Equal("请选择要分配给哪个用户！", text);
             Assert.Equal(0, Admin.Count("select current_user_id from customer where customer_id=" + a));
             form.Close();
+
+            // a user in no group who may allocate within his own group (1948) is offered that group
+            Admin.Exec("update user_info set group_id=0 where user_id=2");
+            Card.Grant(2, 1948);
+            try
+            {
+                Assert.Null(Session.Login("sales", "sales"));
+                form = Admin.Show(new ReAllocCustomerForm(new List<int> { a }));
+                Assert.Equal(0, Convert.ToInt32(Admin.Find<ComboBox>(form, "comboBoxGroup").SelectedValue));
+                form.Close();
+            }
+            finally
+            {
+                Admin.Exec("update user_info set group_id=1 where user_id=2");
+                Card.Revoke(2, 1948);
+            }
         }
     }
 

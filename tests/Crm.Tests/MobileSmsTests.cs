@@ -133,6 +133,12 @@ namespace Crm.Tests
                 Assert.Equal("否", grid.Rows[0].Cells["auth_str"].Value);
 
                 Sms.Select(grid, 0);
+                // the connection dropped: the failed send is reported and the SMS stays unapproved
+                RunContext.getInstance().client.Close();
+                Assert.Equal("与服务器的连接已断开，短信发送失败", Ui.Answer(() => Sms.Field<ToolStripButton>(form, "toolAuth").PerformClick(), DialogResult.OK));
+                Assert.Equal("否", grid.Rows[0].Cells["auth_str"].Value);
+                Assert.Equal(0L, Convert.ToInt64(Session.Scalar("select is_auth from mobile_send_sms where content='H6待审短信'")));
+
                 Sms.Field<ToolStripButton>(form, "toolAuth").PerformClick();
                 string frame = Card.NextFrame(server);
                 Assert.StartsWith("frame 1010", frame);
@@ -179,6 +185,9 @@ namespace Crm.Tests
                     d => Card.Find<RichTextBox>(d, "richTextBoxContent").Text + "|" + Card.Find<Label>(d, "labelCustomerName").Text);
                 Assert.Equal("H6本部短信|张先生", detail);
 
+                RunContext.getInstance().client.Close();
+                Assert.Equal("与服务器的连接已断开，短信发送失败", Ui.Answer(() => Sms.Field<ToolStripButton>(form, "toolAuth").PerformClick(), DialogResult.OK));
+                Assert.Equal(0L, Convert.ToInt64(Session.Scalar("select is_auth from mobile_send_sms where content='H6本部短信'")));
                 Sms.Field<ToolStripButton>(form, "toolAuth").PerformClick();
                 Assert.Contains("MOBILE_SMS_SEND_EVENT", Card.NextFrame(server));
 

@@ -215,9 +215,11 @@ namespace Crm.Tests
                 Assert.Equal(1, export.format);
                 Assert.Equal(2, export.range);
 
-                typeof(CustomerMeNewListForm).GetMethod("export_txt", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(form, new object[] { 2, 1, file });
+                System.Reflection.MethodInfo export_txt = typeof(CustomerMeNewListForm).GetMethod("export_txt", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                export_txt.Invoke(form, new object[] { 2, 1, file });
                 string text = File.ReadAllText(file, Encoding.UTF8);
+                // a file that cannot be made is reported
+                Assert.StartsWith("导出失败：", Ui.Answer(() => export_txt.Invoke(form, new object[] { 2, 1, Path.Combine(file + "-none", "a.txt") }), DialogResult.OK));
                 Assert.Contains("联系人：" + tag + "先生(先生)", text);
                 Assert.Contains("联系人：" + tag + "女士(小姐)", text);
                 Assert.Contains("联系电话：13900002222", text);

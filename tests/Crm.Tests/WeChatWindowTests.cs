@@ -412,24 +412,38 @@ namespace Crm.Tests
         [Fact]
         public void TransferIsAlertedAndListedInWeixinMoneyUntilCollected()
         {
-            using (WeChatSession s = WeChatSession.Open("890013"))
+            // the group's money alerts go to the manager as SMS
+            scalar("update user_group set transfer_money_alter_to_user_id=1 where group_id=1");
+            scalar("delete from sms where content like '收到一个红包%'");
+            try
             {
-                JObject sent = JObject.Parse(WeChatSession.Control("send?uin=890013&type=money&fee=88.50&from=" + Uri.EscapeDataString("张三")));
-                Assert.Equal("张三向你转账￥88.50。请在手机上收款。", transferAlert());
-                Assert.True(WeChatSession.Pump(() => Convert.ToInt32(scalar("select count(*) from weixin_money where owner_uin='890013'")) == 1, 30), "the transfer was not stored");
-                Assert.Equal(new List<string> { "张三|88.50|客户=>|未收款|", "本页合计|88.50|||" }, moneyRows("890013"));
+                using (WeChatSession s = WeChatSession.Open("890013"))
+                {
+                    // a red packet received from a friend
+                    Assert.NotNull(WeChatSession.Control("send?uin=890013&type=sys&from=" + Uri.EscapeDataString("张三") + "&text=" + Uri.EscapeDataString("收到红包，请在手机上查看")));
+                    Assert.True(WeChatSession.Pump(() => Convert.ToInt32(scalar("select count(*) from sms where to_user_id=1 and content like '收到一个红包%客服890013%'")) == 1, 30), "no red packet SMS");
 
-                // collected on the phone: the transfer of that transferid is marked
-                Assert.NotNull(WeChatSession.Control("send?uin=890013&type=money&fee=88.50&paysubtype=3&transferid=" + sent["transferid"] + "&to=" + Uri.EscapeDataString("张三")));
-                Assert.Equal("你已在手机上收款，收到好友张三转账￥88.50。", transferAlert());
-                Assert.True(WeChatSession.Pump(() => Convert.ToInt32(scalar("select count(*) from weixin_money where owner_uin='890013' and is_sign=1")) == 1, 30), "not collected");
-                Assert.Equal("张三|88.50|客户=>|已收款|收取时间", moneyRows("890013")[0]);
+                    JObject sent = JObject.Parse(WeChatSession.Control("send?uin=890013&type=money&fee=88.50&from=" + Uri.EscapeDataString("张三")));
+                    Assert.Equal("张三向你转账￥88.50。请在手机上收款。", transferAlert());
+                    Assert.True(WeChatSession.Pump(() => Convert.ToInt32(scalar("select count(*) from weixin_money where owner_uin='890013'")) == 1, 30), "the transfer was not stored");
+                    Assert.Equal(new List<string> { "张三|88.50|客户=>|未收款|", "本页合计|88.50|||" }, moneyRows("890013"));
 
-                // a transfer the account made on its phone
-                Assert.NotNull(WeChatSession.Control("send?uin=890013&type=money&fee=20.00&to=" + Uri.EscapeDataString("李四")));
-                Assert.Equal("我向好友李四转账￥20.00。", transferAlert());
-                Assert.True(WeChatSession.Pump(() => Convert.ToInt32(scalar("select count(*) from weixin_money where owner_uin='890013'")) == 2, 30), "the transfer made was not stored");
-                Assert.Equal("李四|20.00|员工=>|未收款|", moneyRows("890013")[0]);
+                    // collected on the phone: the transfer of that transferid is marked
+                    Assert.NotNull(WeChatSession.Control("send?uin=890013&type=money&fee=88.50&paysubtype=3&transferid=" + sent["transferid"] + "&to=" + Uri.EscapeDataString("张三")));
+                    Assert.Equal("你已在手机上收款，收到好友张三转账￥88.50。", transferAlert());
+                    Assert.True(WeChatSession.Pump(() => Convert.ToInt32(scalar("select count(*) from weixin_money where owner_uin='890013' and is_sign=1")) == 1, 30), "not collected");
+                    Assert.Equal("张三|88.50|客户=>|已收款|收取时间", moneyRows("890013")[0]);
+
+                    // a transfer the account made on its phone
+                    Assert.NotNull(WeChatSession.Control("send?uin=890013&type=money&fee=20.00&to=" + Uri.EscapeDataString("李四")));
+                    Assert.Equal("我向好友李四转账￥20.00。", transferAlert());
+                    Assert.True(WeChatSession.Pump(() => Convert.ToInt32(scalar("select count(*) from weixin_money where owner_uin='890013'")) == 2, 30), "the transfer made was not stored");
+                    Assert.Equal("李四|20.00|员工=>|未收款|", moneyRows("890013")[0]);
+                }
+            }
+            finally
+            {
+                scalar("update user_group set transfer_money_alter_to_user_id=0 where group_id=1");
             }
         }
 

@@ -261,6 +261,11 @@ namespace Crm.Tests
                 var stopWordDB = new com.solvetec.crm.dao.StopWordDB();
                 Assert.True(stopWordDB.has_back_word("转账单收到，先转账给我", rule, new com.solvetec.crm.bean.StopWordInfo()));
                 Assert.False(stopWordDB.has_back_word("转账单收到", rule, new com.solvetec.crm.bean.StopWordInfo()));
+                // nor a later rule's stop word
+                rule.Add(new com.solvetec.crm.bean.StopWordInfo { back_word = "红包" });
+                var hit = new com.solvetec.crm.bean.StopWordInfo();
+                Assert.True(stopWordDB.has_back_word("转账单收到，发个红包", rule, hit));
+                Assert.Equal("红包", hit.back_word);
 
                 grid.CurrentCell = grid.Rows[0].Cells["title"];
                 Assert.Equal("你确认要删除所选择的过滤词设置吗？", Ui.Answer(() => Sms.Field<ToolStripItem>(form, "toolDelete").PerformClick(), DialogResult.Yes));

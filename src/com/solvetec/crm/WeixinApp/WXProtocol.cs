@@ -3048,10 +3048,13 @@ namespace com.solvetec.crm.WeixinApp
 
             // Backslashes are doubled before quotes are escaped. In the other order, the backslash
             // added before each quote would be doubled as well. Example: a"b becomes a\"b, and a\b
-            // becomes a\\b.
+            // becomes a\\b. Line breaks and tabs become their JSON escapes, which a string may not
+            // hold as they are.
             new_s = new_s.Replace("\\", "\\\\");
 
             new_s = new_s.Replace("\"", "\\\"");
+
+            new_s = new_s.Replace("\r", "\\r").Replace("\n", "\\n").Replace("\t", "\\t");
 
             return new_s;
         }

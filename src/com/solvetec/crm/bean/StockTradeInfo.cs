@@ -12,7 +12,7 @@ namespace com.solvetec.crm.bean
         public string product_name { get; set; } = "";
         //签约时间
         public string contracted_time { get; set; } = "";
-        public float money { get; set; }
+        public double money { get; set; }
         //到期时间
         public string expire_time { get; set; } = "";
         public string create_time { get; set; } = "";

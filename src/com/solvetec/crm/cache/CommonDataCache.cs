@@ -709,6 +709,7 @@ namespace com.solvetec.crm.cache
                     group.new_order_alter_to_user_id = info.new_order_alter_to_user_id;
                     group.order_apply_alter_to_user_id = info.order_apply_alter_to_user_id;
                     group.order_receive_alter_to_user_id = info.order_receive_alter_to_user_id;
+                    group.transfer_money_alter_to_user_id = info.transfer_money_alter_to_user_id;
                     group.order_kind_id = info.order_kind_id;
                     group.order_kind_name = info.order_kind_name;
                     group.record_type_id = info.record_type_id;
@@ -1728,13 +1729,21 @@ namespace com.solvetec.crm.cache
             }
 
             this.group_map.Clear();
+            this.tmp_group_list.Clear();
 
             List<UserGroupInfo> first_list = new List<UserGroupInfo>();
-            // first_list already holds every descendant, because getChildGroupList2 recurses.
-            // group_map gets only this one key, so add_combobox_item adds each group at level 1
-            // and stops there.
+            // first_list holds every descendant, because getChildGroupList2 recurses. Each one is
+            // filed under its parent, so add_combobox_item indents each level and
+            // getAllChildGroupList reaches the subgroups of any of them.
             this.getChildGroupList2(root_group, first_list);
-            this.group_map.Add(root_group, first_list);
+            foreach (UserGroupInfo info in first_list)
+            {
+                if (!this.group_map.ContainsKey(info.parent_id))
+                {
+                    this.group_map.Add(info.parent_id, new List<UserGroupInfo>());
+                }
+                ((List<UserGroupInfo>)this.group_map[info.parent_id]).Add(info);
+            }
 
             int i = 1;
             if (this.group_map != null &&
@@ -1907,8 +1916,10 @@ namespace com.solvetec.crm.cache
                     // limit list. Kept groups are also recorded in all_call_select_group_id_list.
                     if (g_exist(my_group_ids, info.group_id))
                     {
+                        // A subgroup of a listed group is kept too, under its parent.
                         if (info.parent_id <= 0 ||
-                            my_group_ids.Contains(info.group_id))
+                            my_group_ids.Contains(info.group_id) ||
+                            g_exist(my_group_ids, info.parent_id))
                         {
                             all_call_select_group_id_list.Add(info.group_id);
                             if (map.ContainsKey(info.parent_id))
@@ -2345,8 +2356,8 @@ namespace com.solvetec.crm.cache
 
         /// <summary>
         /// Each back_word is compiled as a regular expression. An invalid pattern throws
-        /// ArgumentException. The first entry whose pattern matches is copied into back and ends
-        /// the scan, so later entries are never checked.
+        /// ArgumentException. The first entry whose pattern matches, and that its whitelist does
+        /// not clear, is copied into back and ends the scan.
         /// </summary>
         public bool hasStopWord(string keyword, List<StopWordInfo> stop_list, StopWordInfo back)
         {
@@ -2390,10 +2401,14 @@ namespace com.solvetec.crm.cache
                         }
                     }
 
-                    // back gets the matched entry even when the whitelist then clears the result.
+                    // back gets the matched entry even when the whitelist then clears the result; the
+                    // scan then goes on to the later entries.
                     info.clone(back);
 
-                    break;
+                    if (is_back_word)
+                    {
+                        break;
+                    }
                 }
             }
 

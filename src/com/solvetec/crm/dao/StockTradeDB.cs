@@ -199,7 +199,7 @@ namespace com.solvetec.crm.dao
             info.customer_id = Convert.ToInt32(myDataReader["customer_id"].ToString());
             info.product_name = myDataReader["product_name"].ToString();
             info.contracted_time = readDate(myDataReader, "contracted_time");
-            info.money = Convert.ToSingle(myDataReader["money"]);
+            info.money = Convert.ToDouble(myDataReader["money"]);
             info.expire_time = readDate(myDataReader, "expire_time");
             info.create_time = readDate(myDataReader, "create_time");
             info.status = Convert.ToInt32(myDataReader["status"].ToString());

@@ -14,6 +14,6 @@ namespace com.solvetec.crm.util
         public static extern int GetShortPathName(string lpszLongPath, System.Text.StringBuilder shortFile, int cchBuffer);
 
         [DllImport("winmm.dll", CharSet = CharSet.Auto)] //声明,发送命令字符串给MCI（媒体控制接口）
-        public static extern int mciSendString(string lpstrCommand, string lpstrReturnString, int uReturnLength, int hwndCallback);
+        public static extern int mciSendString(string lpstrCommand, System.Text.StringBuilder lpstrReturnString, int uReturnLength, int hwndCallback);
     }
 }

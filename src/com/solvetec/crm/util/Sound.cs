@@ -6,28 +6,27 @@ namespace com.solvetec.crm.util
     {
         public static void Play(string strFileName)
         {
-            string strShortName = "";
-            strShortName = strShortName.PadLeft(128, ' '); //短路径名最多为128字节,不足部分用空格填充
+            System.Text.StringBuilder strShortName = new System.Text.StringBuilder(128); //短路径名最多为128字节
 
             // Quotes the path so spaces do not split the MCI command. The file is opened under the
             // alias media, which Stop and Pause use.
             strFileName = "open " + Convert.ToChar(34).ToString() + strFileName + Convert.ToChar(34).ToString() + " alias media";
 
             {
-                APIClass.mciSendString(strFileName, strShortName, strShortName.Length, 0);
+                APIClass.mciSendString(strFileName, strShortName, strShortName.Capacity, 0);
             }
-            APIClass.mciSendString("play media", strShortName, strShortName.Length, 0); //打开播放设备并播放
+            APIClass.mciSendString("play media", strShortName, strShortName.Capacity, 0); //打开播放设备并播放
         }
 
         public static void Stop()
         {
             // Closing frees the alias so the next Play can open it again.
-            APIClass.mciSendString("close media", "", 0, 0);//关闭播放设备
+            APIClass.mciSendString("close media", null, 0, 0);//关闭播放设备
         }
 
         public static void Pause()
         {
-            APIClass.mciSendString("pause media", "", 0, 0); //暂停播放
+            APIClass.mciSendString("pause media", null, 0, 0); //暂停播放
         }
     }
 }

@@ -188,7 +188,8 @@ namespace com.solvetec.crm.util
         /// </summary>
         /// <param name="sql">查询语句</param>
         /// <param name="ds">结果数据集</param>
-        public void execute_result(String sql,DataSet ds)
+        /// <returns>0 on success, DBError.DB_SQL_EXEC_ERROR when the query or connection failed</returns>
+        public int execute_result(String sql,DataSet ds)
         {
             int ret = DBError.UNKNOW_ERROR;
             MySqlConnection conn = null;
@@ -216,6 +217,7 @@ namespace com.solvetec.crm.util
                 {
                 }
             }
+            return ret;
         }
 
         /// <summary>

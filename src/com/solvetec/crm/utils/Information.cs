@@ -12,18 +12,17 @@ namespace com.solvetec.crm.utils
         /// </summary>
         public static int GetMp3Lenth()
         {
-            string length = "";
-            length = length.PadLeft(128, ' ');
+            System.Text.StringBuilder reply = new System.Text.StringBuilder(128);
             try
             {
-                APIClass.mciSendString("status media length", length, length.Length, 0);
+                APIClass.mciSendString("status media length", reply, reply.Capacity, 0);
             }
             catch (Exception e)
             {
                 logutils.AppLog.log("GetMp3Lenth", e);
                 return 0;
             }
-            length = length.Trim().TrimEnd('\0');
+            string length = reply.ToString().Trim();
             int ms = 0;
             if (!int.TryParse(length, out ms) || ms <= 0)
             {

@@ -56,7 +56,7 @@ namespace com.solvetec.crm.utils
         [DllImport("winmm.dll", EntryPoint = "mciSendString", CharSet = CharSet.Auto)]
         public static extern int mciSendString(
          string lpstrCommand,
-          string lpstrReturnString,
+          System.Text.StringBuilder lpstrReturnString,
          int uReturnLength,
           int hwndCallback
          );
@@ -72,25 +72,24 @@ namespace com.solvetec.crm.utils
         /// </summary>
         public static void Play(string strFileName)
         {
-            string aliasName = "";
-            // 128-space buffer that receives MCI's reply text; its length is passed as the buffer
-            // size.
-            aliasName = aliasName.PadLeft(128, ' ');
+            // 128-character buffer that receives MCI's reply text; its capacity is passed as the
+            // buffer size.
+            System.Text.StringBuilder aliasName = new System.Text.StringBuilder(128);
             // Char 34 is a double quote. It keeps a path containing spaces as one MCI argument.
             strFileName = "open " + Convert.ToChar(34) + strFileName + Convert.ToChar(34) + " alias media";
-            APIClass.mciSendString(strFileName, aliasName, aliasName.Length, 0);
+            APIClass.mciSendString(strFileName, aliasName, aliasName.Capacity, 0);
             // Without "wait", MCI play returns at once and the sound continues in the background.
-            APIClass.mciSendString("play media", aliasName, aliasName.Length, 0);
+            APIClass.mciSendString("play media", aliasName, aliasName.Capacity, 0);
         }
         //停止播放
         public static void Stop()
         {
-            APIClass.mciSendString("close media", "", 0, 0);
+            APIClass.mciSendString("close media", null, 0, 0);
         }
         //暂停播放
         public static void Pause()
         {
-            APIClass.mciSendString("pause media", "", 0, 0);
+            APIClass.mciSendString("pause media", null, 0, 0);
         }
     }
 }
