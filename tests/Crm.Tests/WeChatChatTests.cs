@@ -290,6 +290,8 @@ namespace Crm.Tests
                 Chat.Find<TextBox>(box, "textBox_input").Text = "E发错了";
                 Chat.Find<Button>(box, "button_send").PerformClick();
                 JObject sent = Chat.WaitSent(s, o => (string)o["endpoint"] == "webwxsendmsg" && (string)o["Msg"]["Content"] == "E发错了");
+                // the revoke needs the server's id, which the program files once the send returns
+                Assert.True(WeChatSession.Pump(() => box.FriendUser.findMsgByMsgId((string)sent["MsgID"]) != null, 10), "sent id not filed");
                 JObject mine = Chat.Shown(s, "E发错了");
                 JObject extra = new JObject();
                 extra["msgId"] = mine["msgId"];
